@@ -1,0 +1,27 @@
+using System;
+using IDRSNET;
+using IDRS.FORMAT;
+
+namespace IDRSNET.Format
+{
+    public partial class OpenDocumentTextOutputParameters : WordProcessorOutputParameters
+    {
+        private unsafe COpenDocumentTextOutputParameters* m_pOpenDocumentTextOutputParameters;
+        private bool m_bIsDisposed;
+
+        /// <summary>
+        /// Overrides the word-processor pointer so virtual callers get the OpenDocument text native
+        /// type.
+        /// </summary>
+        internal override unsafe IntPtr GetPtr()
+        {
+            CheckDisposed();
+
+            var pAddress = new IntPtr();
+
+            pAddress = new IntPtr(m_pOpenDocumentTextOutputParameters);
+
+            return pAddress;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using IDRSNET;
+using IDRS.FORMAT;
+
+namespace IDRSNET.Format
+{
+    public partial class WordMLOutputParameters : WordProcessorOutputParameters
+    {
+        private unsafe CWordMLOutputParameters* m_pWordMLOutputParameters;
+        private bool m_bIsDisposed;
+
+        /// <summary>
+        /// Returns the WordML-typed address in place of the word-processor one for virtual callers.
+        /// </summary>
+        internal override unsafe IntPtr GetPtr()
+        {
+            CheckDisposed();
+
+            var pAddress = new IntPtr();
+
+            pAddress = new IntPtr(m_pWordMLOutputParameters);
+
+            return pAddress;
+        }
+    }
+}

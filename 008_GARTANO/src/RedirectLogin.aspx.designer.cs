@@ -1,0 +1,7 @@
+namespace GARTANO
+{
+    public partial class RedirectLogin
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
