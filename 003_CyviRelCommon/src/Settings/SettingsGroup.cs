@@ -24,5 +24,10 @@ namespace CyviRel.Common.Settings
 		/// Registry is the last member, so its implicit value is 4, one more than Indices.
 		/// </summary>
 		Registry,
+
+		/// <summary>
+		/// Server configuration area.
+		/// </summary>
+		ServerConfiguration,
 	}
 }
