@@ -10,6 +10,6 @@ namespace IDRSNET
         /// <summary>
         /// Throws on construction, so no instance can ever exist, even through reflection.
         /// </summary>
-        private LngUtils() { throw new IDRSException(); }
+        private LngUtils() { throw new IDRSException("LngUtils.cs", 13, IDRSErrorCodes.InvalidCall); }
     }
 }
