@@ -5,7 +5,7 @@ namespace IDRSNET
 	public partial class Page
 	{
 		/// <summary>
-		/// Releases the native page once; Dispose(false) comes from the finalizer.
+		/// Releases the native page once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{
@@ -24,7 +24,7 @@ namespace IDRSNET
 	public partial class Image
 	{
 		/// <summary>
-		/// Releases the native image once; Dispose(false) comes from the finalizer.
+		/// Releases the native image once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{
@@ -43,7 +43,7 @@ namespace IDRSNET
 	public partial class Doc
 	{
 		/// <summary>
-		/// Releases the native document once; Dispose(false) comes from the finalizer.
+		/// Releases the native document once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{
@@ -62,7 +62,7 @@ namespace IDRSNET
 	public partial class Grid
 	{
 		/// <summary>
-		/// Releases the native grid once; Dispose(false) comes from the finalizer.
+		/// Releases the native grid once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{
@@ -81,7 +81,7 @@ namespace IDRSNET
 	public partial class ICRContext
 	{
 		/// <summary>
-		/// Releases the native ICR context once; Dispose(false) comes from the finalizer.
+		/// Releases the native ICR context once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{
@@ -100,7 +100,7 @@ namespace IDRSNET
 	public partial class ImgPart
 	{
 		/// <summary>
-		/// Releases the native image part once; Dispose(false) comes from the finalizer.
+		/// Releases the native image part once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{
@@ -119,7 +119,7 @@ namespace IDRSNET
 	public partial class ImgProcessor
 	{
 		/// <summary>
-		/// Releases the native image processor once; Dispose(false) comes from the finalizer.
+		/// Releases the native image processor once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{
@@ -138,7 +138,7 @@ namespace IDRSNET
 	public partial class Zone
 	{
 		/// <summary>
-		/// Releases the native zone once; Dispose(false) comes from the finalizer.
+		/// Releases the native zone once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{
@@ -157,7 +157,7 @@ namespace IDRSNET
 	public partial class ZoneMeaning
 	{
 		/// <summary>
-		/// Releases the native zone meaning once; Dispose(false) comes from the finalizer.
+		/// Releases the native zone meaning once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{
@@ -176,7 +176,7 @@ namespace IDRSNET
 	public partial class OCRContext
 	{
 		/// <summary>
-		/// Releases the native OCR context once; Dispose(false) comes from the finalizer.
+		/// Releases the native OCR context once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{
@@ -195,7 +195,7 @@ namespace IDRSNET
 	public partial class Reader
 	{
 		/// <summary>
-		/// Releases the native reader once; Dispose(false) comes from the finalizer.
+		/// Releases the native reader once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{
@@ -214,7 +214,7 @@ namespace IDRSNET
 	public partial class Stopwatch
 	{
 		/// <summary>
-		/// Releases the native stopwatch once; Dispose(false) comes from the finalizer.
+		/// Releases the native stopwatch once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{
@@ -233,7 +233,7 @@ namespace IDRSNET
 	public partial class BCodeContext
 	{
 		/// <summary>
-		/// Releases the native barcode context once; Dispose(false) comes from the finalizer.
+		/// Releases the native barcode context once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{
@@ -252,7 +252,7 @@ namespace IDRSNET
 	public partial class MeaningElt
 	{
 		/// <summary>
-		/// Releases the native meaning element once; Dispose(false) comes from the finalizer.
+		/// Releases the native meaning element once.
 		/// </summary>
 		protected virtual unsafe void Dispose(bool bDisposing)
 		{

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace IDRSNET
 {
@@ -15,16 +14,7 @@ namespace IDRSNET
 		internal static unsafe void Release(void* pNative)
 		{
 			if(pNative != null)
-				Delete(pNative);
-		}
-
-		/// <summary>
-		/// Apart from Release, so that releasing nothing never compiles a call into the engine.
-		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static unsafe void Delete(void* pNative)
-		{
-			Module.delete(pNative);
+				Module.delete(pNative);
 		}
 
 		/// <summary>

@@ -5,7 +5,7 @@ namespace IDRSNET.Format
     public partial class OutputParameters
     {
         /// <summary>
-        /// Releases the native output parameters once; Dispose(false) comes from the finalizer.
+        /// Releases the native output parameters once.
         /// </summary>
         protected virtual unsafe void Dispose(bool bDisposing)
         {
@@ -24,7 +24,7 @@ namespace IDRSNET.Format
     public partial class Format2
     {
         /// <summary>
-        /// Releases the native format once; Dispose(false) comes from the finalizer.
+        /// Releases the native format once.
         /// </summary>
         protected virtual unsafe void Dispose(bool bDisposing)
         {

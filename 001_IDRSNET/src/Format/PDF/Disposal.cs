@@ -5,7 +5,7 @@ namespace IDRSNET.Format.PDF
     public partial class EncryptionParameters
     {
         /// <summary>
-        /// Releases the native encryption parameters once; Dispose(false) comes from the finalizer.
+        /// Releases the native encryption parameters once.
         /// </summary>
         protected virtual unsafe void Dispose(bool bDisposing)
         {
@@ -24,7 +24,7 @@ namespace IDRSNET.Format.PDF
     public partial class IHQCParameters
     {
         /// <summary>
-        /// Releases the native IHQC parameters once; Dispose(false) comes from the finalizer.
+        /// Releases the native IHQC parameters once.
         /// </summary>
         protected virtual unsafe void Dispose(bool bDisposing)
         {
@@ -43,7 +43,7 @@ namespace IDRSNET.Format.PDF
     public partial class ImageCompressionParameters
     {
         /// <summary>
-        /// Releases the native image compression parameters once; Dispose(false) comes from the finalizer.
+        /// Releases the native image compression parameters once.
         /// </summary>
         protected virtual unsafe void Dispose(bool bDisposing)
         {
