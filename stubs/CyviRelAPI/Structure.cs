@@ -78,7 +78,7 @@ namespace CyviRelAPI
         public bool BasedOnValueList { get; set; }
         public int ValueList { get; set; }
         public MFAutomaticValueType AutomaticValueType { get; set; }
-        public object AutomaticValue { get; set; }
+        public string AutomaticValue { get; set; } = "";
         public int DependencyPD { get; set; }
         public MFDependencyRelation DependencyRelation { get; set; }
         public OwnerPropertyDef OwnerPropertyDef { get; set; } = new OwnerPropertyDef();
@@ -106,7 +106,7 @@ namespace CyviRelAPI
         public bool HasParent { get; set; }
         public bool HasOwner { get; set; }
         public bool Deleted { get; set; }
-        public object Icon { get; set; }
+        public Array Icon { get; set; }
         public AccessControlList ACLForObjects { get; set; }
         public AutomaticPermissions AutomaticPermissionsForObjects { get; set; }
         internal ValueListItem Clone() => (ValueListItem)MemberwiseClone();
@@ -217,7 +217,7 @@ namespace CyviRelAPI
         { Type = MFExpressionType.MFExpressionTypeAnyField; DataAnyFieldFTSFlags = FullTextSearchFlags; }
         public void SetTypedValueExpression(MFDataType DataType, int ValueList, MFParentChildBehavior PCBehavior, DataFunctionCall DataFunctionCall = null)
         { Type = MFExpressionType.MFExpressionTypeTypedValue; DataTypedValueDataType = DataType; DataPropertyValuePropertyDef = ValueList; DataPropertyValueParentChildBehavior = PCBehavior; }
-        public void SetValueListItemExpression(MFValueListItemPropertyDef Property, MFParentChildBehavior PCBehavior, DataFunctionCall DataFunctionCall = null)
+        public void SetValueListItemExpression(MFValueListItemPropertyDef Property, MFParentChildBehavior PCBehavior = MFParentChildBehavior.MFParentChildBehaviorNone, DataFunctionCall DataFunctionCall = null)
         { Type = MFExpressionType.MFExpressionTypeValueListItem; DataValueListItemProperty = Property; DataPropertyValueParentChildBehavior = PCBehavior; }
     }
     public class ExpressionClass : Expression { }
@@ -314,12 +314,6 @@ namespace CyviRelAPI
     }
     public partial class Views : ComCollection<View> { }
 
-    public partial class TraditionalFolder
-    {
-        public int Item { get; set; }
-        public string DisplayValue { get; set; } = "";
-    }
-
     public enum MFFolderDefType { MFFolderDefTypeViewFolder = 1, MFFolderDefTypePropertyFolder = 2, MFFolderDefTypeTraditionalFolder = 3, MFFolderDefTypeSearchFolder = 4 }
     public partial class FolderDef
     {
@@ -342,7 +336,7 @@ namespace CyviRelAPI
         public MFFolderContentItemType FolderContentItemType { get; set; }
         public ObjectVersion ObjectVersion { get; set; }
         public TypedValue PropertyFolder { get; set; }
-        public TraditionalFolder TraditionalFolder { get; set; }
+        public Lookup TraditionalFolder { get; set; }
         public View View { get; set; }
     }
     public partial class FolderContentItems : ComCollection<FolderContentItem>
@@ -353,7 +347,7 @@ namespace CyviRelAPI
     public partial class ObjectTypeTargetForBrowsing
     {
         public int TargetObjectType { get; set; }
-        public bool ViewCollection { get; set; }
+        public int ViewCollection { get; set; }
     }
     public class ObjectTypeTargetForBrowsingClass : ObjectTypeTargetForBrowsing { }
 

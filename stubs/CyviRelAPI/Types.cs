@@ -56,7 +56,8 @@ namespace CyviRelAPI
         public string DisplayValue { get; set; } = "";
         public bool Deleted { get; set; }
         public bool Hidden { get; set; }
-        public string GetFormattedDisplayValue() => Deleted ? "(deleted) " + DisplayValue : DisplayValue;
+        public string GetFormattedDisplayValue(bool ShowDeletedMark = true, bool ShowHiddenMark = true, bool ShowVersion = true)
+            => (ShowDeletedMark && Deleted ? "(deleted) " : "") + (ShowHiddenMark && Hidden ? "(hidden) " : "") + DisplayValue + (ShowVersion && Version != -1 ? " (v" + Version + ")" : "");
         internal Lookup Clone() => new LookupClass { ObjectType = ObjectType, Item = Item, Version = Version, DisplayValue = DisplayValue, Deleted = Deleted, Hidden = Hidden };
     }
     public class LookupClass : Lookup { }

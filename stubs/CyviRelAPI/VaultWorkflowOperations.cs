@@ -10,7 +10,7 @@ namespace CyviRelAPI
         internal VaultWorkflowOperations(Vault vault) : base(vault) { }
 
         /// <summary>The current state and the states that transitions lead to from it (all states when there is none).</summary>
-        public States GetWorkflowStatesEx(int Workflow, TypedValue CurrentState, ObjID ObjID = null)
+        public States GetWorkflowStatesEx(int Workflow, TypedValue CurrentState, ObjVer ObjVer = null)
         {
             lock (Store.Lock)
             {
