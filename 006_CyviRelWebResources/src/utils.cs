@@ -121,7 +121,7 @@ namespace CyviRel.Web.Resources
 		}
 	}
 
-	public class I18n
+	public partial class I18n
 	{
 		private const string EMPTY_STRING_IDENTIFIER = "317DAB95-487E-4B67-906F-A6A85F4F1C67";
 

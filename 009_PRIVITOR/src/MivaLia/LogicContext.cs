@@ -10,8 +10,7 @@ using System.Web.Security;
 using PRIVITOR;
 using PRIVITOR.Utils;
 using CyviRelAPI;
-using PRIVITOR.ObjectHandlers;
-using CyviRel.Web.Service.Structs.Output;
+using PRIVITOR.RestHandlers;
 using System.Security.Cryptography;
 using System.Threading;
 

@@ -6,7 +6,7 @@ using System.Web;
 
 namespace PRIVITOR.Applications
 {
-    using CyviRel.Web.MivaLia;
+    using MivaLia;
     using CyviRel.Web.Service.Extension;
     using CyviRel.Web.Service.Protocol;
     using CyviRel.Web.Service.Structs;

@@ -24,6 +24,6 @@ namespace PRIVITOR.HttpHandlers
 			throw new WrappedException(exception);
 		}
 
-		public CyviRel.Web.Service.Extension.RestMethodInfo Method { get { return null; } }
+		public RestMethodInfo Method { get { return null; } }
 	}
 }

@@ -1,7 +1,6 @@
 using CyviRel.Web.Service.Structs;
 using CyviRel.Web.Service.Structs.Input;
 using MivaLia;
-using CyviRel.Web.Service.Exceptions;
 using PRIVITOR.RestFilters;
 using PRIVITOR.Utils;
 using System;

@@ -30,6 +30,6 @@ namespace CyviRel.Web.Service.Extension
         Authentication AuthenticationToken { get; }
 
         // Current vault
-        Vault Vault { get; }
+        CyviRelAPI.Vault Vault { get; }
     }
 }

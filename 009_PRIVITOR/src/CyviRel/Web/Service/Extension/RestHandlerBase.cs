@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using CyviRel.Web.MivaLia;
+using MivaLia;
 using System.Web;
 using Microsoft.JScript;
 

@@ -1,4 +1,4 @@
-using CyviRel.Web.MivaLia;
+using MivaLia;
 using CyviRel.Web.Service.Extension;
 using PRIVITOR.Utils;
 using Microsoft.Win32;

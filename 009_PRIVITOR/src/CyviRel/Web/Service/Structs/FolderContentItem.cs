@@ -1,5 +1,5 @@
 using CyviRelAPI;
-using CyviRel.Web.MivaLia;
+using MivaLia;
 using Microsoft.JScript;
 using System.Collections.Generic;
 using System;
@@ -178,7 +178,7 @@ namespace CyviRel.Web.Service.Structs
         /// Parses the collection of folder content items.
         /// This is only used in the REST service with start/end indices.
         /// </summary>
-        public static FolderContentItem[] ParseCollection(CyviRel.Web.MivaLia.LogicContext logicContext,
+        public static FolderContentItem[] ParseCollection(MivaLia.LogicContext logicContext,
             CyviRelAPI.FolderContentItems collection, ExpressionEx viewLevelExpression, int startIndex, int maximumRows, string path, bool fromCache)
         {
             // Paging is 1-based, because the index is incremented before it is compared. With

@@ -4,7 +4,6 @@ namespace CyviRel.Web.Service.Structs
     using System.Xml.Serialization;
     using CyviRelAPI;
     using System.Xml.Schema;
-    using PRIVITOR.Types;
     using PRIVITOR;
 
     /// <summary>

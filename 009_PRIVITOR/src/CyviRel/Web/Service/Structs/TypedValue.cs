@@ -7,7 +7,6 @@ namespace CyviRel.Web.Service.Structs
     using System.Globalization;
     using System.ComponentModel;
     using System.Runtime.Serialization;
-    using PRIVITOR.Types;
     using Newtonsoft.Json;
 
     /// <summary>

@@ -1,0 +1,1 @@
+<%@ WebHandler Class="GARTANO.PRIVITORRestHandler" Language="C#" %>
