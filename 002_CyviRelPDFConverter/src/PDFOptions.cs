@@ -46,7 +46,7 @@ namespace CyviRel.PDFConverter
         public bool HasPermission(PDFPermissions permission) {
             // None is excluded because masking with zero always matches. A permission made of
             // several bits counts only when all of its bits are set.
-            if(permission != PDFPermissions.None && (this.Permissions & (uint)permission) == (uint)permission) {
+            if(permission != PDFPermissions.Deny && (this.Permissions & (uint)permission) == (uint)permission) {
                 return true;
             }
             return false;

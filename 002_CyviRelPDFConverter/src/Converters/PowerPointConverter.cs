@@ -86,7 +86,7 @@ namespace CyviRel.PDFConverter.Converters
                 pptPDFOptions.Compliance = Aspose.Slides.Export.PdfCompliance.Pdf15;
             }
 
-            ConversionSupportLevel result = pdfOptions.RequiresSettingPermissions() ? ConversionSupportLevel.SupportedButSkipsDocumentProperties : ConversionSupportLevel.Supported;
+            ConversionSupportLevel result = pdfOptions.RequiresSettingPermissions() ? ConversionSupportLevel.PermissionsNotSupported : ConversionSupportLevel.Supported;
 
             // Save the file!
             try

@@ -12,6 +12,7 @@ using Aspose.Words.Loading;
 using Aspose.Words.Saving;
 using CyviRel.FileMetadataSync;
 using CyviRel.Common;
+using FlaggedFeatures = CyviRel.Common.FlaggedFeatures;
 using CyviRel.Common.Settings;
 using System.Security.Cryptography;
 
