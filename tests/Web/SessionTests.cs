@@ -119,7 +119,7 @@ namespace Tests.Web
                 string encrypted = Convert.ToBase64String(rsa.Encrypt(Encoding.UTF8.GetBytes("mac key"), false));
                 Assert.Equal(encrypted, (string)client.Json("PUT", "/REST/session/mackey", "\"" + encrypted + "\"")["Value"]);
             }
-            client.Json("PUT", "/REST/session/mackey", "\"bm90IGVuY3J5cHRlZA==\"", HttpStatusCode.InternalServerError);
+            client.Json("PUT", "/REST/session/mackey", "\"not base64!\"", HttpStatusCode.InternalServerError);
         }
 
         [Fact]
