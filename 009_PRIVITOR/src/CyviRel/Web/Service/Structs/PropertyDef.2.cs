@@ -171,7 +171,7 @@ namespace CyviRel.Web.Service.Structs
 		{
 			// This reads this.ValueList before any field has been set, so it still holds the
 			// default 0 here, not propertyDef.ValueList.
-			ObjType ot = logicContext.Vault.ObjectTypeOperations.GetObjectType(this.ValueList);
+			CyviRelAPI.ObjType ot = logicContext.Vault.ObjectTypeOperations.GetObjectType(this.ValueList);
 			// Create permission is checked against the current session's access to that object
 			// type.
 			this.IsCreatePermissionAllowed = logicContext.Vault.SessionInfo.CheckObjectTypeAccess(ot.AccessControlList, MFObjectTypeAccess.MFObjectTypeAccessCreate);

@@ -13,7 +13,7 @@ namespace CyviRel.Web.Service.Structs
     public bool CanRead;
     public bool CanEdit;
 
-    public Permissions(PropertyDef pd, SessionInfo sf)
+    public Permissions(CyviRelAPI.PropertyDef pd, CyviRelAPI.SessionInfo sf)
     {
       // Each flag is a separate access check against the definition's access control list, so
       // being able to edit does not make CanRead true.

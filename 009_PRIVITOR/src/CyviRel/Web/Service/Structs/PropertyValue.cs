@@ -22,6 +22,12 @@ namespace CyviRel.Web.Service.Structs
             TypedValue = new TypedValue(value.TypedValue);
         }
 
+        public PropertyValue(CyviRelAPI.PropertyValueForDisplay value)
+        {
+            PropertyDef = value.PropertyDef;
+            TypedValue = new TypedValue(value.Value);
+        }
+
         /// <summary>
         /// Converts this value back to the vault's type.
         /// </summary>
@@ -38,6 +44,35 @@ namespace CyviRel.Web.Service.Structs
             var result = new List<PropertyValue>();
             foreach (CyviRelAPI.PropertyValue value in values)
                 result.Add(new PropertyValue(value));
+            return result.ToArray();
+        }
+
+        /// <summary>
+        /// Converts the values whose property definition the session may read.
+        /// </summary>
+        public static PropertyValue[] ParseProperties(CyviRelAPI.PropertyValues values, MivaLia.LogicContext context)
+        {
+            var session = context.Vault.SessionInfo;
+            var result = new List<PropertyValue>();
+            foreach (CyviRelAPI.PropertyValue value in values)
+            {
+                if (new Permissions(context.Vault.PropertyDefOperations.GetPropertyDef(value.PropertyDef), session).CanRead)
+                    result.Add(new PropertyValue(value));
+            }
+            return result.ToArray();
+        }
+
+        /// <summary>
+        /// Converts the values that are shown, leaving out the hidden ones.
+        /// </summary>
+        public static PropertyValue[] ParseProperties(CyviRelAPI.PropertyValuesForDisplay values)
+        {
+            var result = new List<PropertyValue>();
+            foreach (CyviRelAPI.PropertyValueForDisplay value in values)
+            {
+                if (!value.Hidden)
+                    result.Add(new PropertyValue(value));
+            }
             return result.ToArray();
         }
 

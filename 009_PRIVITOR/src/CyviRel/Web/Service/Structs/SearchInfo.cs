@@ -36,7 +36,7 @@ namespace CyviRel.Web.Service.Structs
 
         private static RegKey FindSearchInfoRegKey (LogicContext context)
         {
-            Vault vault = context.Vault;
+            CyviRelAPI.Vault vault = context.Vault;
             String vaultGuid = vault.GetGUID();
             int currentLoggedInUserId = context.Vault.CurrentLoggedInUserID;
             // Per-vault, per-user key; it must match the path built in CreateSearchInfoRegKey so
@@ -49,7 +49,7 @@ namespace CyviRel.Web.Service.Structs
 
         public static RegKey CreateSearchInfoRegKey(LogicContext context)
         {
-            Vault vault = context.Vault;
+            CyviRelAPI.Vault vault = context.Vault;
             String vaultGuid = vault.GetGUID();
             int currentLoggedInUserId = context.Vault.CurrentLoggedInUserID;
             string keyName = @"SOFTWARE\Motive\CyviRel\" + (string)context.Application["Version"] + @"\Server\" + "GARTANO" + @"\Data\" + vaultGuid +

@@ -31,7 +31,7 @@ namespace CyviRel.Web.Service.Structs
 		/// </summary>
 		/// <param name="item"></param>
 		/// <param name="currentVault"></param>
-		public ValueListItem(CyviRelAPI.ValueListItem item, Vault currentVault)
+		public ValueListItem(CyviRelAPI.ValueListItem item, CyviRelAPI.Vault currentVault)
 		{
 			this.Name = item.Name;
 			this.ID = item.ID;
@@ -82,7 +82,7 @@ namespace CyviRel.Web.Service.Structs
 		/// </summary>
 		/// <param name="values">An CyviRel <see cref="ValueListItems"/> collection.</param>
 		/// <returns>An array of ValueListItems.</returns>
-		public static ValueListItem[] ParseCollection(CyviRelAPI.ValueListItems values, Vault currentVault)
+		public static ValueListItem[] ParseCollection(CyviRelAPI.ValueListItems values, CyviRelAPI.Vault currentVault)
 		{
 			var valuesA = new List<ValueListItem>();
 
