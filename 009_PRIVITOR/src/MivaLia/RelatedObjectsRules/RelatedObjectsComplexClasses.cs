@@ -106,6 +106,56 @@ namespace MivaLia.RelatedObjectsRules
             if (key.GetValue("View") != null)
                 ViewList = ReadNumbersFromRegistry(key.GetValue("View").ToString());
         }
+
+        /// <summary>
+        /// Reads the rules kept under the rule name's subkey of the per-vault relationship key, one
+        /// a subkey, with their views and their CanShow and Enabled DWORDs; a missing key gives an
+        /// empty list.
+        /// </summary>
+        protected static List<T> ReadRules<T>(LogicContext logicContext, string ruleName) where T : RelatedObjectsRule, new()
+        {
+            string key = PRIVITOR.Utils.Helper.GetRelationshipRuleKey(HttpContext.Current.Application, logicContext) + @"\" + ruleName;
+            List<T> rules = new List<T>();
+            RegistryKey regKey = Registry.LocalMachine.OpenSubKey(key);
+            if (regKey == null) return rules;
+
+            foreach (string itemKey in regKey.GetSubKeyNames())
+            {
+                T rule = new T();
+                using (RegistryKey itemRegKey = regKey.OpenSubKey(itemKey))
+                {
+                    rule.ReadFromRegistry(itemRegKey);
+                    if (itemRegKey.GetValue("CanShow") != null)
+                        rule.CanShow = (int)itemRegKey.GetValue("CanShow");
+                    if (itemRegKey.GetValue("Enabled") != null)
+                        rule.Enabled = (int)itemRegKey.GetValue("Enabled");
+                }
+                rules.Add(rule);
+            }
+            return rules;
+        }
+    }
+
+    /// <summary>
+    /// Rule to determine whether the link that creates a related object is shown.
+    /// </summary>
+    public sealed class CanShowCreateRelatedObjectLink : RelatedObjectsRule
+    {
+        public static List<CanShowCreateRelatedObjectLink> ReadRelatedObjectsRules(LogicContext logicContext)
+        {
+            return ReadRules<CanShowCreateRelatedObjectLink>(logicContext, "CanShowCreateRelatedObjectLink");
+        }
+    }
+
+    /// <summary>
+    /// Rule to determine whether a related object may be placed under its group label.
+    /// </summary>
+    public sealed class CanPlaceRelatedObjectUnderGroupLabel : RelatedObjectsRule
+    {
+        public static List<CanPlaceRelatedObjectUnderGroupLabel> ReadRelatedObjectsRules(LogicContext logicContext)
+        {
+            return ReadRules<CanPlaceRelatedObjectUnderGroupLabel>(logicContext, "CanPlaceRelatedObjectUnderGroupLabel");
+        }
     }
 
     /// <summary>
