@@ -16,7 +16,7 @@ namespace CyviRel.Web.Service.Structs
         public bool ObjectCheckedOut;
         public bool ObjectCheckedOutToThisUser;
         public DateTime LastModifiedUtc;
-        public DateTime? LastAccessedByMe;
+        public DateTime LastAccessedByMe;
         public int Score;
         public ObjectFile[] Files;
 
