@@ -7,6 +7,10 @@ namespace PRIVITOR
     /// </summary>
     public class NotFoundException : Exception
     {
+        public NotFoundException()
+        {
+        }
+
         public NotFoundException(string message) : base(message)
         {
         }

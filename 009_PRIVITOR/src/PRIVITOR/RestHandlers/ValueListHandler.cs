@@ -603,6 +603,7 @@ namespace PRIVITOR.RestHandlers
                 GetValueListItemByID(Convert.ToInt32(listID), Convert.ToInt32(itemID));
 
             vli.Name = renameValue;
+            LogicContext.Vault.ValueListItemOperations.UpdateValueListItem(vli);
 
             return new ValueListItem(vli, LogicContext.Vault);
         }

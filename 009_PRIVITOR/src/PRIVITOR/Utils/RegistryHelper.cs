@@ -86,9 +86,15 @@ namespace PRIVITOR.Utils
             Handle.SetValue(name, value, kind);
         }
 
+        /// <summary>
+        /// The names of the keys below this one in Windows' order (sorted without regard to case),
+        /// which Mono's registry doesn't keep.
+        /// </summary>
         public string[] GetSubKeyNames()
         {
-            return Handle.GetSubKeyNames();
+            string[] names = Handle.GetSubKeyNames();
+            Array.Sort(names, StringComparer.OrdinalIgnoreCase);
+            return names;
         }
 
         public RegKey OpenSubKey(string name, RegistryHelper.RegSAM sam)
