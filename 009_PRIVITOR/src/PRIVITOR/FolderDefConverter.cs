@@ -16,13 +16,16 @@ namespace PRIVITOR
         /// Each segment is a folder: "V&lt;view id&gt;", "Y&lt;traditional folder id&gt;", or a
         /// property folder "&lt;type letter&gt;&lt;value&gt;" (the letters of Helper.getViewPrefix,
         /// the value as TypedValueConverter writes it, escaped as one path part). An empty path or
-        /// "/" is the vault root.
+        /// "/" is the vault root; a segment that starts with "_" names a place of the client that
+        /// isn't a folder (as "_tempsearch") and adds none.
         /// </summary>
         public static FolderDefs ToFolderDefs(string path)
         {
             FolderDefs folderDefs = new FolderDefsClass();
             foreach (string segment in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
             {
+                if (segment.StartsWith("_"))
+                    continue;
                 FolderDef folderDef = new FolderDefClass();
                 string letter = segment.Substring(0, 1), value = segment.Substring(1);
                 if (letter == "V")
