@@ -159,7 +159,7 @@ namespace CyviRelAPI
         {
             if (version == -1) return Latest;
             var v = Versions.FirstOrDefault(x => x.Version == version);
-            if (v == null) throw new COMException("Version " + version + " of object " + Key + " was not found.");
+            if (v == null) throw Store.NotFound("Version " + version + " of object " + Key + " was not found.");
             return v;
         }
     }
@@ -187,7 +187,7 @@ namespace CyviRelAPI
         public AclData Acl(int id) => NamedACLs.FirstOrDefault(a => a.ID == id) ?? throw new COMException("Named access control list " + id + " was not found.");
         public WorkflowData Workflow(int id) => Workflows.FirstOrDefault(w => w.ID == id) ?? throw new COMException("Workflow " + id + " was not found.");
         public ObjectData FindObject(int type, int id) => Objects.FirstOrDefault(o => o.Type == type && o.ID == id);
-        public ObjectData Object(int type, int id) => FindObject(type, id) ?? throw new COMException("Object " + type + "-" + id + " was not found.");
+        public ObjectData Object(int type, int id) => FindObject(type, id) ?? throw Store.NotFound("Object " + type + "-" + id + " was not found.");
         public int NextObjectID(int type) => Objects.Where(o => o.Type == type).Select(o => o.ID).DefaultIfEmpty(0).Max() + 1;
         public int NextFileID() => Objects.SelectMany(o => o.Versions).SelectMany(v => v.Files).Select(f => f.ID).DefaultIfEmpty(0).Max() + 1;
     }
@@ -264,6 +264,10 @@ namespace CyviRelAPI
             ver.Values[22] = Tv(MFDataType.MFDatatypeBoolean, ver.SingleFile);
             ver.Values[89] = Tv(MFDataType.MFDatatypeMultiLineText, ver.Comment ?? "");
         }
+
+        /// <summary>A "not found" error as the server reports it: the message ends with the place in the
+        /// server's source and the error code (0x8004010B: not found), which callers read from the text.</summary>
+        internal static COMException NotFound(string message) => new COMException(message + " (Store.cpp, 1 (0x8004010B))", unchecked((int)0x8004010B));
 
         internal static TypedValue Tv(MFDataType dt, object value)
         {

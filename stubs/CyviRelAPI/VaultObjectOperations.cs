@@ -362,7 +362,11 @@ namespace CyviRelAPI
         /// <summary>No pictures are rendered here: no thumbnail, and an empty picture when an icon is allowed.</summary>
         public object GetThumbnailAsBytes(ObjVer ObjVer, FileVer FileVer, int Width, int Height, bool GetFileIconThumbnailIfRealThumbnailNotAvailable)
         {
-            lock (Store.Lock) V.Find(ObjVer);
+            lock (Store.Lock)
+            {
+                var (o, v) = V.Find(ObjVer);
+                if (!v.Files.Any(f => f.ID == FileVer.ID)) throw Store.NotFound("The file " + FileVer.ID + " is not in " + o.Key + ".");
+            }
             return GetFileIconThumbnailIfRealThumbnailNotAvailable ? Store.BlankPng : null;
         }
     }

@@ -134,7 +134,7 @@ namespace CyviRelAPI
                 else
                 {
                     var w = D.Workflow(wf);
-                    if (state == 0) state = w.States.FirstOrDefault()?.ID ?? 0;
+                    if (state == 0 || state == -102) state = w.States.FirstOrDefault()?.ID ?? 0; // -102: the pseudo-value for the first state
                     else if (!w.States.Any(x => x.ID == state)) throw new COMException("The state " + state + " is not in the workflow " + w.Name + ".");
                     int oldWf = v.Values.TryGetValue(38, out var ow) && !ow.IsNULL() ? ow.GetLookupID() : 0;
                     int oldState = v.Values.TryGetValue(39, out var os) && !os.IsNULL() ? os.GetLookupID() : 0;

@@ -104,6 +104,10 @@ namespace CyviRelAPI
                     }
                 case MFExpressionType.MFExpressionTypeAnyField:
                     return AnyField(vault, o, v, e.DataAnyFieldFTSFlags, c, ref score);
+                case MFExpressionType.MFExpressionTypeTypedValue:
+                    // Met when a value of any lookup property based on the value list (kept in DataPropertyValuePropertyDef) meets it.
+                    return v.Values.Any(kv => vault.Data.PropertyDefs.Any(p => p.ID == kv.Key && p.ValueList == e.DataPropertyValuePropertyDef && kv.Value.Raw is Lookups)
+                                              && Compare(kv.Value.Raw, kv.Value, c.ConditionType, c.TypedValue));
                 default:
                     throw new COMException("The expression type " + e.Type + " can't be used in an object search.");
             }

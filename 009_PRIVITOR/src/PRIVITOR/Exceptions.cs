@@ -10,6 +10,10 @@ namespace PRIVITOR
         public NotFoundException(string message) : base(message)
         {
         }
+
+        public NotFoundException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
     }
 
     /// <summary>

@@ -128,7 +128,8 @@ namespace PRIVITOR
                         Type body = parameters.Length > groups ? parameters[parameters.Length - 1].ParameterType : null;
                         result.Add(new Route { Regex = regex, Info = new RestMethodInfo(attribute, method, body, null, null) });
                     }
-            return result;
+            // Where several patterns match a path, the one with more fixed segments wins ("/objects/(type)/(id)/deleted" before "/objects/(type)/(id)/(version)").
+            return result.OrderByDescending(r => r.Info.Attribute.Pattern.Split('/').Count(s => s.Length > 0 && !s.Contains("("))).ToList();
         }
 
         private static List<Tuple<Regex, string, RestActionInfo>> FindActions(Type attributeType)

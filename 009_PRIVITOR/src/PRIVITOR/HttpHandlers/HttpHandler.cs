@@ -100,6 +100,10 @@ namespace PRIVITOR.HttpHandlers
         /// <param name="outputObject">Output object.</param>
         private void StreamResponse(HttpContext context, SerializedType output, object outputObject)
         {
+            // A Union is serialized as its inner value so the client does not see the wrapper.
+            if (outputObject is CyviRel.Web.Service.Structs.Union)
+                outputObject = ((CyviRel.Web.Service.Structs.Union)outputObject).Value;
+
             // An HttpStatus result only sets the status code and produces an empty body.
             if (outputObject is CyviRel.Web.Service.Structs.HttpStatus)
             {
@@ -112,10 +116,6 @@ namespace PRIVITOR.HttpHandlers
             // No output for null objects.
             if (outputObject != null)
             {
-                // A Union is serialized as its inner value so the client does not see the wrapper.
-                if (outputObject is CyviRel.Web.Service.Structs.Union)
-                    outputObject = ((CyviRel.Web.Service.Structs.Union)outputObject).Value;
-
                 // Serialize the object.
                 if (output == SerializedType.XML)
                 {

@@ -33,6 +33,7 @@ namespace CyviRel.Web.Service.Structs
             ObjectCheckedOut = version.ObjectCheckedOut;
             ObjectCheckedOutToThisUser = version.ObjectCheckedOutToThisUser;
             LastModifiedUtc = version.LastModifiedUtc;
+            LastAccessedByMe = version.AccessedByMeUtc;
             var files = new List<ObjectFile>();
             foreach (CyviRelAPI.ObjectFile file in version.Files)
                 files.Add(new ObjectFile(file));
@@ -42,12 +43,12 @@ namespace CyviRel.Web.Service.Structs
         /// <summary>
         /// Converts the versions of a vault collection.
         /// </summary>
-        public static ObjectVersion[] ParseVersions(IEnumerable<CyviRelAPI.ObjectVersion> versions)
+        public static List<ObjectVersion> ParseVersions(IEnumerable<CyviRelAPI.ObjectVersion> versions)
         {
             var result = new List<ObjectVersion>();
             foreach (CyviRelAPI.ObjectVersion version in versions)
                 result.Add(new ObjectVersion(version));
-            return result.ToArray();
+            return result;
         }
     }
 }

@@ -38,6 +38,11 @@ namespace CyviRel.Web.Service.Structs
     public class Union
     {
         public object Value { get; protected set; }
+
+        /// <summary>
+        /// The type that the value was given as.
+        /// </summary>
+        public System.Type ValueType { get; protected set; }
     }
 
     /// <summary>
@@ -48,11 +53,13 @@ namespace CyviRel.Web.Service.Structs
         public Union(A value)
         {
             Value = value;
+            ValueType = typeof(A);
         }
 
         public Union(B value)
         {
             Value = value;
+            ValueType = typeof(B);
         }
     }
 }
