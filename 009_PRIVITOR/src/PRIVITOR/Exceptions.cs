@@ -7,7 +7,15 @@ namespace PRIVITOR
     /// </summary>
     public class NotFoundException : Exception
     {
+        public NotFoundException()
+        {
+        }
+
         public NotFoundException(string message) : base(message)
+        {
+        }
+
+        public NotFoundException(string message, Exception innerException) : base(message, innerException)
         {
         }
     }
