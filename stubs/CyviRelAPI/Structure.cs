@@ -219,6 +219,7 @@ namespace CyviRelAPI
         { Type = MFExpressionType.MFExpressionTypeTypedValue; DataTypedValueDataType = DataType; DataPropertyValuePropertyDef = ValueList; DataPropertyValueParentChildBehavior = PCBehavior; }
         public void SetValueListItemExpression(MFValueListItemPropertyDef Property, MFParentChildBehavior PCBehavior = MFParentChildBehavior.MFParentChildBehaviorNone, DataFunctionCall DataFunctionCall = null)
         { Type = MFExpressionType.MFExpressionTypeValueListItem; DataValueListItemProperty = Property; DataPropertyValueParentChildBehavior = PCBehavior; }
+        internal Expression Copy() => (Expression)MemberwiseClone();
     }
     public class ExpressionClass : Expression { }
     public partial class DataFunctionCall
@@ -251,11 +252,13 @@ namespace CyviRelAPI
         public TypedValue TypedValue { get; set; } = new TypedValueClass();
         public void Set(Expression Expression, MFConditionType ConditionType, TypedValue TypedValue)
         { this.Expression = Expression; this.ConditionType = ConditionType; this.TypedValue = TypedValue; }
-        public SearchCondition Clone() => new SearchConditionClass { ConditionType = ConditionType, Expression = Expression, TypedValue = TypedValue.Clone() };
+        public SearchCondition Clone() => new SearchConditionClass { ConditionType = ConditionType, Expression = Expression.Copy(), TypedValue = TypedValue.Clone() };
     }
     public class SearchConditionClass : SearchCondition { }
     public partial class SearchConditions : ComCollection<SearchCondition>
     {
+        /// <summary>Adds a copy, as the COM collection does: callers reuse one condition for several.</summary>
+        public new int Add(int index, SearchCondition item) => base.Add(index, item.Clone());
         public void AppendFromExportedSearchString(string SearchString) => Store.AppendExportedConditions(this, SearchString);
     }
     public class SearchConditionsClass : SearchConditions { }

@@ -30,7 +30,7 @@ namespace CyviRelAPI
             lock (Store.Lock)
             {
                 V.Check();
-                var hits = Search.Run(V, SearchConditions.ToList(), (SearchFlags & MFSearchFlags.MFSearchFlagLookInAllVersions) != 0);
+                var hits = Search.Run(V, SearchConditions.ToList(), (SearchFlags & MFSearchFlags.MFSearchFlagLookInAllVersions) != 0, true);
                 return Search.Results(V, hits, MaxResultCount, SortResults);
             }
         }
@@ -42,10 +42,11 @@ namespace CyviRelAPI
         internal class Hit { public ObjectData O; public VersionData V; public int Score; }
 
         /// <summary>The objects (the latest version the user sees, or with allVersions the latest version that matches)
-        /// that meet all conditions. Deleted objects only where a condition asks about deletion.</summary>
-        internal static List<Hit> Run(Vault vault, List<SearchCondition> conds, bool allVersions)
+        /// that meet all conditions. Deleted objects only where a condition asks about deletion, or in an object search
+        /// (withDeleted), which finds them unless a condition leaves them out.</summary>
+        internal static List<Hit> Run(Vault vault, List<SearchCondition> conds, bool allVersions, bool withDeleted = false)
         {
-            bool deletedAsked = conds.Any(c => c.Expression.Type == MFExpressionType.MFExpressionTypeStatusValue && c.Expression.DataStatusValueType == MFStatusType.MFStatusTypeDeleted);
+            bool deletedAsked = withDeleted || conds.Any(c => c.Expression.Type == MFExpressionType.MFExpressionTypeStatusValue && c.Expression.DataStatusValueType == MFStatusType.MFStatusTypeDeleted);
             var res = new List<Hit>();
             foreach (var o in vault.Data.Objects)
             {
@@ -83,7 +84,8 @@ namespace CyviRelAPI
                     object left;
                     switch (e.DataStatusValueType)
                     {
-                        case MFStatusType.MFStatusTypeObjectTypeID: left = o.Type; break;
+                        // -102 stands for documents and document collections together.
+                        case MFStatusType.MFStatusTypeObjectTypeID: left = (o.Type == 0 || o.Type == 9) && Convert.ToInt32(c.TypedValue.Value) == -102 ? -102 : o.Type; break;
                         case MFStatusType.MFStatusTypeObjectID: left = o.ID; break;
                         case MFStatusType.MFStatusTypeDeleted: left = o.Deleted; break;
                         case MFStatusType.MFStatusTypeCheckedOut: left = o.CheckedOutTo != 0; break;
@@ -171,15 +173,13 @@ namespace CyviRelAPI
             bool leftNull = left == null || (left is Lookups ll && ll.Count == 0) || (left is string ls0 && ls0.Length == 0);
             if (left is Lookups lefts)
             {
+                // Text and text operators compare the names.
+                if ((op != MFConditionType.MFConditionTypeEqual && op != MFConditionType.MFConditionTypeNotEqual) || (!rightNull && right.Raw is string))
+                    return Text(string.Join("; ", lefts.Select(l => l.DisplayValue)), op, rightNull ? "" : right.DisplayValue);
                 var ids = lefts.Select(l => l.Item).ToList();
                 var want = rightNull ? new List<int>() : right.Raw is Lookups rl ? rl.Select(l => l.Item).ToList() : new List<int> { Convert.ToInt32(right.Raw, CultureInfo.InvariantCulture) };
-                switch (op)
-                {
-                    case MFConditionType.MFConditionTypeEqual: return rightNull ? leftNull : ids.Intersect(want).Any();
-                    case MFConditionType.MFConditionTypeNotEqual: return rightNull ? !leftNull : !ids.Intersect(want).Any();
-                    default:
-                        return Text(string.Join("; ", lefts.Select(l => l.DisplayValue)), op, rightNull ? "" : right.DisplayValue);
-                }
+                bool equal = rightNull ? leftNull : ids.Intersect(want).Any();
+                return op == MFConditionType.MFConditionTypeEqual ? equal : !equal;
             }
             if (rightNull || leftNull)
             {

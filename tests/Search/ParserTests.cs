@@ -146,6 +146,18 @@ namespace Tests.Search
             Assert.Equal(rest, operatorParser.Parse(key, new Dictionary<string, object>()));
         }
 
+        // SearchHandler's own table: each '!' turns the parsed operator into its opposite.
+        [Theory]
+        [InlineData("p1!>>", CyviRelAPI.MFConditionType.MFConditionTypeLessThanOrEqual)]
+        [InlineData("p1!>", CyviRelAPI.MFConditionType.MFConditionTypeLessThan)]
+        [InlineData("p1!**", CyviRelAPI.MFConditionType.MFConditionTypeDoesNotMatchWildcardPattern)]
+        [InlineData("p1!^", CyviRelAPI.MFConditionType.MFConditionTypeDoesNotStartWith)]
+        [InlineData("p1!!*", CyviRelAPI.MFConditionType.MFConditionTypeContains)]
+        public void SearchHandlerNegatesTheOperator(string key, CyviRelAPI.MFConditionType condition)
+        {
+            Assert.Equal(condition, new PRIVITOR.RestHandlers.SearchHandler().GetOperator(ref key));
+        }
+
         // The caller reads a missing "value" as an empty string.
         [Theory]
         [InlineData("$0", true, null)]

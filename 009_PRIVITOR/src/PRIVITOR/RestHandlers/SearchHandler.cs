@@ -7,6 +7,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using FolderContentItems = CyviRel.Web.Service.Structs.FolderContentItems;
+using ObjectVersion = CyviRel.Web.Service.Structs.ObjectVersion;
 
 namespace PRIVITOR.RestHandlers
 {
@@ -142,10 +144,12 @@ namespace PRIVITOR.RestHandlers
             }
             foreach (MFDataType key in Enum.GetValues(typeof(MFDataType)))
             {
-                char dataType = DataTypeCharMapping.GetDataType(key);
+                string dataType = PRIVITOR.Utils.Helper.getViewPrefix(key);
+                if (dataType.Length == 0)
+                    continue;
                 // Data type letters are stored in lower case, so property keys must use the
                 // lower-case letter. If two data types share a letter, the later one wins.
-                propertyTypes[char.ToLower(dataType)] = key;
+                propertyTypes[char.ToLower(dataType[0])] = key;
             }
 
             negatedOperators[MFConditionType.MFConditionTypeContains] = MFConditionType.MFConditionTypeDoesNotContain;
