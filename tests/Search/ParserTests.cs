@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests.Search
 {
     // The rules of the search query-string parsers. The fixture copies the parser construction of
-    // SearchHandler (009, not in the build yet), with local stand-ins for the vault API's enums
+    // SearchHandler (009), with local stand-ins for the vault API's enums
     // and for its letter tables.
     public class ParserTests
     {
