@@ -96,6 +96,9 @@ namespace PRIVITOR
                 List<IRestFilter> currentFilters;
                 lock (filters)
                     currentFilters = filters.ToList();
+                // A Stream body is handed over as it is, not parsed.
+                if (info.Body != null && typeof(Stream).IsAssignableFrom(info.Body))
+                    inputType = SerializedType.RAW;
                 return new RestHandlerDelegate(Activator.CreateInstance(info.Type), info, parameters, currentFilters, inputType);
             }
             if (pathFound)
