@@ -119,7 +119,8 @@ namespace Tests.Web
                 string encrypted = Convert.ToBase64String(rsa.Encrypt(Encoding.UTF8.GetBytes("mac key"), false));
                 Assert.Equal(encrypted, (string)client.Json("PUT", "/REST/session/mackey", "\"" + encrypted + "\"")["Value"]);
             }
-            client.Json("PUT", "/REST/session/mackey", "\"bm90IGVuY3J5cHRlZA==\"", HttpStatusCode.InternalServerError);
+            // Mono's PKCS#1 v1.5 decryption takes most short blocks; one longer than the key it refuses.
+            client.Json("PUT", "/REST/session/mackey", "\"" + Convert.ToBase64String(new byte[300]) + "\"", HttpStatusCode.InternalServerError);
         }
 
         [Fact]
