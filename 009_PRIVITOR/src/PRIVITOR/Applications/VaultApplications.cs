@@ -8,7 +8,7 @@ namespace PRIVITOR.Applications
 {
     using MivaLia;
     using CyviRel.Web.Service.Extension;
-    using CyviRel.Web.Service.Protocol;
+    using CyviRel.Web.Service;
     using CyviRel.Web.Service.Structs;
 
     using PRIVITOR.Configuration;

@@ -4,6 +4,9 @@ namespace PRIVITOR.Configuration
 {
     public class CyviRelApplicationConfigurationCollection : ConfigurationElementCollection
     {
+        // A basic map, so its entries are the ElementName elements rather than add/remove/clear.
+        public override ConfigurationElementCollectionType CollectionType { get { return ConfigurationElementCollectionType.BasicMap; } }
+
         protected override string ElementName { get { return "cyvirelApplication"; } }
 
         protected override ConfigurationElement CreateNewElement()

@@ -678,7 +678,7 @@ namespace PRIVITOR.Utils
 
         public static string GetFilePath(string filePath, string path)
         {
-            string[] splitted = filePath.Split('\\');
+            string[] splitted = filePath.Split('\\', '/');
             string fileName = splitted[splitted.Length - 1];
             string[] splittedFileName = fileName.Split('.');
             // Keeps only the text before the first dot of the last path segment, e.g.

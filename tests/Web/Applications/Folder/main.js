@@ -1,0 +1,3 @@
+function OnNewShellUI(shellUI) {
+	return greeting;
+}

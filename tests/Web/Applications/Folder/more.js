@@ -1,0 +1,1 @@
+var greeting = "Hello from the folder";
