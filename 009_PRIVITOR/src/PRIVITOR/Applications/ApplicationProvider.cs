@@ -45,12 +45,7 @@ namespace PRIVITOR.Applications
 		{
 			if (!Directory.Exists(path))
 				return ZipReader.ReadFileFromZipLocation(path, file);
-			string root = Path.GetFullPath(path) + Path.DirectorySeparatorChar;
-			string fullPath = Path.GetFullPath(Path.Combine(root, file));
-			// A file outside the application's folder is not one of its resources.
-			if (!fullPath.StartsWith(root))
-				throw new NotFoundException(string.Format("Resource {0} not found", file));
-			return File.OpenRead(fullPath);
+			return File.OpenRead(Path.Combine(path, file));
 		}
 
 		/// <summary>
