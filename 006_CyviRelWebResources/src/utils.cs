@@ -893,6 +893,43 @@ namespace CyviRel.Web.Resources
 					Support = "",
 					Version = "",
 					Copyright = ""
+				},
+
+				// The server-side pages' texts
+				Login = new
+				{
+					ErrorCurrentWindowsUserAuthenticationNotEnabled = "",
+					NoVaultsForCurrentUser = "",
+					NoLoginAccount = ""
+				},
+				Alerts = new
+				{
+					InternalServerError = "",
+					CannotBeEmpty = ""
+				},
+				ChangePasswordDialog = new
+				{
+					NewPasswordsNotEqualError = ""
+				},
+				PasswordReset = new
+				{
+					Title = "",
+					Instructions = "",
+					Username = "",
+					Or = "",
+					EmailAddress = "",
+					ResetPassword = "",
+					RequestSent = "",
+					RequestSent2 = ""
+				},
+				NewPassword = new
+				{
+					Title = "",
+					Instructions = "",
+					NewPassword = "",
+					ConfirmPassword = "",
+					ChangePassword = "",
+					NewPasswordSet = ""
 				}
 			};
 		}

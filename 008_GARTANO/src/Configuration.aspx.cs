@@ -79,7 +79,7 @@ namespace GARTANO
         {
             string result = string.Empty;
             PRIVITOR.RestHandlerFactory factory = new PRIVITOR.RestHandlerFactory();
-            factory.GetObject("/session", "DELETE", Context, PRIVITOR.SerializedType.Json);
+            factory.GetObject("/session", "DELETE", Context, PRIVITOR.SerializedType.JSON);
 
             if(isNonAdmin)
                 result = "login.aspx?target=config&error=NA";

@@ -8,14 +8,10 @@ using System.Web.UI.WebControls.WebParts;
 using CyviRel;
 using CyviRel.Web;
 using MivaLia;
-using CyviRel.TemplateBuilder;
 using CyviRel.Web.Service.Structs;
-using CyviRel.TemplateBuilder.Proxies;
 using CyviRel.Web.Service;
 using CyviRel.Web.Resources;
 using PRIVITOR;
-using PRIVITOR.JsResources;
-using PRIVITOR.Navigators;
 
 namespace GARTANO
 {

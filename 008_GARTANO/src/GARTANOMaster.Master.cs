@@ -98,8 +98,13 @@ namespace GARTANO
                     {
                         // Try and log in only to the vault(s) that are specified in configuration.
                         autoLogin = PRIVITOR.RestFilters.AutoLoginFilter.TryPerformAutoLogin(
-                            PRIVITOR.RestFilters.MethodSecurity.Restricted, LogicContext);
+                            PRIVITOR.RestFilters.MethodSecurity.Vault, LogicContext);
                     }
+
+                    // The auto-login leaves this request holding the session's read lock; release it,
+                    // or the session's next writer waits for it for ever.
+                    if (LogicContext.SessionLock.IsReadLockHeld)
+                        LogicContext.SessionLock.ExitReadLock();
                 }
 
                 // If auto-login failed, throw them back to the login page.

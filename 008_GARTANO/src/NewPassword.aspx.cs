@@ -9,7 +9,7 @@ using PRIVITOR;
 using CyviRelAPI;
 using System.Reflection;
 using MivaLia;
-using CyviRel.TemplateBuilder;
+using CyviRel.Web.Resources;
 
 namespace GARTANO
 {

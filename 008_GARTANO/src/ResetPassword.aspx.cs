@@ -8,7 +8,7 @@ using PRIVITOR;
 using CyviRelAPI;
 using System.Reflection;
 using MivaLia;
-using CyviRel.TemplateBuilder;
+using CyviRel.Web.Resources;
 using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Security.AccessControl;
 using PRIVITOR;
 using PRIVITOR.Utils;
-using CyviRel.TemplateBuilder;
+using CyviRel.Web.Resources;
 using MivaLia;
 using System.Configuration;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-using CyviRel.Admin;
+using CyviRel.Web.Resources;
 using PRIVITOR.Utils;
 using PRIVITOR;
 using System;
@@ -85,7 +85,7 @@ namespace GARTANO
             // Is this the error page (have error=true in query parameters)?
             if (Request["error"] == "true")
             {
-                Exception errEx = Session["LastError"] as Exception;
+                Exception errEx = LogicContext.Session["LastError"] as Exception;
 
                 if (errEx != null && errEx is WebAccessException)
                 {

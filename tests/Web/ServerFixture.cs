@@ -20,10 +20,18 @@ namespace Tests.Web
         public readonly string RunDir;
         public readonly int Port;
 
-        public ServerFixture()
+        public ServerFixture() : this(runDir => { })
+        {
+        }
+
+        /// <summary>
+        /// Starts the program once prepare has set up its state folder (an administrator's settings).
+        /// </summary>
+        protected ServerFixture(Action<string> prepare)
         {
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
             RunDir = Path.Combine(Path.GetTempPath(), "gartano-test-" + Guid.NewGuid().ToString("N"));
+            prepare(RunDir);
             Port = 20000 + new Random().Next(20000);
             var start = new ProcessStartInfo("bash", Path.Combine(root, "start.sh")) { UseShellExecute = false };
             start.EnvironmentVariables["NO_BUILD"] = "1";
@@ -54,6 +62,8 @@ namespace Tests.Web
         public void Dispose()
         {
             try { process.Kill(); } catch (Exception) { }
+            // nginx stops its workers itself; killing its master alone would leave them running.
+            try { Process.Start("nginx", "-c " + Path.Combine(RunDir, "nginx.conf") + " -s stop").WaitForExit(); } catch (Exception) { }
             foreach (var name in new[] { "nginx.pid", "fastcgi.pid" })
                 try { Process.GetProcessById(int.Parse(File.ReadAllText(Path.Combine(RunDir, name)).Trim())).Kill(); } catch (Exception) { }
         }
@@ -70,10 +80,11 @@ namespace Tests.Web
     public class Client
     {
         private readonly HttpClient http;
+        public readonly CookieContainer Cookies = new CookieContainer();
 
         public Client(string baseUrl)
         {
-            http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { BaseAddress = new Uri(baseUrl) };
+            http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = false }) { BaseAddress = new Uri(baseUrl) };
         }
 
         public HttpResponseMessage Send(string method, string url, object body = null, string token = null)
@@ -83,7 +94,7 @@ namespace Tests.Web
             if (token != null)
                 request.Headers.Add("X-Authentication", token);
             if (body != null)
-                request.Content = new StringContent(body is string ? (string)body : JToken.FromObject(body).ToString(), Encoding.UTF8, "application/json");
+                request.Content = body as HttpContent ?? new StringContent(body is string ? (string)body : JToken.FromObject(body).ToString(), Encoding.UTF8, "application/json");
             return http.SendAsync(request).Result;
         }
 

@@ -4,6 +4,7 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using Newtonsoft.Json;
 using System.Configuration;
+using CyviRel.Web.Resources;
 
 namespace GARTANO.js
 {

@@ -1,0 +1,5 @@
+<%@ Page Language="C#" MasterPageFile="~/GARTANOMaster.Master" AutoEventWireup="true" Inherits="GARTANO.CustomNavigator" Title="Navigator" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <h1>Navigator</h1>
+    <p><a href="Default.aspx">Home</a> <a href="SearchListing.aspx">Search</a> <a href="CustomNavigator.aspx">Navigator</a></p>
+</asp:Content>

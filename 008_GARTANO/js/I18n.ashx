@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="GARTANO.js.I18nJs" %>
