@@ -13,6 +13,8 @@ mkdir -p "$RUN"
 # The registry, as an administrator sets it: where the application finds the vault server.
 export MONO_REGISTRY_PATH="$RUN/registry"
 export CYVIREL_MAIL_DIR="${CYVIREL_MAIL_DIR:-$RUN/mail}"
+# The cloud-drive stand-in keeps the files shared to it here.
+export SKYDRIVE_DIR="${SKYDRIVE_DIR:-$RUN/skydrive}"
 VERSION=$(sed -n 's/.*key="MFVersion" value="\([^"]*\)".*/\1/p' "$ROOT/Web.config")
 KEY="$MONO_REGISTRY_PATH/LocalMachine/software/motive/cyvirel/$VERSION/server/gartano"
 # Data holds the key pair that the application makes at its first use.

@@ -129,7 +129,7 @@ namespace CyviRelAPI
             }
         }
 
-        /// <summary>Reads BlockSize bytes from Offset; a read that reaches the end closes the session.</summary>
+        /// <summary>Reads BlockSize bytes from Offset; a read that comes short of BlockSize (past the end) closes the session.</summary>
         public object DownloadFileInBlocks_ReadBlock(int DownloadID, int BlockSize, long Offset)
         {
             lock (Store.Lock)
@@ -139,7 +139,7 @@ namespace CyviRelAPI
                 int n = (int)Math.Max(0, Math.Min(BlockSize, content.LongLength - Offset));
                 var block = new byte[n];
                 Array.Copy(content, Offset, block, 0, n);
-                if (Offset + n >= content.LongLength) downloads.Remove(DownloadID);
+                if (n < BlockSize) downloads.Remove(DownloadID);
                 return block;
             }
         }

@@ -82,8 +82,15 @@ namespace Tests.Web
             request.Headers.Accept.ParseAdd("application/json");
             if (token != null)
                 request.Headers.Add("X-Authentication", token);
-            if (body != null)
+            if (body is HttpContent)
+                request.Content = (HttpContent)body;
+            else if (body != null)
                 request.Content = new StringContent(body is string ? (string)body : JToken.FromObject(body).ToString(), Encoding.UTF8, "application/json");
+            return Send(request);
+        }
+
+        public HttpResponseMessage Send(HttpRequestMessage request)
+        {
             return http.SendAsync(request).Result;
         }
 

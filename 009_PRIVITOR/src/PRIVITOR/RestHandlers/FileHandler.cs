@@ -2,19 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CyviRelAPI;
-using PRIVITOR.Structs;
 using System.Web;
 using System.IO;
 using CyviRel.Web.Service.Structs;
 using CyviRel.Web.Service.Structs.Input;
-using CyviRel.Web.Service.Exceptions;
-using PRIVITOR.Transform;
-using PRIVITOR.Logging;
-using CyviRel.Web.Service.Utils;
 using PRIVITOR.Utils;
 using System.Security.Cryptography;
 using Ionic.Zip;
-using PRIVITOR.Extension;
 using ObjVer = CyviRelAPI.ObjVer;
 using ObjectVersion = CyviRelAPI.ObjectVersion;
 using ObjectFile = CyviRelAPI.ObjectFile;
@@ -246,13 +240,13 @@ namespace PRIVITOR.RestHandlers
 
                 LogicContext.Vault.ObjectFileOperations.UploadFileCommit(uploadID, fver.ID, fver.Version, contentLength);
 
-                // The checkout is committed before the rename, so the rename acts on the object
-                // version the scope leaves behind.
+                // The rename is done before the checkout is committed: a file can be renamed only
+                // while its object is checked out.
+                LogicContext.Vault.ObjectFileOperations.RenameFile(scope.ObjectVersion.ObjVer, fver, title, extension);
                 scope.Commit();
 
                 ObjectVersion objectVersionInfo;
-                // If the object is still checked out after commit, fresh info is fetched so that
-                // the rename uses the current version.
+                // If the object is still checked out after commit, fresh info is fetched.
                 if (scope.ObjectVersion.ObjectCheckedOut)
                 {
                     objectVersionInfo = LogicContext.Vault.ObjectOperations.GetObjectInfo(scope.ObjectVersion.ObjVer, false, false);
@@ -261,8 +255,6 @@ namespace PRIVITOR.RestHandlers
                 {
                     objectVersionInfo = scope.ObjectVersion;
                 }
-
-                objectVersionInfo = LogicContext.Vault.ObjectFileOperations.RenameFile(objectVersionInfo.ObjVer, fver, title, extension);
 
                 return new WebStructs.ObjectVersion(objectVersionInfo);
             }
@@ -405,7 +397,7 @@ namespace PRIVITOR.RestHandlers
             {
                 throw new NotFoundException(string.Format("Please specify the file. Object '{0}' (ID: {1}, Version: {2}) is a multi-file object.", objectVersion.Title, objectVersion.ObjVer.ID, objectVersion.ObjVer.Version));
             }
-            DownloadFile(objectVersion, objectVersion.Files[0]);
+            DownloadFile(objectVersion, objectVersion.Files[1]);
         }
 
         /// <summary>
@@ -615,7 +607,7 @@ namespace PRIVITOR.RestHandlers
             long chunk = 0;
             long size = file.FileSize;
 
-            HttpContext.Response.ContentType = CyviRel.Web.Service.Utils.MimeMapping.GetMimeMapping(objectFile.Extension) ?? "application/octet-stream";
+            HttpContext.Response.ContentType = MimeMapping.GetMimeMapping("." + objectFile.Extension) ?? "application/octet-stream";
             HttpContext.Response.AppendHeader("Content-Disposition", "attachment; filename=\"" + filename + "\"");
 
             bool usingMac = GetBooleanParameter("mac", false);
@@ -1002,12 +994,12 @@ namespace PRIVITOR.RestHandlers
                     contentLength = HttpContext.Request.ContentLength;
                 }
 
-                // Content comes from a session the client uploaded earlier; the request body is
-                // used only for its length.
+                // Content and its size come from a session the client uploaded earlier.
                 var uploadID = Convert.ToInt32(replacedFileInfo.UploadID);
 
-                LogicContext.Vault.ObjectFileOperations.UploadFileCommit(uploadID, fver.ID, fver.Version, contentLength);
+                LogicContext.Vault.ObjectFileOperations.UploadFileCommit(uploadID, fver.ID, fver.Version, replacedFileInfo.Size.Value);
 
+                LogicContext.Vault.ObjectFileOperations.RenameFile(scope.ObjectVersion.ObjVer, fver, title, extension);
                 scope.Commit();
 
                 ObjectVersion objectVersionInfo;
@@ -1019,8 +1011,6 @@ namespace PRIVITOR.RestHandlers
                 {
                     objectVersionInfo = scope.ObjectVersion;
                 }
-
-                objectVersionInfo = LogicContext.Vault.ObjectFileOperations.RenameFile(objectVersionInfo.ObjVer, fver, title, extension);
 
                 return new WebStructs.ObjectVersion(objectVersionInfo);
             }
