@@ -16,7 +16,6 @@ namespace Tests.Web
     [Collection("Server")]
     public class FileTests
     {
-        private const string ArchiveVault = "{6A3C1F52-8B1E-4C4D-9E3A-2F7B5D0C1A02}";
         private readonly ServerFixture server;
 
         public FileTests(ServerFixture server)
@@ -67,36 +66,47 @@ namespace Tests.Web
         }
 
         [Fact]
-        public void AddFilesToAnObject()
+        public void AddFilesToAnObjectAndDeleteOne()
         {
             var client = SessionTests.LogIn(server);
-            var version = client.Json("POST", "/REST/objects/0/2/latest/files", Form("minutes.txt", "plan.pdf"));
+            string obj = ObjectTests.Create(client, "File jobs test");
+            var version = client.Json("POST", obj + "/latest/files", Form("minutes.txt", "plan.pdf"));
             var added = version["AddedFiles"].Select(f => (int)f["ID"]).ToArray();
-            Assert.Equal(new[] { "minutes", "plan" }, version["Files"].Where(f => added.Contains((int)f["ID"])).Select(f => (string)f["Name"]));
-            Assert.Equal("content of plan.pdf", Encoding.UTF8.GetString(Body(Get(client, "/REST/objects/0/2/latest/files/" + added[1] + "/download"))));
+            Assert.Equal(new[] { "minutes", "plan" }, version["Files"].Select(f => (string)f["Name"]));
+            string plan = obj + "/latest/files/" + added[1] + "/download";
+            var download = Get(client, plan);
+            Assert.Equal("content of plan.pdf", Encoding.UTF8.GetString(Body(download)));
+            // Asked for again with its ETag (the object's version, not the file's), it is not sent again.
+            Assert.Equal(HttpStatusCode.NotModified, Get(client, plan, "If-None-Match", download.Headers.GetValues("ETag").Single()).StatusCode);
+
+            // A file is deleted from a version checked out to the user.
+            client.Json("PUT", obj + "/latest/checkedout", new { Value = 2 });
+            Assert.Equal(new[] { "plan" }, client.Json("DELETE", obj + "/latest/files/" + added[0])["Files"].Select(f => (string)f["Name"]));
+            client.Json("PUT", obj + "/latest/checkedout", new { Value = 0 });
+            ObjectTests.Destroy(client, obj);
         }
 
         [Fact]
         public void ReplaceAFilesContent()
         {
-            var client = server.NewClient();
-            client.Json("PUT", "/REST/session", new { Username = "admin", Password = "admin" });
-            client.Json("PUT", "/REST/session/vault", new { GUID = ArchiveVault });
+            var client = SessionTests.LogIn(server);
+            string obj = ObjectTests.Create(client, "Replace test", 0, new { TemplateForFiles = new { Type = 0, ID = 2, Version = 1 } });
+            string file = obj + "/latest/files/" + client.Json("GET", obj + "/latest")["Files"][1]["ID"];
             // The form's file gives the content and the extension; the object is checked in again.
-            var version = client.Json("PUT", "/REST/objects/0/1/latest/files/1/content", Form("report.md"));
-            Assert.False((bool)version["ObjectCheckedOut"]);
-            Assert.Equal("md", (string)client.Json("GET", "/REST/objects/0/1/latest/files/1")["Extension"]);
-            Assert.Equal("content of report.md", Encoding.UTF8.GetString(Body(Get(client, "/REST/objects/0/1/latest/files/1/download"))));
+            Assert.False((bool)client.Json("PUT", file + "/content", Form("report.md"))["ObjectCheckedOut"]);
+            Assert.Equal("md", (string)client.Json("GET", file)["Extension"]);
+            Assert.Equal("content of report.md", Encoding.UTF8.GetString(Body(Get(client, file + "/download"))));
 
             // A block upload session is committed over the file by its upload id.
             int id = (int)client.Json("POST", "/REST/files/upload", new { Size = 7 })["UploadID"];
             client.Json("POST", "/REST/files/upload/" + id, Raw("chunked"));
-            client.Json("PUT", "/REST/objects/0/1/latest/files/1/upload", new { UploadID = id, Size = 7 });
-            Assert.Equal("chunked", Encoding.UTF8.GetString(Body(Get(client, "/REST/objects/0/1/latest/files/1/download"))));
+            client.Json("PUT", file + "/upload", new { UploadID = id, Size = 7 });
+            Assert.Equal("chunked", Encoding.UTF8.GetString(Body(Get(client, file + "/download"))));
+            ObjectTests.Destroy(client, obj);
         }
 
         [Fact]
-        public void DownloadByIdAndByPrettyPathsWithETag()
+        public void DownloadByIdAndByPrettyPaths()
         {
             var client = SessionTests.LogIn(server);
             var byId = Get(client, "/REST/objects/0/1/latest/files/1/download");
@@ -110,9 +120,6 @@ namespace Tests.Web
             client.Json("GET", "/REST/objects/0/0-100/2/l/l/Meeting%20notes", null, HttpStatusCode.NotFound);
             Assert.Equal(Body(Get(client, "/REST/objects/0/2/latest/files/2/download")),
                 Body(Get(client, "/REST/objects/0/2/latest/files;name/notes.txt")));
-
-            // The same file asked for again with its ETag is not sent again.
-            Assert.Equal(HttpStatusCode.NotModified, Get(client, "/REST/objects/0/1/latest/files/1/download", "If-None-Match", byId.Headers.GetValues("ETag").Single()).StatusCode);
         }
 
         [Fact]
@@ -142,7 +149,7 @@ namespace Tests.Web
         {
             var client = SessionTests.LogIn(server);
             var files = client.Json("GET", "/REST/objects/0/2/latest/files");
-            Assert.Equal(new[] { "notes", "agenda" }, files.Select(f => (string)f["Name"]).Take(2));
+            Assert.Equal(new[] { "notes", "agenda" }, files.Select(f => (string)f["Name"]));
             var agenda = client.Json("GET", "/REST/objects/0/2/latest/files/3");
             Assert.Equal("agenda.txt", (string)agenda["EscapedName"]);
             Assert.Equal("agenda", (string)client.Json("GET", "/REST/objects/0/2/latest/files/3/title"));

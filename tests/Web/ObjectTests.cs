@@ -25,14 +25,14 @@ namespace Tests.Web
         /// <summary>
         /// Creates a document of the class (a title, and the department where the class needs it) and returns its path "/REST/objects/0/(id)".
         /// </summary>
-        private static string Create(Client client, string title, int cls = 0, object more = null)
+        internal static string Create(Client client, string title, int cls = 0, object more = null)
         {
             var info = JObject.FromObject(more ?? new { });
             info["PropertyValues"] = JArray.FromObject(new[] { Lookup(100, cls), Text(0, title), Lookup(1002, 2) });
             return "/REST/objects/0/" + (int)client.Json("POST", "/REST/objects/0", info)["ObjVer"]["ID"];
         }
 
-        private static void Destroy(Client client, string obj)
+        internal static void Destroy(Client client, string obj)
         {
             Assert.Equal(HttpStatusCode.NoContent, client.Send("DELETE", obj + "/latest?allVersions=true").StatusCode);
         }

@@ -589,11 +589,11 @@ namespace PRIVITOR.RestHandlers
                     valueFound &= lastChange == objectFile.ChangeTimeUtc;
                 }
                 int version = -1;
-                // If-None-Match is compared as a plain integer against the file version, so a
-                // quoted ETag never parses and has no effect.
+                // If-None-Match is compared as a plain integer against the object version, the
+                // ETag that is sent below, so a quoted ETag never parses and has no effect.
                 if (Int32.TryParse(ifNoneMatch, out version))
                 {
-                    valueFound &= version == objectFile.Version;
+                    valueFound &= version == objectVersion.ObjVer.Version;
                 }
                 if (valueFound)
                 {
