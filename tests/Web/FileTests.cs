@@ -73,6 +73,8 @@ namespace Tests.Web
             var version = client.Json("POST", obj + "/latest/files", Form("minutes.txt", "plan.pdf"));
             var added = version["AddedFiles"].Select(f => (int)f["ID"]).ToArray();
             Assert.Equal(new[] { "minutes", "plan" }, version["Files"].Select(f => (string)f["Name"]));
+            // A raw body takes its name from the query.
+            Assert.Equal("memo.txt", (string)client.Json("POST", obj + "/latest/files?title=memo&extension=txt", Raw("memo"))["Files"][2]["EscapedName"]);
             string plan = obj + "/latest/files/" + added[1] + "/download";
             var download = Get(client, plan);
             Assert.Equal("content of plan.pdf", Encoding.UTF8.GetString(Body(download)));
@@ -81,7 +83,7 @@ namespace Tests.Web
 
             // A file is deleted from a version checked out to the user.
             client.Json("PUT", obj + "/latest/checkedout", new { Value = 2 });
-            Assert.Equal(new[] { "plan" }, client.Json("DELETE", obj + "/latest/files/" + added[0])["Files"].Select(f => (string)f["Name"]));
+            Assert.Equal(new[] { "plan", "memo" }, client.Json("DELETE", obj + "/latest/files/" + added[0])["Files"].Select(f => (string)f["Name"]));
             client.Json("PUT", obj + "/latest/checkedout", new { Value = 0 });
             ObjectTests.Destroy(client, obj);
         }

@@ -299,7 +299,7 @@ namespace PRIVITOR.RestHandlers
                 }
                 else
                 {
-                    uploadInfo = new UploadInfo[] { new UploadInfo(UploadFileToCyviRel(HttpContext.Request.InputStream, HttpContext.Request.ContentLength), null, null, HttpContext.Request.ContentLength) };
+                    uploadInfo = new UploadInfo[] { new UploadInfo(UploadFileToCyviRel(HttpContext.Request.InputStream, HttpContext.Request.ContentLength), GetParameter("title", null), GetParameter("extension", null), HttpContext.Request.ContentLength) };
                 }
 
                 foreach (var upload in uploadInfo)
