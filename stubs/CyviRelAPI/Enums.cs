@@ -50,7 +50,7 @@ namespace CyviRelAPI
         MFFolderContentItemTypeUnknown = 0, MFFolderContentItemTypeViewFolder = 1, MFFolderContentItemTypeView = 1, MFFolderContentItemTypePropertyFolder = 2,
         MFFolderContentItemTypeTraditionalFolder = 3, MFFolderContentItemTypeObjectVersion = 4
     }
-    public enum MFBuiltInView { MFBuiltInViewMyViews = 5, MFBuiltInViewCommonViews = 7, MFBuiltInViewAssignedToMe = 9, MFBuiltInViewRecentlyAccessedByMe = 14, MFBuiltInViewFavorites = 15 }
+    public enum MFBuiltInView { MFBuiltInViewMyViews = 9, MFBuiltInViewCommonViews = 5, MFBuiltInViewAssignedToMe = 7, MFBuiltInViewRecentlyAccessedByMe = 14, MFBuiltInViewFavorites = 15 }
     public enum MFViewType { MFViewTypeNormal = 0, MFViewTypeSearchCollection = 1 }
     public enum MFBuiltInObjectType { MFBuiltInObjectTypeDocument = 0, MFBuiltInObjectTypeDocumentCollection = 9, MFBuiltInObjectTypeAssignment = 10 }
     public enum MFBuiltInValueList

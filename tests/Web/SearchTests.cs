@@ -57,9 +57,9 @@ namespace Tests.Web
         {
             var client = SessionTests.LogIn(server);
             // View 102 (documents by department) narrowed by a search: the objects, paged, and with the folder's data.
-            Assert.Equal("Meeting notes|Sales contract", Titles(client.Json("GET", "/REST/views/V7/V102/objects?p0*=e")));
-            Assert.Equal("Meeting notes", Titles(client.Json("GET", "/REST/views/V7/V102/objects?p0*=e&maximumRows=1&currentPageNumber=2")));
-            var folder = client.Json("GET", "/REST/views/V7/V102/L1/searchws?q=contract");
+            Assert.Equal("Meeting notes|Sales contract", Titles(client.Json("GET", "/REST/views/V5/V102/objects?p0*=e")));
+            Assert.Equal("Meeting notes", Titles(client.Json("GET", "/REST/views/V5/V102/objects?p0*=e&maximumRows=1&currentPageNumber=2")));
+            var folder = client.Json("GET", "/REST/views/V5/V102/L1/searchws?q=contract");
             Assert.Equal("Sales contract", Titles(folder));
             Assert.Equal("V102", (string)folder["ViewSettingsID"]);
             Assert.Equal("Apollo documents|Sales contract", Titles(client.Json("GET", "/REST/views/_tempsearch/searchws?q=apollo&o=0")));

@@ -21,14 +21,14 @@ namespace Tests.Web
         public void BrowseAGroupedViewDownToItsObjects()
         {
             var client = SessionTests.LogIn(server);
-            var groups = client.Json("GET", "/REST/views/V7/V102/items");
+            var groups = client.Json("GET", "/REST/views/V5/V102/items");
             Assert.True((bool)groups["IsGroupingEnabled"]);
             Assert.Equal("Department", (string)groups["LevelDefinition"]);
             Assert.Equal(new[] { "Engineering", "Sales" }, groups["Items"].Select(i => (string)i["PropertyFolder"]["DisplayValue"]));
             Assert.Equal(new[] { "Common Views", "Documents by Department" }, groups["viewPathInfos"].Select(p => (string)p["ViewName"]));
-            Assert.Equal("Department", (string)client.Json("GET", "/REST/views/V7/V102/levelDefinition")["Value"]);
+            Assert.Equal("Department", (string)client.Json("GET", "/REST/views/V5/V102/levelDefinition")["Value"]);
 
-            string sales = "/REST/views/V7/V102/L" + (string)groups["Items"][1]["PropertyFolder"]["SerializedValue"];
+            string sales = "/REST/views/V5/V102/L" + (string)groups["Items"][1]["PropertyFolder"]["SerializedValue"];
             var documents = client.Json("GET", sales + "/items");
             Assert.False((bool)documents["IsGroupingEnabled"]);
             Assert.Equal("Sales contract", (string)documents["Items"].Single()["ObjectVersion"]["Title"]);
@@ -36,14 +36,14 @@ namespace Tests.Web
             Assert.Equal(1, (int)client.Json("GET", sales + "/items/count")["Value"]);
 
             Assert.Equal("Sample Vault", (string)client.Json("GET", "/REST/views/baseroot")["Name"]);
-            Assert.Equal("V102/V7", (string)client.Json("GET", "/REST/views/102/getviewhierarchy")["Value"]);
+            Assert.Equal("V102/V5", (string)client.Json("GET", "/REST/views/102/getviewhierarchy")["Value"]);
         }
 
         [Fact]
         public void PathsAndViewsExistOrNot()
         {
             var client = SessionTests.LogIn(server);
-            Assert.True((bool)client.Json("GET", "/REST/views/V7/V102/L1/checkpathexistence")["Value"]);
+            Assert.True((bool)client.Json("GET", "/REST/views/V5/V102/L1/checkpathexistence")["Value"]);
             Assert.True((bool)client.Json("GET", "/REST/views/root/checkpathexistence")["Value"]);
             Assert.False((bool)client.Json("GET", "/REST/views/V999/checkpathexistence")["Value"]);
             Assert.True((bool)client.Json("PUT", "/REST/views/checkviewexistence", new { VaultID = "current", ViewID = "102" })["Value"]);
@@ -58,7 +58,7 @@ namespace Tests.Web
             client.Json("PUT", "/REST/viewsettings/V103/columns", new[] { -1, 1002, 1003 }.Select(id => new { PropertyID = id, MinColumnWidth = 16, CurrentColumnWidth = 300, MaxColumnWidth = 1000 }));
             client.Json("PUT", "/REST/viewsettings/V103/viewmode", 2);
             client.Json("PUT", "/REST/viewsettings/V103/groupinfo", 1);
-            var listing = client.Json("GET", "/REST/views/V7/V103/items");
+            var listing = client.Json("GET", "/REST/views/V5/V103/items");
             Assert.Equal("V103", (string)listing["ViewSettingsID"]);
             Assert.Equal(new[] { -1, 1002, 1003 }, listing["ColumnInfos"].Select(c => (int)c["PropertyID"]));
             Assert.Equal(300, (int)listing["ColumnInfos"][0]["CurrentColumnWidth"]);
@@ -71,13 +71,14 @@ namespace Tests.Web
         {
             var client = SessionTests.LogIn(server);
             var items = client.Json("GET", "/REST/views/taskpanegotoitems");
+            Assert.Equal("Common Views", (string)items.Single(i => (string)i["TargetPath"] == "/V5")["Title"]);
             Assert.Equal("Favorites", (string)items.Single(i => (string)i["TargetPath"] == "/V15")["Title"]);
             Assert.Equal("Recently Accessed by Me", (string)items.Single(i => (string)i["TargetPath"] == "/V14")["Title"]);
             Assert.Equal(items.Count(), client.Json("PUT", "/REST/views/taskpanegotoitems", new { Value = SessionTests.SampleVault }).Count());
 
             Assert.Equal("/", (string)client.Json("GET", "/REST/views/getactiveview")["ActiveView"]);
-            client.Json("PUT", "/REST/views/saveactiveview", new { ActiveView = "/V7/V102", IsSearch = "false" });
-            Assert.Equal("/V7/V102", (string)client.Json("GET", "/REST/views/getactiveview")["ActiveView"]);
+            client.Json("PUT", "/REST/views/saveactiveview", new { ActiveView = "/V5/V102", IsSearch = "false" });
+            Assert.Equal("/V5/V102", (string)client.Json("GET", "/REST/views/getactiveview")["ActiveView"]);
             client.Json("PUT", "/REST/views/saveactiveview", new { ActiveView = "/", IsSearch = "false" });
         }
 
