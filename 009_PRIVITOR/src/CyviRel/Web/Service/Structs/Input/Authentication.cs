@@ -140,13 +140,12 @@ namespace CyviRel.Web.Service.Structs.Input
         public string Encode()
         {
             string json = JsonConvert.SerializeObject(this);
-            return Convert.ToBase64String(Encoding.UTF8.GetBytes(json)).TrimEnd('=').Replace('+', '-').Replace('/', '_');
+            return PRIVITOR.Utils.Helper.Base64ToBase64Uri(Convert.ToBase64String(Encoding.UTF8.GetBytes(json)));
         }
 
         public static Authentication Decode(string token)
         {
-            string base64 = token.Replace('-', '+').Replace('_', '/');
-            base64 = base64.PadRight(base64.Length + (4 - base64.Length % 4) % 4, '=');
+            string base64 = PRIVITOR.Utils.Helper.Base64UriToBase64(token);
             try
             {
                 return JsonConvert.DeserializeObject<Authentication>(Encoding.UTF8.GetString(Convert.FromBase64String(base64)));
