@@ -132,8 +132,7 @@ namespace Tests.Web
 
         public static byte[] FromBase64Uri(string text)
         {
-            text = text.Replace('-', '+').Replace('_', '/');
-            return Convert.FromBase64String(text.PadRight(text.Length + (4 - text.Length % 4) % 4, '='));
+            return Convert.FromBase64String(PRIVITOR.Utils.Helper.Base64UriToBase64(text));
         }
     }
 }
