@@ -27,7 +27,7 @@ cat > "$KEY/values.xml" <<XML
 </values>
 XML
 
-sed -e "s#__RUN__#$RUN#g" -e "s#__PORT__#$PORT#g" -e "s#__ROOT__#$ROOT#g" "$ROOT/conf/nginx.conf" > "$RUN/nginx.conf"
+sed -e "s#__USER__#$(id -un) $(id -gn)#g" -e "s#__RUN__#$RUN#g" -e "s#__PORT__#$PORT#g" -e "s#__ROOT__#$ROOT#g" "$ROOT/conf/nginx.conf" > "$RUN/nginx.conf"
 rm -f "$RUN/fastcgi.socket"
 fastcgi-mono-server4 /applications=/:"$ROOT" /socket=unix:"$RUN/fastcgi.socket" /loglevels=Standard > "$RUN/fastcgi.log" 2>&1 &
 FASTCGI=$!
