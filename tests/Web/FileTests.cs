@@ -66,6 +66,16 @@ namespace Tests.Web
         }
 
         [Fact]
+        public void UploadSeveralFilesUnderOneFieldName()
+        {
+            var form = new MultipartFormDataContent();
+            form.Add(new ByteArrayContent(new byte[3]), "files", "a.txt");
+            form.Add(new ByteArrayContent(new byte[5]), "files", "b.txt");
+            var uploads = SessionTests.LogIn(server).Json("POST", "/REST/files", form);
+            Assert.Equal(new[] { "a/3", "b/5" }, uploads.Select(u => u["Title"] + "/" + u["Size"]));
+        }
+
+        [Fact]
         public void AddFilesToAnObjectAndDeleteOne()
         {
             var client = SessionTests.LogIn(server);

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Security.Cryptography;
 using System.Text;
 using Newtonsoft.Json.Linq;
@@ -61,6 +62,18 @@ namespace Tests.Web
             Assert.Matches(@"^[\w-]+$", token);
             Assert.Equal(2, (int)server.NewClient().Json("GET", "/REST/session/userid", token: token)["Value"]);
             server.NewClient().Json("GET", "/REST/session/userid", null, HttpStatusCode.Forbidden);
+        }
+
+        [Fact]
+        public void HeaderSignInWithoutAnAuthenticationType()
+        {
+            var request = new HttpRequestMessage(HttpMethod.Get, "/REST/session/userid");
+            request.Headers.Add("X-Username", "alice");
+            request.Headers.Add("X-Password", "alice");
+            request.Headers.Add("X-Vault", SampleVault);
+            var response = server.NewClient().Send(request);
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.Equal(2, (int)JToken.Parse(response.Content.ReadAsStringAsync().Result)["Value"]);
         }
 
         [Fact]

@@ -168,9 +168,9 @@ namespace MivaLia
 			else
 			{
 				string authType = Helper.GetRequestParameter(context, "X-AuthType", "authType");
-				// Unknown authType values are ignored and the default authentication type is left
-				// in place.
-				if (new string[] { "cyvirel", "windows", "sso", "automatic" }.Contains(authType.ToLower()))
+				// A missing or unknown authType is ignored and the default authentication type is
+				// left in place.
+				if (authType != null && new string[] { "cyvirel", "windows", "sso", "automatic" }.Contains(authType.ToLower()))
 					authentication.AuthenticationType = authType.ToLower();
 			}
 

@@ -694,7 +694,8 @@ namespace PRIVITOR.RestHandlers
         {
             var result = new List<UploadInfo>();
 
-            foreach (string i in HttpContext.Request.Files)
+            // By position: several files may share one field name.
+            for (int i = 0; i < HttpContext.Request.Files.Count; i++)
             {
                 var file = HttpContext.Request.Files[i];
                 var fileStream = file.InputStream;
