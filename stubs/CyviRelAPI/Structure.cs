@@ -354,10 +354,16 @@ namespace CyviRelAPI
     }
     public class ObjectTypeTargetForBrowsingClass : ObjectTypeTargetForBrowsing { }
 
-    /// <summary>Texts for the web pages; the vault server keeps none, so ids give empty texts.</summary>
+    /// <summary>The server's own texts (English) by id: those the web application asks for; other ids give empty texts.</summary>
     public partial class MFResourceManager
     {
-        public string LoadResourceString(int Language, int ID) => "";
+        private static readonly Dictionary<int, string> Texts = new Dictionary<int, string>
+        {
+            { 20026, "The user name or password is incorrect." },
+            { 26388, "Changing the password is not allowed." },
+            { 30000, "Vault Web Access" }
+        };
+        public string LoadResourceString(int Language, int ID) => Texts.TryGetValue(ID, out var s) ? s : "";
         public string GetLocaleSpecificDateFormat() => System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
     }
 }

@@ -21,7 +21,7 @@ namespace CyviRelAPI
     }
     public class ObjIDClass : ObjID { }
 
-    public partial class ObjVer
+    public partial class ObjVer : MarshalByRefObject
     {
         public int Type { get; set; }
         public int ID { get; set; }

@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 
 namespace CyviRelAPI
 {
-    public partial class Vault
+    public partial class Vault : MarshalByRefObject
     {
         internal readonly VaultData Data;
         internal readonly AccountData Account;

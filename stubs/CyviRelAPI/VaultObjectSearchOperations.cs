@@ -102,7 +102,10 @@ namespace CyviRelAPI
                         if (pd == 0) t = Store.Tv(MFDataType.MFDatatypeText, vault.Title(o, v));
                         else v.Values.TryGetValue(pd, out t);
                         if (t != null) t = vault.Resolve(pd, t);
-                        return Compare(ApplyFunction(t?.Raw, e.DataPropertyValueDataFunction), t, c.ConditionType, c.TypedValue);
+                        // The data function applies to the condition's value too (a month's text is compared with a month's text).
+                        var right = c.TypedValue.Clone();
+                        right.Raw = ApplyFunction(right.Raw, e.DataPropertyValueDataFunction);
+                        return Compare(ApplyFunction(t?.Raw, e.DataPropertyValueDataFunction), t, c.ConditionType, right);
                     }
                 case MFExpressionType.MFExpressionTypeAnyField:
                     return AnyField(vault, o, v, e.DataAnyFieldFTSFlags, c, ref score);

@@ -182,9 +182,11 @@ namespace CyviRelAPI
                 case (int)MFBuiltInValueList.MFBuiltInValueListStates:
                     return Data.Workflows.SelectMany(w => w.States.Select(s => new ItemData { ID = s.ID, Name = s.Name, Owner = w.ID })).ToList();
             }
+            // The owner property is the owner type's own (the property that points at an owner object).
+            var op = t.OwnerType != 0 ? Data.ObjType(t.OwnerType).OwnerPropertyDef : 0;
             if (t.Real)
                 return Data.Objects.Where(o => o.Type == list).Select(o => new ItemData { ID = o.ID, Name = Title(o, LatestFor(o)), Deleted = o.Deleted,
-                    Owner = t.OwnerPropertyDef != 0 && LatestFor(o).Values.TryGetValue(t.OwnerPropertyDef, out var ow) && !ow.IsNULL() ? ow.GetLookupID() : 0 }).ToList();
+                    Owner = op != 0 && LatestFor(o).Values.TryGetValue(op, out var ow) && !ow.IsNULL() ? ow.GetLookupID() : 0 }).ToList();
             return t.Items;
         }
 
