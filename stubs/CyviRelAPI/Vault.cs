@@ -183,6 +183,13 @@ namespace CyviRelAPI
         internal readonly Vault V;
         internal VaultOperationsBase(Vault vault) { V = vault; }
         internal VaultData D => V.Data;
+
+        /// <summary>Refuses the access unless the user's rights on the object allow it, by the rule of SessionInfo.CheckObjectAccess.</summary>
+        internal void Allow(ObjectData o, MFObjectAccess access)
+        {
+            if (!V.SessionInfo.CheckObjectAccess(Store.AclFor(o.Acl), access))
+                throw new COMException("Access denied: " + V.Account.AccountName + " has no " + access + " right on the object " + o.Key + ".");
+        }
     }
 
     public partial class SessionInfo

@@ -3,6 +3,9 @@
 // history, relationships, favourites, recent access and permissions.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 
@@ -66,6 +69,7 @@ namespace CyviRelAPI
                 var o = D.Object(ObjID.Type, ObjID.ID);
                 V.Check();
                 if (o.Deleted) throw new COMException("The object " + o.Key + " is deleted.");
+                Allow(o, MFObjectAccess.MFObjectAccessEdit);
                 if (o.CheckedOutTo != 0)
                 {
                     if (o.CheckedOutTo == V.UserID) return V.Snapshot(o, o.Latest);
@@ -145,6 +149,7 @@ namespace CyviRelAPI
             {
                 var o = D.Object(ObjID.Type, ObjID.ID);
                 V.Check();
+                Allow(o, MFObjectAccess.MFObjectAccessDelete);
                 if (o.CheckedOutTo != 0 && o.CheckedOutTo != V.UserID) throw new COMException("The object " + o.Key + " is checked out to another user.");
                 if (o.CheckedOutTo == V.UserID) Undo(o);
                 o.Deleted = true;
@@ -160,6 +165,7 @@ namespace CyviRelAPI
             {
                 var o = D.Object(ObjID.Type, ObjID.ID);
                 V.Check();
+                Allow(o, MFObjectAccess.MFObjectAccessDelete);
                 if (!o.Deleted) throw new COMException("The object " + o.Key + " is not deleted.");
                 o.Deleted = false;
                 return V.Snapshot(o, o.Latest);
@@ -173,6 +179,7 @@ namespace CyviRelAPI
             {
                 var o = D.Object(ObjID.Type, ObjID.ID);
                 V.Check();
+                Allow(o, MFObjectAccess.MFObjectAccessDelete);
                 if (DestroyAllVersions || o.Versions.Count == 1)
                 {
                     D.Objects.Remove(o);
@@ -246,7 +253,8 @@ namespace CyviRelAPI
 
         // ---- relationships ----
 
-        /// <summary>From: objects that this version's lookups point to. To: objects whose latest version points to this one.</summary>
+        /// <summary>From: objects that this version's lookups point to. To: objects whose latest version points to this one.
+        /// A collection's lookups are its members (GetCollectionMembers), not relationships.</summary>
         public ObjectVersions GetRelationships(ObjVer ObjVer, MFRelationshipsMode Mode = MFRelationshipsMode.MFRelationshipsModeBoth)
         {
             lock (Store.Lock)
@@ -254,12 +262,13 @@ namespace CyviRelAPI
                 var (o, v) = V.Find(ObjVer);
                 var res = new ObjectVersions();
                 var seen = new HashSet<string>();
-                if (Mode != MFRelationshipsMode.MFRelationshipsModeTo)
+                bool collection(ObjectData x) => x.Type == (int)MFBuiltInObjectType.MFBuiltInObjectTypeDocumentCollection;
+                if (Mode != MFRelationshipsMode.MFRelationshipsModeTo && !collection(o))
                     foreach (var target in Targets(v))
                         if (seen.Add(target.Key)) res.Add(-1, V.Snapshot(target, V.LatestFor(target)));
                 if (Mode != MFRelationshipsMode.MFRelationshipsModeFrom)
                     foreach (var other in D.Objects.ToList())
-                        if (other != o && Targets(V.LatestFor(other)).Contains(o) && seen.Add(other.Key)) res.Add(-1, V.Snapshot(other, V.LatestFor(other)));
+                        if (other != o && !collection(other) && Targets(V.LatestFor(other)).Contains(o) && seen.Add(other.Key)) res.Add(-1, V.Snapshot(other, V.LatestFor(other)));
                 return res;
             }
         }
@@ -350,6 +359,7 @@ namespace CyviRelAPI
             lock (Store.Lock)
             {
                 var (o, v) = V.Find(ObjVer);
+                Allow(o, MFObjectAccess.MFObjectAccessChangePermissions);
                 if (NamedACL != 0) D.Acl(NamedACL);
                 o.Acl = NamedACL;
                 return V.Snapshot(o, v);
@@ -359,21 +369,24 @@ namespace CyviRelAPI
         public ObjectVersion ChangePermissionsToACL(ObjVer ObjVer, AccessControlList AccessControlList, bool AllVersions)
             => ChangePermissionsToNamedACL(ObjVer, AccessControlList != null && AccessControlList.CustomComponent.HasNamedACLLink ? AccessControlList.CustomComponent.NamedACLLink : 0, AllVersions);
 
-        /// <summary>No pictures are rendered here: no thumbnail, and an empty picture when an icon is allowed.</summary>
+        /// <summary>A PNG of the size asked for: the picture itself, scaled, for an image file; a blank white page for any other file.</summary>
         public object GetThumbnailAsBytes(ObjVer ObjVer, FileVer FileVer, int Width, int Height, bool GetFileIconThumbnailIfRealThumbnailNotAvailable)
         {
+            byte[] content;
             lock (Store.Lock)
             {
                 var (o, v) = V.Find(ObjVer);
-                if (!v.Files.Any(f => f.ID == FileVer.ID)) throw Store.NotFound("The file " + FileVer.ID + " is not in " + o.Key + ".");
+                content = (v.Files.FirstOrDefault(f => f.ID == FileVer.ID) ?? throw Store.NotFound("The file " + FileVer.ID + " is not in " + o.Key + ".")).Content;
             }
-            return GetFileIconThumbnailIfRealThumbnailNotAvailable ? Store.BlankPng : null;
+            Bitmap page;
+            try { using (var picture = Image.FromStream(new MemoryStream(content))) page = new Bitmap(picture, Width, Height); }
+            catch (ArgumentException) { page = new Bitmap(Width, Height); using (var g = Graphics.FromImage(page)) g.Clear(Color.White); } // not a picture
+            using (page)
+            using (var png = new MemoryStream())
+            {
+                page.Save(png, ImageFormat.Png);
+                return png.ToArray();
+            }
         }
-    }
-
-    internal static partial class Store
-    {
-        /// <summary>A 1x1 transparent PNG.</summary>
-        internal static readonly byte[] BlankPng = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
     }
 }

@@ -83,6 +83,7 @@ namespace CyviRelAPI
             lock (Store.Lock)
             {
                 var (o, v) = V.Find(ObjVer);
+                Allow(o, MFObjectAccess.MFObjectAccessEdit);
                 if (o.CheckedOutTo != 0 && o.CheckedOutTo != V.UserID) throw new COMException("The object " + o.Key + " is checked out to another user.");
                 v.Comment = Convert.ToString(VersionComment?.TypedValue?.Value) ?? "";
                 v.Values[89] = Store.Tv(MFDataType.MFDatatypeMultiLineText, v.Comment);
@@ -125,6 +126,9 @@ namespace CyviRelAPI
 
         /// <summary>Sets workflow and state; moving to another state of the same workflow needs a transition between them.</summary>
         public ObjectVersionAndProperties SetWorkflowState(ObjVer ObjVer, ObjectVersionWorkflowState ObjectVersionWorkflowState)
+            => SetWorkflowState(ObjVer, ObjectVersionWorkflowState, false);
+
+        private ObjectVersionAndProperties SetWorkflowState(ObjVer ObjVer, ObjectVersionWorkflowState ObjectVersionWorkflowState, bool signed)
             => Edit(ObjVer, (o, v) =>
             {
                 var s = ObjectVersionWorkflowState;
@@ -140,6 +144,8 @@ namespace CyviRelAPI
                     int oldState = v.Values.TryGetValue(39, out var os) && !os.IsNULL() ? os.GetLookupID() : 0;
                     if (oldWf == wf && oldState != 0 && oldState != state && !w.Transitions.Any(t => t.From == oldState && t.To == state))
                         throw new COMException("The workflow " + w.Name + " has no transition from state " + oldState + " to state " + state + ".");
+                    if (!signed && w.Transitions.FirstOrDefault(t => t.From == oldState && t.To == state && t.Signature) is TransitionData tr)
+                        throw new COMException("The state transition " + tr.Name + " needs an electronic signature.");
                     v.Values[38] = Store.Tv(MFDataType.MFDatatypeLookup, wf);
                     if (state != 0) v.Values[39] = Store.Tv(MFDataType.MFDatatypeLookup, state);
                 }
@@ -154,7 +160,7 @@ namespace CyviRelAPI
         public ObjectVersionAndProperties SetWorkflowStateEx(ObjVer ObjVer, ObjectVersionWorkflowState ObjectVersionWorkflowState, Vault ElectronicSignatureVault)
         {
             ElectronicSignatureVault?.Check();
-            return SetWorkflowState(ObjVer, ObjectVersionWorkflowState);
+            return SetWorkflowState(ObjVer, ObjectVersionWorkflowState, ElectronicSignatureVault != null);
         }
 
         /// <summary>Removes the current user from the assignees (property 44) of an assignment.</summary>
@@ -191,13 +197,14 @@ namespace CyviRelAPI
         }
 
         /// <summary>Runs a change on the version that may be edited, and answers the result. An object checked out to
-        /// this user is changed in its checked-out version; one not checked out gets a new version at once.</summary>
+        /// this user is changed in its checked-out version; one not checked out gets a new version. A refused change leaves both as they were.</summary>
         internal ObjectVersionAndProperties Edit(ObjVer ov, Action<ObjectData, VersionData> change)
         {
             lock (Store.Lock)
             {
                 var (o, v) = Editable(ov);
                 change(o, v);
+                if (v.Version == o.Latest.Version) o.Versions[o.Versions.Count - 1] = v; else o.Versions.Add(v);
                 v.Modified = DateTime.UtcNow;
                 v.ModifiedBy = V.UserID;
                 Store.SetBuiltIns(v, o.Versions[0].Modified, o.Versions[0].Values.TryGetValue(25, out var c) && !c.IsNULL() ? c.GetLookupID() : o.Versions[0].ModifiedBy);
@@ -210,16 +217,16 @@ namespace CyviRelAPI
             var o = D.Object(ov.Type, ov.ID);
             V.Check();
             if (o.Deleted) throw new COMException("The object " + o.Key + " is deleted.");
+            Allow(o, MFObjectAccess.MFObjectAccessEdit);
             if (o.CheckedOutTo == V.UserID)
             {
                 if (ov.Version != -1 && ov.Version != o.Latest.Version) throw new COMException("The version " + ov.Version + " of " + o.Key + " is not the checked-out version.");
-                return (o, o.Latest);
+                return (o, o.Latest.Copy(o.Latest.Version));
             }
             if (o.CheckedOutTo != 0) throw new COMException("The object " + o.Key + " is checked out to " + V.UserName(o.CheckedOutTo) + ".");
             if (ov.Version != -1 && ov.Version != o.Latest.Version) throw new COMException("Only the latest version of " + o.Key + " can be changed.");
             var nv = o.Latest.Copy(o.Latest.Version + 1);
             nv.Comment = "";
-            o.Versions.Add(nv);
             return (o, nv);
         }
     }

@@ -162,7 +162,7 @@ namespace Tests.Web
         {
             var client = SessionTests.LogIn(server);
             Assert.Equal(new[] { "Apollo" }, client.Json("GET", "/REST/objects/0/1/latest/relationships?direction=from").Select(v => (string)v["Title"]));
-            Assert.Equal(3, (int)client.Json("GET", "/REST/objects/0/1/latest/relationships/count")["Value"]);
+            Assert.Equal(2, (int)client.Json("GET", "/REST/objects/0/1/latest/relationships/count")["Value"]);
             Assert.Equal(new[] { 1 }, client.Json("GET", "/REST/objects/0/1/latest/references/101").Select(i => (int)i));
             Assert.Equal("Kick-off", (string)client.Json("GET", "/REST/objects/101/1/latest/subobjects").Single()["Title"]);
             Assert.Equal(1, (int)client.Json("GET", "/REST/objects/101/1/latest/subobjects/count")["Value"]);
