@@ -149,6 +149,10 @@ namespace CyviRel.PDFConverter.Converters {
                 HandleNormalAttachments(storeAttachmentsToTempLocation, loadOptions, ref message,
                                         ref attNames, ref attTempFileNames, ref includesAttachments);
 
+                // drop the attachments from the message itself when requested..
+                if (removeAttachments)
+                    message.Attachments.Clear();
+
                 // return the names/references to the attachments that are to be used
                 // on the caller side for creating scripted uploads of them..
                 if (attTempFileNames.Count > 0) {
@@ -179,7 +183,7 @@ namespace CyviRel.PDFConverter.Converters {
             }
 
             // always convert EML and TMP files into MSG (even if there were no attachments - there could have been only a message body content)..
-            if (!srcExtension.Equals("msg", StringComparison.OrdinalIgnoreCase)) {
+            if (removeAttachments || !srcExtension.Equals("msg", StringComparison.OrdinalIgnoreCase)) {
 
                 // define that it may be unicode if applicable..
                 var options = MsgSaveOptions.DefaultMsgUnicode;
