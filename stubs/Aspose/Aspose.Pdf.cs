@@ -15,7 +15,7 @@ namespace Aspose.Pdf
 
     public enum ConvertErrorAction { Delete }
 
-    public enum CryptoAlgorithm { RC4x128 }
+    public enum CryptoAlgorithm { RC4x128, AESx256 }
 
     public enum SaveFormat { Pdf }
 

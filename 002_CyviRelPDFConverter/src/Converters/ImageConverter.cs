@@ -212,7 +212,7 @@ namespace CyviRel.PDFConverter.Converters
                 curPrivilege.AllowModifyAnnotations = pdfOptions.HasPermission(PDFPermissions.ModifyTextAnnotations);
                 curPrivilege.AllowModifyContents = pdfOptions.HasPermission(PDFPermissions.ModifyContent);
                 curPrivilege.AllowFillIn = pdfOptions.HasPermission(PDFPermissions.FillForm);
-                document.Encrypt(pdfOptions.UserPassword, pdfOptions.MasterPassword, curPrivilege, CryptoAlgorithm.RC4x128, false);
+                document.Encrypt(pdfOptions.UserPassword, pdfOptions.MasterPassword, curPrivilege, CryptoAlgorithm.AESx256, false);
             }
             return true;
         }
