@@ -84,7 +84,7 @@ namespace CyviRel.PDFConverter.Converters
                         if (pdfOptions.RequiresSettingPermissions())
                         {
                             Permissions permissions = PDFOptionsToPDFPermissions(pdfOptions);
-                            pdfDoc.Encrypt(pdfOptions.UserPassword, pdfOptions.MasterPassword, permissions, CryptoAlgorithm.RC4x128);
+                            pdfDoc.Encrypt(pdfOptions.UserPassword, pdfOptions.MasterPassword, permissions, CryptoAlgorithm.AESx256);
                         }
                         try
                         {
