@@ -111,9 +111,12 @@ namespace CyviRel.Common.Settings
 
                     storageOps = vault.NamedValueStorageOperations;
 
-                    var rawSettings = storageOps.GetNamedValues(nvt, nvsNamespace).get_Value(nvsKey).ToString();
+                    var rawSettings = storageOps.GetNamedValues(nvt, nvsNamespace).get_Value(nvsKey)?.ToString();
 
-                    SetSettingsIntoCache(groupid, rawSettings);
+                    if (rawSettings != null)
+                    {
+                        SetSettingsIntoCache(groupid, rawSettings);
+                    }
                 }
             }
             finally
