@@ -29,7 +29,7 @@ namespace GARTANO
             }
 
             // Set the instructions, tab title and field titles to the correct language
-            litInstructions.Text = string.Format(I18n.GetString("NewPassword.Instructions"), username);
+            litInstructions.Text = string.Format(I18n.GetString("NewPassword.Instructions"), HttpUtility.HtmlEncode(username));
             litTitle.Text = I18n.GetString("NewPassword.Title");
             lblNewPassword.Text = I18n.GetString("NewPassword.NewPassword");
             lblConfirmPassword.Text = I18n.GetString("NewPassword.ConfirmPassword");
