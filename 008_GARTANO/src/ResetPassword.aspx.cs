@@ -104,12 +104,12 @@ namespace GARTANO
                 
                 if (!string.IsNullOrEmpty(username))
                 {
-                    litEnteredUsername.Text = username;
+                    litEnteredUsername.Text = HttpUtility.HtmlEncode(username);
                     rowEmail.Visible = false;
                 }
                 else
                 {
-                    litEnteredEmailAddress.Text = emailAddress;
+                    litEnteredEmailAddress.Text = HttpUtility.HtmlEncode(emailAddress);
                     rowUsername.Visible = false;
                 }
             }
