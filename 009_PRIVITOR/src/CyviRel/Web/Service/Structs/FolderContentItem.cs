@@ -255,7 +255,7 @@ namespace CyviRel.Web.Service.Structs
                     var firstVer = first.ObjectVersion;
                     var secondVer = second.ObjectVersion;
                     if (firstVer == null || secondVer == null)
-                        return 1;
+                        return (firstVer == null ? 1 : 0) - (secondVer == null ? 1 : 0);
 
                     // An exception from the comparison treats the two items as equal.
                     try
