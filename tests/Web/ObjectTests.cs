@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Net;
 using Newtonsoft.Json.Linq;
@@ -60,7 +61,8 @@ namespace Tests.Web
             Assert.DoesNotContain(22, Props(client.Json("GET", obj + "/latest/properties?forDisplay=true")));
             Assert.Equal(new[] { 14, 10 }, client.Json("POST", "/REST/objects/properties", new[] { new { Type = 0, ID = 1, Version = 2 }, new { Type = 0, ID = 2, Version = -1 } }).Select(p => p.Count()));
 
-            client.Json("POST", obj + "/latest/properties", new[] { Text(1001, "Merged") });
+            client.Json("POST", obj + "/latest/properties", new object[] { Text(1001, "Merged"), new { PropertyDef = 24, TypedValue = new { DataType = 7, Value = "2024-05-01 10:00:00" } } });
+            Assert.Equal(new DateTime(2024, 5, 1, 10, 0, 0), (DateTime)client.Json("GET", obj + "/latest/properties/24")["TypedValue"]["Value"]);
             client.Json("PUT", obj + "/latest/properties/1002", Lookup(1002, 3));
             Assert.Equal("Finance", (string)client.Json("GET", obj + "/latest/properties/1002")["TypedValue"]["DisplayValue"]);
             var removed = client.Json("DELETE", obj + "/latest/properties/1001?include=properties");

@@ -320,13 +320,17 @@ namespace CyviRel.Web.Service.Structs
                         DateTime d = DateTime.Now;
                         // A DateTime Value is ignored here and the time is re-read from
                         // DisplayValue in the current culture, so the offset added for display is
-                        // undone below. A string Value leaves d as DateTime.Now.
+                        // undone below. A string Value is parsed as UTC and not offset.
                         if (Value is DateTime)
                             d = DateTime.Parse(this.DisplayValue);
+                        else
+                            d = DateTime.Parse((string)Value,
+                                CultureInfo.InvariantCulture,
+                                DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
 
                         var timezoneHeader = System.Web.HttpContext.Current.Request.Headers["X-Timezone"];
                         int timezoneOffset;
-                        if (!String.IsNullOrEmpty(timezoneHeader) && int.TryParse(timezoneHeader, out timezoneOffset))
+                        if (Value is DateTime && !String.IsNullOrEmpty(timezoneHeader) && int.TryParse(timezoneHeader, out timezoneOffset))
                             d = d.AddMinutes(-timezoneOffset);
                         newValue = d;
                     }
