@@ -88,9 +88,8 @@ namespace CyviRel.Web.Service.Structs
         {
             List<Vault> res = new List<Vault>();
             foreach (VaultConnectionDetails vault in vaults) {
-                // Passes the inner vault object, so the authentication stored in each entry is not
-                // used.
-                res.Add(new Vault(vault.Vault));
+                // Passes the whole entry, so the authentication stored in each entry is used.
+                res.Add(new Vault(vault));
             }
             return res;
         }
