@@ -1294,6 +1294,8 @@ namespace MivaLia
                     EnableVaultAccess = bValue;
                     DefaultView = "/";
                     LayOut = 0;
+                    DefaultObjectCriteria = string.Empty;
+                    DefaultSearchSetting = string.Empty;
                     ShowBreadCrumb = true;
                     ShowTopMenu = true;
                     registry.SetValue("EnableVaultAccess", bValue.ToString(),Microsoft.Win32.RegistryValueKind.String);
@@ -1369,7 +1371,7 @@ namespace MivaLia
         /// <returns></returns>
         public static RegKey GetRegKeyForSave(string path)
         {
-			RegKey registry =RegistryHelper.OpenKey(RegistryHelper.HKEY_LOCAL_MACHINE,RegistryHelper.enumRegistryAccessFlags.eregaccessSystemNative, path, RegistryHelper.RegSAM.Read);
+			RegKey registry =RegistryHelper.OpenKey(RegistryHelper.HKEY_LOCAL_MACHINE,RegistryHelper.enumRegistryAccessFlags.eregaccessSystemNative, path, RegistryHelper.RegSAM.AllAccess);
             if (registry == null)
             {
 				registry =RegistryHelper.CreateKey( RegistryHelper.HKEY_LOCAL_MACHINE,RegistryHelper.enumRegistryAccessFlags.eregaccessSystemNative, path, RegistryHelper.RegSAM.AllAccess);
