@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace PRIVITOR.Applications
 {
 	/// <summary>
-	/// Process-wide cache of installed applications, keyed by vault GUID; the dictionary is not
+	/// Process-wide cache of installed applications, keyed by vault GUID; the dictionary is
 	/// locked around access.
 	/// </summary>
 	public class ApplicationCache
@@ -23,28 +23,40 @@ namespace PRIVITOR.Applications
 		public VaultApplications GetApplications(MivaLia.LogicContext logicContext, bool forceOsRead)
 		{
 			// forceOsRead reloads the vault's applications and replaces the cached entry.
-			if (forceOsRead || !applicationsByVault.ContainsKey(logicContext.GUID))
+			lock (applicationsByVault)
 			{
-				var app = new VaultApplications();
-				app.Load(logicContext);
-				applicationsByVault[logicContext.GUID] = app;
-				return app;
-			}
-			else
-			{
-				return applicationsByVault[logicContext.GUID];
+				if (forceOsRead || !applicationsByVault.ContainsKey(logicContext.GUID))
+				{
+					var app = new VaultApplications();
+					app.Load(logicContext);
+					applicationsByVault[logicContext.GUID] = app;
+					return app;
+				}
+				else
+				{
+					return applicationsByVault[logicContext.GUID];
+				}
 			}
 		}
 
 		public ApplicationProvider GetApplication(string appGUID, MivaLia.LogicContext logicContext)
 		{
 			// Throws KeyNotFoundException unless GetApplications has already cached this vault.
-			var apps = applicationsByVault[logicContext.GUID];
+			VaultApplications apps;
+			lock (applicationsByVault)
+			{
+				apps = applicationsByVault[logicContext.GUID];
+			}
 			if (!apps.Providers.ContainsKey(appGUID))
 			{
 				// An unknown GUID triggers one reload; if it is still absent the method returns
 				// null.
+				apps = new VaultApplications();
 				apps.Load(logicContext);
+				lock (applicationsByVault)
+				{
+					applicationsByVault[logicContext.GUID] = apps;
+				}
 			}
 
 			ApplicationProvider app = null;
