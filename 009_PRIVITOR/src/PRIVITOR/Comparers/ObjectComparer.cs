@@ -30,10 +30,13 @@ namespace PRIVITOR.Comparers
 				return 1; // not null is first.
 			if (first == null && second == null)
 				return 0; // two instances of null are equal
-			// Only the object type is compared, so two different objects of the same type count as
-			// equal.
+			// Objects are compared by type first, then by ID within the same type.
 			if (first.ObjVer.Type == second.ObjVer.Type)
-				return 0; // both are same
+			{
+				if (first.ObjVer.ID == second.ObjVer.ID)
+					return 0; // both are same
+				return first.ObjVer.ID < second.ObjVer.ID ? -1 : 1;
+			}
 
 			// if we are all that's left
 			if (first.ObjVer.Type < second.ObjVer.Type)
