@@ -93,7 +93,7 @@ namespace PRIVITOR.HttpHandlers
 						Parameters.Add(inputStream);
 					}
 
-					if (Method.Body != null && InputType == SerializedType.JSON)
+					else if (Method.Body != null && InputType == SerializedType.JSON)
 					{
 						var serializer = RestHandlerFactory.GetJsonSerializer();
 						// The stream is rewound because filters may already have read it.
