@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
+using System.Text;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -109,9 +111,13 @@ namespace Tests.Web
             var client = SessionTests.LogIn(server);
             string obj = Create(client, "Created test", 1);
             Assert.False((bool)client.Json("GET", obj + "/latest")["ObjectCheckedOut"]);
+            int upload = (int)client.Json("POST", "/REST/files", new ByteArrayContent(Encoding.UTF8.GetBytes("hello")))["UploadID"];
             string draft = "/REST/objects/0/" + (int)client.Json("POST", "/REST/objects/0?checkIn=false",
-                new { PropertyValues = new[] { Lookup(100, 0), Text(0, "Draft test") }, Workflow = 101, NamedACL = 2 })["ObjVer"]["ID"];
-            Assert.True((bool)client.Json("GET", draft + "/latest")["ObjectCheckedOutToThisUser"]);
+                new { PropertyValues = new[] { Lookup(100, 0), Text(0, "Draft test") }, Workflow = 101, NamedACL = 2,
+                    Files = new object[] { new { Title = "blank", Extension = "txt" }, new { UploadID = upload, Size = 5, Title = "hello", Extension = "txt" } } })["ObjVer"]["ID"];
+            var created = client.Json("GET", draft + "/latest");
+            Assert.True((bool)created["ObjectCheckedOutToThisUser"]);
+            Assert.Equal(new[] { 0, 5 }, created["Files"].Select(f => (int)f["Size"]));
             Assert.Equal("Draft", (string)client.Json("GET", draft + "/latest/workflowstate")["StateName"]);
             Assert.Equal(2, (int)client.Json("GET", draft + "/latest/nacl")["ID"]);
             Destroy(client, obj);

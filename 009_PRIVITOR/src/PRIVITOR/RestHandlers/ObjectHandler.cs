@@ -371,7 +371,7 @@ namespace PRIVITOR.RestHandlers
       bool flag = false;
       if (int.TryParse(strtypeID, out intORobjID))
         flag = true;
-      string str1 = GetParameter("objtype", "both");
+      string str1 = GetParameter("direction", "both");
       MFRelationshipsMode referenceDirection = MFRelationshipsMode.MFRelationshipsModeBoth;
       switch (str1)
       {
@@ -1310,8 +1310,8 @@ namespace PRIVITOR.RestHandlers
             }
             FileVer uploadFileVer = ((CyviRelAPI.ObjectFile)objVerAndVal.VersionData.Files[fileIndex]).FileVer;
             this.LogicContext.Vault.ObjectFileOperations.UploadFileCommit(uploadInfo.UploadID.Value, uploadFileVer.ID, uploadFileVer.Version, (long)uploadInfo.Size.Value);
-            fileIndex++;
           }
+          fileIndex++;
         }
         // Copy from the previous version...
         if(templateObject != null)
@@ -1716,7 +1716,7 @@ namespace PRIVITOR.RestHandlers
 
         if (acl != null && acl.CustomComponent != null && acl.CustomComponent.HasNamedACLLink)
         {
-          namedACLLink = vl.DefaultAccessControlList.CustomComponent.NamedACLLink;
+          namedACLLink = acl.CustomComponent.NamedACLLink;
 
           dacl = this.LogicContext.Vault.NamedACLOperations.GetNamedACL(namedACLLink);
           retval = new NamedACL(dacl);
