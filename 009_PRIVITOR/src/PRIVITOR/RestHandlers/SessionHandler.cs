@@ -623,7 +623,7 @@ namespace PRIVITOR.RestHandlers
             if (online)
                 return GetOnlineVaults();
 
-            List<Vault> allVaults = Vault.parseCollection(LogicContext.CyviRelApplication.GetOnlineVaults());
+            List<Vault> allVaults = Vault.parseCollection(LogicContext.CyviRelApplication.GetVaults());
 
             // Lets filter out those vaults which we dont have access to:
             List<Vault> filteredVaults = new List<Vault>();
