@@ -77,7 +77,7 @@ namespace PRIVITOR.RestHandlers
             {
                 items = GetValueListItems(propDef.ValueList.ToString()).Items.ToList();
             }
-            SortValueListItems(items, propDef.ValueList, reverse, sortByExtID);
+            items = SortValueListItems(items, propDef.ValueList, reverse, sortByExtID);
 
             return items;
         }
@@ -139,9 +139,9 @@ namespace PRIVITOR.RestHandlers
                             // Compute the range of the parent and its children.
                             int endSiblings = parentIndex + 1;
                             // Walks past the parent's children that are already placed and whose
-                            // Name sorts at or before this item's Name. The scan stops one short
-                            // of the last entry.
-                            while (endSiblings < output.Count - 1)
+                            // Name sorts at or before this item's Name. The scan may run up to
+                            // the end of the list.
+                            while (endSiblings < output.Count)
                             {
                                 if (output[endSiblings].ParentID != item.ParentID ||
                                    String.Compare(output[endSiblings].Name, item.Name) > 0)
@@ -524,7 +524,7 @@ namespace PRIVITOR.RestHandlers
             } 
 
             // Sort
-            SortValueListItems(itemses, id, false, false);
+            itemses = SortValueListItems(itemses, id, false, false);
             return new Results<ValueListItem>(itemses, moreResults); 
         }
 
