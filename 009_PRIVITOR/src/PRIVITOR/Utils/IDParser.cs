@@ -97,6 +97,7 @@ namespace PRIVITOR.Utils
         // -1 appends the condition at the end of the collection.
         searchConditions.Add(-1, searchCondition);
 
+        searchCondition = new SearchCondition();
         searchCondition.Expression.SetStatusValueExpression(MFStatusType.MFStatusTypeExtID, null);
         searchCondition.ConditionType = MFConditionType.MFConditionTypeEqualTo;
         searchCondition.TypedValue.SetValue(MFDataType.MFDatatypeText, externalIDString);
