@@ -1,14 +1,14 @@
 #!/bin/bash
-# Builds the web application and starts it: fastcgi-mono-server4 serving 008_GARTANO behind nginx,
+# Builds the web application and starts it: fastcgi-mono-server4 serving GARTANO behind nginx,
 # both on 127.0.0.1 only. PORT (default 8080) is the port; state goes to ./run (RUN_DIR).
 # Ctrl-C stops both. NO_BUILD=1 skips the build.
 set -e
 cd "$(dirname "$0")"
-ROOT="$PWD/008_GARTANO"
+ROOT="$PWD/GARTANO"
 RUN="${RUN_DIR:-$PWD/run}"
 PORT="${PORT:-8080}"
 mkdir -p "$RUN"
-[ -n "$NO_BUILD" ] || dotnet build 008_GARTANO/GARTANO.csproj -v q -nologo
+[ -n "$NO_BUILD" ] || dotnet build GARTANO/GARTANO.csproj -v q -nologo
 
 # The registry, as an administrator sets it: where the application finds the vault server.
 export MONO_REGISTRY_PATH="$RUN/registry"

@@ -1,4 +1,4 @@
-// Stand-in for Aspose.Cells (paid library, not to be had): the types and members that 002's
+// Stand-in for Aspose.Cells (paid library, not to be had): the types and members that CyviRel.PDFConverter's
 // converters call, with plain bodies. License.SetLicense always refuses, so no conversion gets past it.
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for Aspose.Words (paid library, not to be had): the types and members that 002's
+// Stand-in for Aspose.Words (paid library, not to be had): the types and members that CyviRel.PDFConverter's
 // converters call, with plain bodies. License.SetLicense always refuses, so no conversion gets past it.
 using System.Collections;
 using System.Collections.Generic;
@@ -76,7 +76,7 @@ namespace Aspose.Words
 
 namespace Aspose.Words.LowCode
 {
-    // 002's Word converter imports this namespace without using a type from it.
+    // CyviRel.PDFConverter's Word converter imports this namespace without using a type from it.
     public class Converter { }
 }
 

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Search
 {
-    // The rules of the search query-string parsers, run on SearchHandler's own parsers (009).
+    // The rules of the search query-string parsers, run on SearchHandler's own parsers (PRIVITOR).
     public class ParserTests
     {
         static Tree operatorParser = SearchHandler.operatorParser;

@@ -150,7 +150,7 @@ namespace Tests.Web
         public SiteSettingsServerFixture() : base(runDir =>
         {
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-            string version = Regex.Match(File.ReadAllText(Path.Combine(root, "008_GARTANO/Web.config")), "key=\"MFVersion\" value=\"([^\"]*)\"").Groups[1].Value;
+            string version = Regex.Match(File.ReadAllText(Path.Combine(root, "GARTANO/Web.config")), "key=\"MFVersion\" value=\"([^\"]*)\"").Groups[1].Value;
             string site = Path.Combine(runDir, "registry/LocalMachine/software/motive/cyvirel", version, "server/gartano/sites");
             Directory.CreateDirectory(site);
             File.WriteAllText(Path.Combine(site, "values.xml"), "<values>" + string.Concat(new[] {

@@ -1,5 +1,5 @@
 // Stands in for the native IDRS OCR engine: the structures of its recognised document, with the
-// fields that 001_IDRSNET reads (by name, or by byte offset where 001 reads them that way).
+// fields that IDRSNET reads (by name, or by byte offset where IDRSNET reads them that way).
 using System.Runtime.InteropServices;
 
 namespace IDRS
@@ -58,7 +58,7 @@ namespace IDRS
 		public int iZonesToDisplayNb;
 	}
 
-	// The rectangle comes first: 001 reads a section as a rectangle.
+	// The rectangle comes first: IDRSNET reads a section as a rectangle.
 	public unsafe struct IDRS_DOC_SECTION
 	{
 		public IDRS_RECT rcCoordinates;
@@ -68,7 +68,7 @@ namespace IDRS
 		public int iZoneNb;
 	}
 
-	// 001 reads a column as a rectangle.
+	// IDRSNET reads a column as a rectangle.
 	public struct IDRS_DOC_COLUMN
 	{
 		public IDRS_RECT rcCoordinates;
@@ -191,7 +191,7 @@ namespace IDRS
 		public int iRightBorderWidth;
 	}
 
-	// 001 reads a font by byte offset: size 0, stretch 4, family name 8, font name 58,
+	// IDRSNET reads a font by byte offset: size 0, stretch 4, family name 8, font name 58,
 	// attributes 108, family type 112.
 	public unsafe struct IDRS_DOC_FONT
 	{
@@ -203,7 +203,7 @@ namespace IDRS
 		public byte ucFamilyType;
 	}
 
-	// 001 reads a style by byte offset, in the engine's 32-bit layout: its pointers (font,
+	// IDRSNET reads a style by byte offset, in the engine's 32-bit layout: its pointers (font,
 	// drop-cap font, tabulations) are 4-byte slots.
 	[StructLayout(LayoutKind.Explicit, Size = 52)]
 	public struct IDRS_DOC_PARAGRAPH_STYLE
@@ -223,7 +223,7 @@ namespace IDRS
 		[FieldOffset(48)] public int iTabulationCount;
 	}
 
-	// 001 reads a tabulation by byte offset: stop 0, reserved 4, align 8, leader 9.
+	// IDRSNET reads a tabulation by byte offset: stop 0, reserved 4, align 8, leader 9.
 	public struct IDRS_DOC_PARAGRAPH_TABULATION
 	{
 		public int iStopValue;
@@ -232,7 +232,7 @@ namespace IDRS
 		public byte ucTabLeader;
 	}
 
-	// 001 reads a shape by byte offset: rectangle 0, skew 16, height 24, width 28, centre 32,
+	// IDRSNET reads a shape by byte offset: rectangle 0, skew 16, height 24, width 28, centre 32,
 	// type 40, colour 41 (blue first).
 	public struct IDRS_DOC_GEOMETRICAL_SHAPE
 	{

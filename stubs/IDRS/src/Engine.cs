@@ -1,4 +1,4 @@
-// Stands in for the native IDRS OCR engine: its C++ classes, which 001_IDRSNET only holds
+// Stands in for the native IDRS OCR engine: its C++ classes, which IDRSNET only holds
 // through pointers and hands to the engine's entry points (Module.cs). No engine code is here.
 namespace IDRS
 {
@@ -25,7 +25,7 @@ namespace IDRS
 	public struct BARCODE_ADVANCED_PARAMETERS { }
 }
 
-// Namespaces of the engine that 001_IDRSNET imports without taking anything from them; a
+// Namespaces of the engine that IDRSNET imports without taking anything from them; a
 // namespace exists in an assembly only through a type, hence one placeholder in each.
 namespace IDRS.DOC { internal struct Namespace { } }
 namespace IDRS.FRM { internal struct Namespace { } }

@@ -1,5 +1,5 @@
 // Stands in for the native IDRS OCR engine: its output formats' parameter classes, which
-// 001_IDRSNET only holds through pointers. No engine code is here.
+// IDRSNET only holds through pointers. No engine code is here.
 namespace IDRS.FORMAT
 {
 	public struct CFormat2 { }
