@@ -175,10 +175,10 @@ namespace PRIVITOR.RestHandlers
         public Results<ObjectVersion> Search()
         {
             int limit = Parser.ParseInteger(GetParameter("limit", "500"), "limit");
-            SearchConditions searchConditions2 = ParseSearchConditions();
+            SearchConditions searchConditions = ParseSearchConditions();
             // The last argument is the search timeout in seconds. MoreResults reports whether the
             // limit cut the result set short.
-            ObjectSearchResults objectSearchResults = LogicContext.Vault.ObjectSearchOperations.SearchForObjectsByConditionsEx(searchConditions2, MFSearchFlags.MFSearchFlagNone, false, limit, 60);
+            ObjectSearchResults objectSearchResults = LogicContext.Vault.ObjectSearchOperations.SearchForObjectsByConditionsEx(searchConditions, MFSearchFlags.MFSearchFlagNone, false, limit, 60);
             return new Results<ObjectVersion>(ObjectVersion.ParseVersions(objectSearchResults.Cast<CyviRelAPI.ObjectVersion>()), objectSearchResults.MoreResults);
         }
 
@@ -193,7 +193,7 @@ namespace PRIVITOR.RestHandlers
             int objectType = Parser.ParseInteger(typeParam, "objectType");
             int limit = Parser.ParseInteger(GetParameter("limit", "500"), "limit");
 
-            SearchConditions searchConditions2 = ParseSearchConditions();
+            SearchConditions searchConditions = ParseSearchConditions();
             SearchCondition objectTypeCondition = new SearchConditionClass()
             {
                 ConditionType = MFConditionType.MFConditionTypeEqual
@@ -202,9 +202,9 @@ namespace PRIVITOR.RestHandlers
             objectTypeCondition.TypedValue.SetValue(MFDataType.MFDatatypeLookup, objectType);
             // An index of -1 appends the object type restriction after every condition parsed from
             // the query string.
-            searchConditions2.Add(-1, objectTypeCondition);
+            searchConditions.Add(-1, objectTypeCondition);
 
-            ObjectSearchResults objectSearchResults = LogicContext.Vault.ObjectSearchOperations.SearchForObjectsByConditionsEx(searchConditions2, MFSearchFlags.MFSearchFlagNone, false, limit, 60);
+            ObjectSearchResults objectSearchResults = LogicContext.Vault.ObjectSearchOperations.SearchForObjectsByConditionsEx(searchConditions, MFSearchFlags.MFSearchFlagNone, false, limit, 60);
             return new Results<ObjectVersion>(ObjectVersion.ParseVersions(objectSearchResults.Cast<CyviRelAPI.ObjectVersion>()), objectSearchResults.MoreResults);
         }
 
