@@ -306,38 +306,38 @@ namespace PRIVITOR.RestHandlers
       var objVer = Parser.GetObjVer(typeID, objectID, version);
       var o = LogicContext.Vault.ObjectOperations.GetRelationships(objVer, MFRelationshipsMode.MFRelationshipsModeBoth);
       List<ObjectVersion> objectVersions = new List<ObjectVersion>();
-      foreach (CyviRelAPI.ObjectVersion version1 in o)
+      foreach (CyviRelAPI.ObjectVersion relationship in o)
       {
-        bool flag = true;
-        if (version1.ThisVersionLatestToThisUser || version1.ObjectCheckedOutToThisUser)
+        bool isSpecial = true;
+        if (relationship.ThisVersionLatestToThisUser || relationship.ObjectCheckedOutToThisUser)
         {
-          flag = IsSpecialObject(version1);
-          if (!flag)
-            objectVersions.Add(new ObjectVersion(version1));
+          isSpecial = IsSpecialObject(relationship);
+          if (!isSpecial)
+            objectVersions.Add(new ObjectVersion(relationship));
         }
       }
       if (objVer.Type == 9)
       {
         ObjectVersions collectionMembers = LogicContext.Vault.ObjectOperations.GetCollectionMembers(objVer);
-        foreach (CyviRelAPI.ObjectVersion version2 in collectionMembers)
-          objectVersions.Add(new ObjectVersion(version2));
+        foreach (CyviRelAPI.ObjectVersion member in collectionMembers)
+          objectVersions.Add(new ObjectVersion(member));
       }
       SearchCondition condition = new SearchConditionClass();
       condition.ConditionType = MFConditionType.MFConditionTypeEqual;
       Expression expression = new ExpressionClass();
       expression.SetTypedValueExpression(MFDataType.MFDatatypeMultiSelectLookup, int.Parse(typeID), MFParentChildBehavior.MFParentChildBehaviorNone, (DataFunctionCall)null);
-      Lookups loookups = new LookupsClass();
+      Lookups lookups = new LookupsClass();
       CyviRelAPI.Lookup lookup = new LookupClass();
       lookup.Item = -1000;
-      loookups.Add(-1, lookup);
+      lookups.Add(-1, lookup);
       TypedValue typedValue = new TypedValueClass();
-      typedValue.SetValueToMultiSelectLookup(loookups);
+      typedValue.SetValueToMultiSelectLookup(lookups);
       condition.Set(expression, MFConditionType.MFConditionTypeEqual, typedValue);
       ObjectSearchResults objectSearchResults = LogicContext.Vault.ObjectSearchOperations.SearchForObjectsByCondition(condition, false);
-      foreach (CyviRelAPI.ObjectVersion version2 in objectSearchResults)
+      foreach (CyviRelAPI.ObjectVersion searchResult in objectSearchResults)
       {
-        if (version2.ThisVersionLatestToThisUser && !version2.Deleted)
-          objectVersions.Add(new ObjectVersion(version2));
+        if (searchResult.ThisVersionLatestToThisUser && !searchResult.Deleted)
+          objectVersions.Add(new ObjectVersion(searchResult));
       }
       return objectVersions.ToArray();
     }
