@@ -366,14 +366,14 @@ namespace PRIVITOR.RestHandlers
     public ArrayList GetObjectRelationships(string typeID, string objectID, string version)
     {
       ArrayList arrayList = new ArrayList();
-      string strtypeID = GetParameter("objtype", "");
-      int intORobjID = 0;
-      bool flag = false;
-      if (int.TryParse(strtypeID, out intORobjID))
-        flag = true;
-      string str1 = GetParameter("direction", "both");
+      string objTypeParam = GetParameter("objtype", "");
+      int objTypeRestriction = 0;
+      bool hasObjTypeRestriction = false;
+      if (int.TryParse(objTypeParam, out objTypeRestriction))
+        hasObjTypeRestriction = true;
+      string directionParam = GetParameter("direction", "both");
       MFRelationshipsMode referenceDirection = MFRelationshipsMode.MFRelationshipsModeBoth;
-      switch (str1)
+      switch (directionParam)
       {
         case "from":
           referenceDirection = MFRelationshipsMode.MFRelationshipsModeFrom;
@@ -389,12 +389,12 @@ namespace PRIVITOR.RestHandlers
       ObjVer objVer = Parser.GetObjVer(typeID, objectID, version);
       ObjectVersions references = LogicContext.Vault.ObjectOperations.GetRelationships(objVer, referenceDirection);
       references.Sort(new ObjectComparer());
-      foreach (CyviRelAPI.ObjectVersion objectVersion1 in references)
+      foreach (CyviRelAPI.ObjectVersion reference in references)
       {
-        if (!flag || intORobjID == objectVersion1.ObjVer.Type)
+        if (!hasObjTypeRestriction || objTypeRestriction == reference.ObjVer.Type)
         {
-          if (!objectVersion1.Deleted)
-            arrayList.Add(new ObjectVersion(objectVersion1));
+          if (!reference.Deleted)
+            arrayList.Add(new ObjectVersion(reference));
         }
       }
       return arrayList;
