@@ -406,10 +406,10 @@ namespace PRIVITOR.RestHandlers
     {
       var assignmentTypeID = ((int)MFBuiltInObjectType.MFBuiltInObjectTypeAssignment).ToString();
       CyviRelAPI.PropertyValues props = this.LogicContext.Vault.ObjectPropertyOperations.GetProperties(Parser.GetObjVer(assignmentTypeID, objectID, version), false);
-      bool value = false;
+      bool canComplete = false;
       foreach (CyviRelAPI.PropertyValue propertyValue in props)
       {
-        bool flag = false;
+        bool assignedToUser = false;
         if (propertyValue.PropertyDef == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefAssignedTo)
         {
           Structs.TypedValue typedValue = new Structs.TypedValue(propertyValue.TypedValue);
@@ -420,19 +420,19 @@ namespace PRIVITOR.RestHandlers
               if (this.LogicContext.Vault.SessionInfo.UserID == lookup.Item ||
                 this.LogicContext.Vault.SessionInfo.IsLoggedOnUserSubstituteOfUser(lookup.Item))
               {
-                value = true;
-                flag = true;
+                canComplete = true;
+                assignedToUser = true;
                 break;
               }
             }
-            if (flag)
+            if (assignedToUser)
               break;
           }
           else
             break;
         }
       }
-      return value;
+      return canComplete;
     }
 
     [RestMethod(@"/objects/(type)/(objectid)/(version)/subobjects")]
