@@ -639,9 +639,9 @@ namespace PRIVITOR.RestHandlers
         var pvs = Structs.PropertyValue.ParseProperties((IEnumerable<Structs.PropertyValue>)properties);
 
         // We need to handle proper types when datatypes missing
-        foreach (CyviRelAPI.PropertyValue propDef in pvs)
+        foreach (CyviRelAPI.PropertyValue propertyValue in pvs)
         {
-          if (propDef.TypedValue.DataType == MFDataType.MFDatatypeTimestamp)
+          if (propertyValue.TypedValue.DataType == MFDataType.MFDatatypeTimestamp)
           {
             // Try to find previous property and fill missing type information
             // Throws exception if property for value was not defined previously in order to get the type information
@@ -649,14 +649,14 @@ namespace PRIVITOR.RestHandlers
             try
             {
               CyviRelAPI.PropertyValue previousPropertyValue =
-                objVersionAndProps.Properties.SearchForProperty(propDef.PropertyDef);
+                objVersionAndProps.Properties.SearchForProperty(propertyValue.PropertyDef);
               previousPropertyDataTypeTypedValue = previousPropertyValue.TypedValue;
             }
             catch
             {
             }
 
-            propDef.TypedValue = previousPropertyDataTypeTypedValue;
+            propertyValue.TypedValue = previousPropertyDataTypeTypedValue;
           }
         }
 
@@ -850,9 +850,9 @@ namespace PRIVITOR.RestHandlers
     [RestMethod(@"/objects/(type)/(objectid)/(version)/checkedout", Method = "GET")]
     public PrimitiveType<MFCheckOutStatus> GetCheckOutStatus(string typeParam, string objIdParam, string versionParam)
     {
-      ObjVer props = Parser.GetObjVer(typeParam, objIdParam, versionParam, true);
+      ObjVer objVer = Parser.GetObjVer(typeParam, objIdParam, versionParam, true);
 
-      var objInfo = this.LogicContext.Vault.ObjectOperations.GetObjectInfo(props, true, false);
+      var objInfo = this.LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer, true, false);
 
       if (objInfo.ObjectCheckedOutToThisUser)
       {
@@ -871,8 +871,8 @@ namespace PRIVITOR.RestHandlers
     [RestMethod(@"/objects/(type)/(objectid)/(version)/checkedout", Method = "PUT")]
     public ObjectVersion SetCheckOutStatus(string typeParam, string objIdParam, string versionParam, PrimitiveType<MFCheckOutStatus> checkOutStatus)
     {
-      ObjVer props = Parser.GetObjVer(typeParam, objIdParam, versionParam, true);
-      var objInfo = this.LogicContext.Vault.ObjectOperations.GetObjectInfo(props, true, false);
+      ObjVer objVer = Parser.GetObjVer(typeParam, objIdParam, versionParam, true);
+      var objInfo = this.LogicContext.Vault.ObjectOperations.GetObjectInfo(objVer, true, false);
 
       // This is to be backwards compatible
       if ((MFCheckOutStatus)checkOutStatus == MFCheckOutStatus.CheckedOut)
@@ -914,7 +914,7 @@ namespace PRIVITOR.RestHandlers
       }
       else  // CheckedOutTo
       {
-        var retVal = this.LogicContext.Vault.ObjectOperations.CheckOut(props.ObjID);
+        var retVal = this.LogicContext.Vault.ObjectOperations.CheckOut(objVer.ObjID);
         return new ObjectVersion(retVal);
       }
     }
@@ -1425,7 +1425,7 @@ namespace PRIVITOR.RestHandlers
     [RestMethod(@"/objects/(type)/(objectid)/(version)/workflowstate/transitions")]
     public WorkflowState[] GetWorkflowStateTransitions(string typeID, string objectID, string version)
     {
-      ObjVer objID = Parser.GetObjVer(typeID, objectID, version);
+      ObjVer objVer = Parser.GetObjVer(typeID, objectID, version);
       var wfState = LogicContext.Vault.ObjectPropertyOperations.GetWorkflowState(Parser.GetObjVer(typeID, objectID, version), false);
 
       if (wfState.Workflow.TypedValue.IsNULL())
@@ -1434,7 +1434,7 @@ namespace PRIVITOR.RestHandlers
       CyviRelAPI.States states = LogicContext.Vault.WorkflowOperations.GetWorkflowStatesEx(
         wfState.Workflow.Value.GetLookupID(),
         wfState.State.TypedValue,
-        objID);
+        objVer);
 
       return WorkflowState.ParseCollection(states);
     }
@@ -1499,8 +1499,8 @@ namespace PRIVITOR.RestHandlers
       try
       {
         var wfExisting = ovAP.Properties.SearchForProperty(statePropID);
-        int actualWorkflowIDCurr = wfExisting.TypedValue.GetValueAsLookup().Item;
-        changedState = actualStateID != actualWorkflowIDCurr || !actualStateID.HasValue;
+        int actualStateIDCurr = wfExisting.TypedValue.GetValueAsLookup().Item;
+        changedState = actualStateID != actualStateIDCurr || !actualStateID.HasValue;
       }
       catch (Exception)
       {
