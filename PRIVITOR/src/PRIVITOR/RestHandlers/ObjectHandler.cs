@@ -1110,15 +1110,15 @@ namespace PRIVITOR.RestHandlers
         // The title is always based on a property so try to find the name property.
         var propVals = this.LogicContext.Vault.ObjectPropertyOperations.GetProperties(objVersion.ObjVer, false);
         var oclassID = propVals.SearchForProperty((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass).TypedValue.GetValueAsLookup().Item;
-        var nameProp1 = this.LogicContext.Vault.ClassOperations.GetObjectClass(oclassID).NamePropertyDef;
-        var nameDef = this.LogicContext.Vault.PropertyDefOperations.GetPropertyDef(nameProp1);
+        var classNameProp = this.LogicContext.Vault.ClassOperations.GetObjectClass(oclassID).NamePropertyDef;
+        var nameDef = this.LogicContext.Vault.PropertyDefOperations.GetPropertyDef(classNameProp);
         if (nameDef.AutomaticValueType != MFAutomaticValueType.MFAutomaticValueTypeNone)
         {
           throw new Exception("The property '" + nameDef.Name + "' has an automatically generated value.");
         }
-        if (nameProp1 != 0)
+        if (classNameProp != 0)
         {
-          nameProp = nameProp1;
+          nameProp = classNameProp;
         }
       }
 
