@@ -99,7 +99,7 @@ namespace PRIVITOR.RestHandlers
             // Download file
             MemoryStream ms = new MemoryStream();
             var file = LogicContext.Vault.ObjectFileOperations.DownloadFileInBlocks_Begin(oFile.ID, oFile.Version);
-            long chunk = 0;
+            long offset = 0;
             long size = file.FileSize;
             string filename = oFile.Title;
             filename = Helper.EncodeDocumentFileName(filename);
@@ -109,20 +109,20 @@ namespace PRIVITOR.RestHandlers
 
             // The whole file is gathered in memory before the upload, since the cloud upload takes
             // one stream.
-            while (file.FileSize - chunk > 0)
+            while (file.FileSize - offset > 0)
             {
-                int offset = (int)Math.Min(512000, file.FileSize - chunk);
-                var bytes = (byte[])LogicContext.Vault.ObjectFileOperations.DownloadFileInBlocks_ReadBlock(file.DownloadID, offset, chunk);
+                int blockSize = (int)Math.Min(512000, file.FileSize - offset);
+                var bytes = (byte[])LogicContext.Vault.ObjectFileOperations.DownloadFileInBlocks_ReadBlock(file.DownloadID, blockSize, offset);
 
                 // add array to return stream
                 ms.Write(bytes, 0, bytes.Length);
 
-                chunk += bytes.Length;
+                offset += bytes.Length;
             }
 
             // The stream is rewound so that the upload reads from the start.
             ms.Position = 0;
-            LogicContext.Vault.ObjectFileOperations.DownloadFileInBlocks_ReadBlock(file.DownloadID, 1, chunk);
+            LogicContext.Vault.ObjectFileOperations.DownloadFileInBlocks_ReadBlock(file.DownloadID, 1, offset);
 
             // Upload with OAuth API
             SharedLocations.SkyDriveAPI skd = new SharedLocations.SkyDriveAPI();
@@ -604,7 +604,7 @@ namespace PRIVITOR.RestHandlers
             }
 
             FileDownloadSession file = LogicContext.Vault.ObjectFileOperations.DownloadFileInBlocks_Begin(objectFile.ID, objectFile.Version);
-            long chunk = 0;
+            long offset = 0;
             long size = file.FileSize;
 
             HttpContext.Response.ContentType = MimeMapping.GetMimeMapping("." + objectFile.Extension) ?? "application/octet-stream";
@@ -643,12 +643,12 @@ namespace PRIVITOR.RestHandlers
             HttpContext.Response.Cache.SetETag(objectVersion.ObjVer.Version.ToString());
             HttpContext.Response.Cache.SetLastModified(objectFile.ChangeTimeUtc.ToLocalTime());
 
-            while (file.FileSize - chunk > 0)
+            while (file.FileSize - offset > 0)
             {
-                int offset = (int)Math.Min(512000, file.FileSize - chunk);
+                int blockSize = (int)Math.Min(512000, file.FileSize - offset);
                 // Each block is at most 512000 bytes; a 1200000-byte file is read as 512000,
-                // 512000 and 176000, and chunk is the offset of the next read.
-                var bytes = (byte[])LogicContext.Vault.ObjectFileOperations.DownloadFileInBlocks_ReadBlock(file.DownloadID, offset, chunk);
+                // 512000 and 176000, and offset is where the next read starts.
+                var bytes = (byte[])LogicContext.Vault.ObjectFileOperations.DownloadFileInBlocks_ReadBlock(file.DownloadID, blockSize, offset);
                 if (mac != null)
                 {
                     // The hash is fed block by block while streaming so the whole file never needs
@@ -658,10 +658,10 @@ namespace PRIVITOR.RestHandlers
                 }
                 HttpContext.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 HttpContext.Response.Flush();
-                chunk += bytes.Length;
+                offset += bytes.Length;
             }
             // This read starts at the end of the file, after the last full block.
-            LogicContext.Vault.ObjectFileOperations.DownloadFileInBlocks_ReadBlock(file.DownloadID, 1, chunk);
+            LogicContext.Vault.ObjectFileOperations.DownloadFileInBlocks_ReadBlock(file.DownloadID, 1, offset);
 
             if (mac != null)
             {
