@@ -65,9 +65,9 @@ namespace PRIVITOR.RestHandlers
                 }
             }
 
-            string filter, extraDisplayInfos = string.Empty;
+            string viewSettingsID, levelDefinition = string.Empty;
             CyviRelAPI.ExpressionEx expression;
-            FolderDefConverter.ExtractViewParametersFromFolderPath(LogicContext, folder, out filter, out expression, out extraDisplayInfos);
+            FolderDefConverter.ExtractViewParametersFromFolderPath(LogicContext, folder, out viewSettingsID, out expression, out levelDefinition);
             CyviRel.Web.Service.Structs.ColumnInfo[] columnInfos;
             ViewModeInfo viewMode;
             
@@ -75,8 +75,8 @@ namespace PRIVITOR.RestHandlers
             // group-info writers take, so a read does not see a half-written value.
             lock (LogicContext.Application[userID.ToString()])
             {
-                columnInfos = CyviRel.Web.Service.Structs.ColumnInfo.UnserializeColumnInfos(LogicContext, filter, extraDisplayInfos);
-                viewMode = ViewModeInfo.UnserializeViewMode(LogicContext, filter);
+                columnInfos = CyviRel.Web.Service.Structs.ColumnInfo.UnserializeColumnInfos(LogicContext, viewSettingsID, levelDefinition);
+                viewMode = ViewModeInfo.UnserializeViewMode(LogicContext, viewSettingsID);
             }
 
             // limit only affects the non-paged constructor; the paged branch uses
@@ -89,11 +89,11 @@ namespace PRIVITOR.RestHandlers
             // other view is capped by limit.
             if (path == "/V14" || usingMobileApp == true)
             {
-                return new FolderContentItems(LogicContext, content, expression, path, filter, columnInfos, extraDisplayInfos, currentPageNumber, maximumRows, viewMode, usingMobileApp);
+                return new FolderContentItems(LogicContext, content, expression, path, viewSettingsID, columnInfos, levelDefinition, currentPageNumber, maximumRows, viewMode, usingMobileApp);
             }
             else
             {
-                return new FolderContentItems(LogicContext, content, expression, path, filter, columnInfos, viewMode, limit, extraDisplayInfos);
+                return new FolderContentItems(LogicContext, content, expression, path, viewSettingsID, columnInfos, viewMode, limit, levelDefinition);
             }
         }
 
@@ -113,12 +113,12 @@ namespace PRIVITOR.RestHandlers
 			lock(LogicContext.Session["RegistryLock"])
 			{
 				var folder = FolderDefConverter.ToFolderDefs(path);
-				string filter;
+				string viewSettingsID;
 				CyviRelAPI.ExpressionEx expression;
-				string extraDisplayInfos = string.Empty;
-				FolderDefConverter.ExtractViewParametersFromFolderPath(LogicContext, folder, out filter, out expression, out extraDisplayInfos);
+				string levelDefinition = string.Empty;
+				FolderDefConverter.ExtractViewParametersFromFolderPath(LogicContext, folder, out viewSettingsID, out expression, out levelDefinition);
 
-				return extraDisplayInfos;
+				return levelDefinition;
 			}
 		}
         [RestMethod("/viewsettings/(path)/columns", CaseSensitiveParameters = true, Method = "PUT")]
@@ -188,11 +188,11 @@ namespace PRIVITOR.RestHandlers
                 // With no parameters, limit is 200 and maximumRows therefore also 200.
                 int maximumRows = Parser.ParseInteger(GetParameter("maximumRows", limit.ToString()), "maximumRows");
 
-                string filter, extraDisplayInfos = string.Empty;
+                string viewSettingsID, levelDefinition = string.Empty;
                 CyviRelAPI.ExpressionEx expression;
-                FolderDefConverter.ExtractViewParametersFromFolderPath(LogicContext, folder, out filter, out expression, out extraDisplayInfos);
-                ColumnInfo[] columnInfos = CyviRel.Web.Service.Structs.ColumnInfo.UnserializeColumnInfos(LogicContext, filter, extraDisplayInfos);
-                ViewModeInfo viewMode = ViewModeInfo.UnserializeViewMode(LogicContext, filter);
+                FolderDefConverter.ExtractViewParametersFromFolderPath(LogicContext, folder, out viewSettingsID, out expression, out levelDefinition);
+                ColumnInfo[] columnInfos = CyviRel.Web.Service.Structs.ColumnInfo.UnserializeColumnInfos(LogicContext, viewSettingsID, levelDefinition);
+                ViewModeInfo viewMode = ViewModeInfo.UnserializeViewMode(LogicContext, viewSettingsID);
 
                 path = "/" + path;
 
@@ -219,11 +219,11 @@ namespace PRIVITOR.RestHandlers
 
                 if (path == "/V14" || usingMobileApp == true)
                 {
-                    return new FolderContentItems(LogicContext, content, expression, path, filter, columnInfos, extraDisplayInfos, currentPageNumber, maximumRows, viewMode, usingMobileApp);
+                    return new FolderContentItems(LogicContext, content, expression, path, viewSettingsID, columnInfos, levelDefinition, currentPageNumber, maximumRows, viewMode, usingMobileApp);
                 }
                 else
                 {
-                    return new FolderContentItems(LogicContext, content, expression, path, filter, columnInfos, viewMode, limit, extraDisplayInfos);
+                    return new FolderContentItems(LogicContext, content, expression, path, viewSettingsID, columnInfos, viewMode, limit, levelDefinition);
                 }
             }
         }
