@@ -636,7 +636,7 @@ namespace PRIVITOR.RestHandlers
 
       if (changesFound)
       {
-        var pvs = Structs.PropertyValue.ParseProperties((IEnumerable<Structs.PropertyValue>)properties);
+        var pvs = Structs.PropertyValue.ParseProperties(properties);
 
         // We need to handle proper types when datatypes missing
         foreach (CyviRelAPI.PropertyValue propertyValue in pvs)
@@ -696,7 +696,7 @@ namespace PRIVITOR.RestHandlers
         return new ObjectVersion(objVersion);
       }
 
-      var oclassID = ((CyviRelAPI.Lookup)props.Properties.SearchForProperty((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass).TypedValue.GetValueAsLookup()).Item;
+      var oclassID = props.Properties.SearchForProperty((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass).TypedValue.GetValueAsLookup().Item;
       var nameProp = this.LogicContext.Vault.ClassOperations.GetObjectClass(oclassID).NamePropertyDef;
             var nameDef = this.LogicContext.Vault.PropertyDefOperations.GetPropertyDef(nameProp);
       if (nameDef.AutomaticValueType != MFAutomaticValueType.MFAutomaticValueTypeNone)
@@ -1308,8 +1308,8 @@ namespace PRIVITOR.RestHandlers
               }
               throw new ArgumentException(string.Format("Size must be specified when committing uploads. File '{0}' does not have size specified.", fileName));
             }
-            FileVer uploadFileVer = ((CyviRelAPI.ObjectFile)objVerAndVal.VersionData.Files[fileIndex]).FileVer;
-            this.LogicContext.Vault.ObjectFileOperations.UploadFileCommit(uploadInfo.UploadID.Value, uploadFileVer.ID, uploadFileVer.Version, (long)uploadInfo.Size.Value);
+            FileVer uploadFileVer = objVerAndVal.VersionData.Files[fileIndex].FileVer;
+            this.LogicContext.Vault.ObjectFileOperations.UploadFileCommit(uploadInfo.UploadID.Value, uploadFileVer.ID, uploadFileVer.Version, uploadInfo.Size.Value);
           }
           fileIndex++;
         }
@@ -1318,7 +1318,7 @@ namespace PRIVITOR.RestHandlers
         {
           foreach (CyviRelAPI.ObjectFile file in templateObject.Files)
           {
-            FileVer uploadFileVer = ((CyviRelAPI.ObjectFile)objVerAndVal.VersionData.Files[fileIndex]).FileVer;
+            FileVer uploadFileVer = objVerAndVal.VersionData.Files[fileIndex].FileVer;
             int blockSize = 8192;
             long totalCopied = 0;
 
@@ -1953,7 +1953,7 @@ namespace PRIVITOR.RestHandlers
     public ExtendedObjectVersion MergeProperties(string typeID, string objectID, string version, PropertyValue[] propertyValues)
     {
       ObjVer objVer = Parser.GetObjVer(typeID, objectID, version);
-      CyviRelAPI.PropertyValues props = CyviRel.Web.Service.Structs.PropertyValue.ParseProperties((IEnumerable<Structs.PropertyValue>)propertyValues);
+      CyviRelAPI.PropertyValues props = CyviRel.Web.Service.Structs.PropertyValue.ParseProperties(propertyValues);
       var objectVersionAndProperties = this.LogicContext.Vault.ObjectPropertyOperations.SetProperties(objVer, props);
       
       return ExtendedObjectVersion.CreateAndFillMissingExtensionsFromServer(

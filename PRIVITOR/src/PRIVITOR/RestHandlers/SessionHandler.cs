@@ -352,8 +352,7 @@ namespace PRIVITOR.RestHandlers
         {
             int userid = LogicContext.Vault.CurrentLoggedInUserID;
             CyviRelAPI.ValueListItem usernameObj = LogicContext.Vault.ValueListItemOperations.
-                GetValueListItemByID((int)CyviRelAPI.MFBuiltInValueList.MFBuiltInValueListUsers, userid)
-                    as CyviRelAPI.ValueListItem;
+                GetValueListItemByID((int)CyviRelAPI.MFBuiltInValueList.MFBuiltInValueListUsers, userid);
 
             return usernameObj.Name;
         }

@@ -42,7 +42,7 @@ namespace PRIVITOR.Utils
 			// --> no need to distinguish between cyvirel codes and codes from other ifc
 			const uint CYVIREL_UNIQUE_ERROR_CODE_BASE = (SEVERITY_ERROR << 31) + (FACILITY_ITF << 16) + 0x0100;
 
-			hr = (uint)(hr ^ CYVIREL_UNIQUE_ERROR_CODE_BASE);
+			hr = hr ^ CYVIREL_UNIQUE_ERROR_CODE_BASE;
 
 			return hr;
 		}
