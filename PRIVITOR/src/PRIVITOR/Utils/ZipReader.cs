@@ -11,16 +11,16 @@ namespace PRIVITOR.Utils
 		/// <summary>
 		/// Extracts a single file from a zip archive into a memory stream.
 		/// </summary>
-		/// <param name="registryPath">Path of the zip archive.</param>
+		/// <param name="archivePath">Path of the zip archive.</param>
 		/// <param name="requiredFileName">Name of the file to read.</param>
 		/// <returns>Stream positioned at the start of the extracted file.</returns>
-		public static Stream ReadFileFromZipLocation(string registryPath, string requiredFileName)
+		public static Stream ReadFileFromZipLocation(string archivePath, string requiredFileName)
 		{
 			// The entry name is worked out before the archive is opened. A name with no matching
 			// entry leaves entry null, and Extract then throws.
-			string entryName = Helper.GetFilePath(registryPath, requiredFileName);
+			string entryName = Helper.GetFilePath(archivePath, requiredFileName);
 			Stream result = new MemoryStream();
-			using (ZipFile zip = ZipFile.Read(registryPath))
+			using (ZipFile zip = ZipFile.Read(archivePath))
 			{
 				ZipEntry entry = zip[entryName];
 				entry.Extract(result);
