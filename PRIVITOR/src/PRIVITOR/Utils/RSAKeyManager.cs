@@ -103,11 +103,11 @@ namespace PRIVITOR.Utils
         /// <returns>decrypted string</returns>
         public String DecryptString(String encryptedText, Boolean useOaep)
         {
-            byte[] cypherBytes = Decrypt(encryptedText, useOaep);
+            byte[] plainBytes = Decrypt(encryptedText, useOaep);
             // Decrypt and Encrypt return null only if the provider does, so this decodes the full
             // plaintext as UTF-8; the encrypting side has to have used UTF-8 as EncryptString
             // does.
-            return Encoding.UTF8.GetString(cypherBytes);
+            return Encoding.UTF8.GetString(plainBytes);
         }
 
         /// <summary>
