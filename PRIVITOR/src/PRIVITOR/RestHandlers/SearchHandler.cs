@@ -259,7 +259,7 @@ namespace PRIVITOR.RestHandlers
             // The view endpoints default to 200 results, while the plain object endpoints default
             // to 500.
             int limit = Parser.ParseInteger(GetParameter("limit", "200"), "limit");
-            int skip = Parser.ParseInteger(GetParameter("currentPageNumber", "0"), "currentPageNumber");
+            int pageNumber = Parser.ParseInteger(GetParameter("currentPageNumber", "0"), "currentPageNumber");
             // A page size of 0 is passed straight through to the result builder.
             int rowsPerPage = Parser.ParseInteger(GetParameter("maximumRows", "0"), "maximumRows");
 
@@ -298,7 +298,7 @@ namespace PRIVITOR.RestHandlers
             ViewModeInfo viewMode = ViewModeInfo.UnserializeViewMode(this.LogicContext, viewPath);
 
             //If the search is performed for _tempsearch view, perform the search directly because of _tempsearch view not containing related search criteria.
-            if (skip == 0 && path.CompareTo("_tempsearch") == 0)
+            if (pageNumber == 0 && path.CompareTo("_tempsearch") == 0)
             {
                 ObjectSearchResults results = null;
                 if (isExpressionAnyStatus && (viewMode == null || (viewMode.DisplayMode & GroupingInfo.GroupingInfoGroupObjectsByObjectType) == GroupingInfo.GroupingInfoGroupObjectsByObjectType))
@@ -336,7 +336,7 @@ namespace PRIVITOR.RestHandlers
             folderDefinitions.Add(-1, folderDefinition);
 
             CyviRelAPI.FolderContentItems folderContents = this.LogicContext.Vault.ViewOperations.GetFolderContents(folderDefinitions);
-            return new FolderContentItems(LogicContext, folderContents, groupExpressionEx, "/" + path, viewPath, columns, groupExpression, skip, rowsPerPage, viewMode, false);
+            return new FolderContentItems(LogicContext, folderContents, groupExpressionEx, "/" + path, viewPath, columns, groupExpression, pageNumber, rowsPerPage, viewMode, false);
         }
 
         /// <summary>
