@@ -57,9 +57,9 @@ namespace PRIVITOR.HttpHandlers
 				{
 					// The token's own auth query parameter is removed before comparing, so a
 					// URL-bound token matches the URL it was issued for.
-					var unauthorizedUrl = GetTokenlessUrl(context.Request.Url.ToString());
+					var tokenlessUrl = GetTokenlessUrl(context.Request.Url.ToString());
 
-					if (ctx.AuthenticationToken.URL != unauthorizedUrl)
+					if (ctx.AuthenticationToken.URL != tokenlessUrl)
 					{
 						throw new System.UnauthorizedAccessException("Authentication token does not allow request to this URI.");
 					}
