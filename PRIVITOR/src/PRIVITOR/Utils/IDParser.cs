@@ -112,8 +112,8 @@ namespace PRIVITOR.Utils
 
         // The search results collection is indexed from 1, so this is the first match; any further
         // matches are ignored.
-        ObjectVersion objVer = objectSearchResults[1];
-        objver = objVer.ObjVer;
+        ObjectVersion firstMatch = objectSearchResults[1];
+        objver = firstMatch.ObjVer;
         external = true;
       }
       else
