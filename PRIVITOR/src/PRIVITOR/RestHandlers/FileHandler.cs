@@ -801,8 +801,8 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/objects/(type)/(objectid)/(version)/files", Method = "GET")]
         public WebStructs.ObjectFile[] GetFiles(string typeID, string objectID, string version)
         {
-            CyviRelAPI.ObjVer objectVersion = Parser.GetObjVer(typeID, objectID, version, false);
-            CyviRelAPI.ObjectFiles files = LogicContext.Vault.ObjectFileOperations.GetFiles(objectVersion);
+            CyviRelAPI.ObjVer objVer = Parser.GetObjVer(typeID, objectID, version, false);
+            CyviRelAPI.ObjectFiles files = LogicContext.Vault.ObjectFileOperations.GetFiles(objVer);
             return files.Cast<CyviRelAPI.ObjectFile>().Select(of => new WebStructs.ObjectFile(of)).ToArray();
         }
 
@@ -820,9 +820,9 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/objects/(type)/(objectid)/(version)/files/(file)", Method = "GET")]
         public WebStructs.ObjectFile GetFileInfo(string typeID, string objectID, string version, string fileIDParam)
         {
-            ObjVer objectVersion = Parser.GetObjVer(typeID, objectID, version);
+            ObjVer objVer = Parser.GetObjVer(typeID, objectID, version);
             int fileId = Parser.ParseInteger(fileIDParam, "fileId");
-            var files = LogicContext.Vault.ObjectFileOperations.GetFiles(objectVersion);
+            var files = LogicContext.Vault.ObjectFileOperations.GetFiles(objVer);
             // Single throws if no file or more than one file has this ID.
             var file = files.Cast<ObjectFile>().Single(f => f.ID == fileId);
             return new WebStructs.ObjectFile(file);
@@ -835,11 +835,11 @@ namespace PRIVITOR.RestHandlers
         public WebStructs.ObjectVersion DeleteFile(string typeID, string objectID, string version, string fileIDParam)
         {
             int fileId = Parser.ParseInteger(fileIDParam, "fileId");
-            ObjVer objectVersion = Parser.GetObjVer(typeID, objectID, version);
+            ObjVer objVer = Parser.GetObjVer(typeID, objectID, version);
             // The file is looked up first, so an unknown file ID fails before anything is removed.
             var confirmation_file = this.GetFileInfo(typeID, objectID, version, fileIDParam);
 
-            return new WebStructs.ObjectVersion(LogicContext.Vault.ObjectFileOperations.RemoveFile(objectVersion, confirmation_file.toMFType()));
+            return new WebStructs.ObjectVersion(LogicContext.Vault.ObjectFileOperations.RemoveFile(objVer, confirmation_file.toMFType()));
         }
 
         #endregion

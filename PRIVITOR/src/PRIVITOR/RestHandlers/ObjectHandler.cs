@@ -140,7 +140,7 @@ namespace PRIVITOR.RestHandlers
       ObjID objID = Parser.GetObjID(typeID, objectID);
 
       // then info
-      CyviRelAPI.ObjectVersion objVer = LogicContext.Vault.ObjectOperations.GetObjectInfo(Parser.GetObjVer(typeID, objectID, version, true), version.ToLower() == "latest", false);
+      CyviRelAPI.ObjectVersion objectVersion = LogicContext.Vault.ObjectOperations.GetObjectInfo(Parser.GetObjVer(typeID, objectID, version, true), version.ToLower() == "latest", false);
 
       
       string viewPath = "_singleObject";
@@ -153,7 +153,7 @@ namespace PRIVITOR.RestHandlers
       ViewModeInfo viewModeInfo =
         ViewModeInfo.UnserializeViewMode(this.LogicContext, viewPath);
 
-      var items = new List<ObjectVersion>() { new ObjectVersion(objVer) };
+      var items = new List<ObjectVersion>() { new ObjectVersion(objectVersion) };
 
       FolderContentItems folderContent = new FolderContentItems(items, "_singleObject", false, viewPath, columns, viewModeInfo);
 
