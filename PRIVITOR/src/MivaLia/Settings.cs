@@ -355,38 +355,38 @@ namespace MivaLia
 
                 // Each registry value below is read into a local variable and then assigned to a
                 // property further down; the pairing is by position in this method.
-                object canSaveColumnSettingsValue = registry.GetValue("ShowAdvancedSearch");
+                object showAdvancedSearchValue = registry.GetValue("ShowAdvancedSearch");
 
-                object showDocCardValue = registry.GetValue("ShowCheckoutDialog");
+                object showCheckoutDialogValue = registry.GetValue("ShowCheckoutDialog");
 
-                object showWorkFlowLinkInPropPaneValue =registry.GetValue("ShowContextMenu");     
+                object showContextMenuValue =registry.GetValue("ShowContextMenu");     
 
-                object saveColumnSettings = registry.GetValue("ShowDocumentCard");
+                object showDocumentCardValue = registry.GetValue("ShowDocumentCard");
 
-                object showContxtMenuValue = registry.GetValue("ShowHiddenProperties");
+                object showHiddenPropertiesValue = registry.GetValue("ShowHiddenProperties");
 
-                object showCheckoutDialogValue = registry.GetValue("ShowWorkFlowLinkInPropPane");
+                object showWorkFlowLinkInPropPaneValue = registry.GetValue("ShowWorkFlowLinkInPropPane");
 
-                object showAdvSearchValue = registry.GetValue("CanSaveColumnSettings");
+                object canSaveColumnSettingsValue = registry.GetValue("CanSaveColumnSettings");
 
                 object textValue = registry.GetValue(MODIFIEDDATE);
                 // A missing date is shown as the current time, but that time is not written back.
                 ModifiedDate = textValue == null ? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") : textValue.ToString();
                 // bool.Parse ignores case and surrounding white space. Any other non-empty text,
                 // such as "1", throws a FormatException.
-                ShowAdvancedSearch = canSaveColumnSettingsValue == null || (string.IsNullOrEmpty(canSaveColumnSettingsValue.ToString())) ? true : bool.Parse(canSaveColumnSettingsValue.ToString());
+                ShowAdvancedSearch = showAdvancedSearchValue == null || (string.IsNullOrEmpty(showAdvancedSearchValue.ToString())) ? true : bool.Parse(showAdvancedSearchValue.ToString());
 
-                ShowCheckoutDialog = showDocCardValue == null || (string.IsNullOrEmpty(showDocCardValue.ToString())) ? true : bool.Parse(showDocCardValue.ToString());
+                ShowCheckoutDialog = showCheckoutDialogValue == null || (string.IsNullOrEmpty(showCheckoutDialogValue.ToString())) ? true : bool.Parse(showCheckoutDialogValue.ToString());
 
-                ShowContextMenu = showWorkFlowLinkInPropPaneValue == null || (string.IsNullOrEmpty(showWorkFlowLinkInPropPaneValue.ToString())) ? true : bool.Parse(showWorkFlowLinkInPropPaneValue.ToString());
+                ShowContextMenu = showContextMenuValue == null || (string.IsNullOrEmpty(showContextMenuValue.ToString())) ? true : bool.Parse(showContextMenuValue.ToString());
 
-                ShowDocumentCard = saveColumnSettings == null || (string.IsNullOrEmpty(saveColumnSettings.ToString())) ? true : bool.Parse(saveColumnSettings.ToString());
+                ShowDocumentCard = showDocumentCardValue == null || (string.IsNullOrEmpty(showDocumentCardValue.ToString())) ? true : bool.Parse(showDocumentCardValue.ToString());
 
-                ShowHiddenProperties = showContxtMenuValue == null || (string.IsNullOrEmpty(showContxtMenuValue.ToString())) ? true : bool.Parse(showContxtMenuValue.ToString());
+                ShowHiddenProperties = showHiddenPropertiesValue == null || (string.IsNullOrEmpty(showHiddenPropertiesValue.ToString())) ? true : bool.Parse(showHiddenPropertiesValue.ToString());
 
-                ShowWorkFlowLinkInPropPane = showCheckoutDialogValue == null || (string.IsNullOrEmpty(showCheckoutDialogValue.ToString())) ? true : bool.Parse(showCheckoutDialogValue.ToString());
+                ShowWorkFlowLinkInPropPane = showWorkFlowLinkInPropPaneValue == null || (string.IsNullOrEmpty(showWorkFlowLinkInPropPaneValue.ToString())) ? true : bool.Parse(showWorkFlowLinkInPropPaneValue.ToString());
 
-                CanSaveColumnSettings = showAdvSearchValue == null || (string.IsNullOrEmpty(showAdvSearchValue.ToString())) ? true : bool.Parse(showAdvSearchValue.ToString());
+                CanSaveColumnSettings = canSaveColumnSettingsValue == null || (string.IsNullOrEmpty(canSaveColumnSettingsValue.ToString())) ? true : bool.Parse(canSaveColumnSettingsValue.ToString());
           
 
                 
