@@ -169,7 +169,7 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/views/getactiveview")]
         public Object GetActiveView()
         {
-            return View.UnserializeSearchInfos(LogicContext);
+            return View.UnserializeViewInfo(LogicContext);
         }
 
         /// <summary>

@@ -132,7 +132,7 @@ namespace CyviRel.Web.Service.Structs
 		/// </summary>
 		/// <param name="context"></param>
 		/// <returns></returns>
-		public static View UnserializeSearchInfos(MivaLia.LogicContext context)
+		public static View UnserializeViewInfo(MivaLia.LogicContext context)
 		{
 			View view = new View();
 			PRIVITOR.Utils.RegKey key = null;
