@@ -388,7 +388,7 @@ namespace MivaLia.RelatedObjectsRules
                 CanShowRelationshipAsRelatedObject rule;
                 using (RegistryKey itemRegKey = regKey.OpenSubKey(itemKey))
                 {
-                    rule = GetCanShowRelatedObjectsForMainObjectRule();
+                    rule = GetCanShowRelationshipAsRelatedObjectRule();
                     rule.ReadFromRegistry(itemRegKey);
                 }
                 rules.Add(rule);
@@ -440,10 +440,8 @@ namespace MivaLia.RelatedObjectsRules
         /// Return a new object instance of the ruleset.
         /// </summary>
         /// <returns></returns>
-        public static CanShowRelationshipAsRelatedObject GetCanShowRelatedObjectsForMainObjectRule()
+        public static CanShowRelationshipAsRelatedObject GetCanShowRelationshipAsRelatedObjectRule()
         {
-            // This returns the relationship rule type, despite the name shared with the
-            // main-object factory.
             return new CanShowRelationshipAsRelatedObject();
         }
 
