@@ -130,12 +130,12 @@ namespace CyviRel.Web.Service.Structs
 								}
 								else
 								{
-									int icnLastType = gotoItem.TargetPath.LastIndexOf("/") + 1;
+									int lastSegmentStart = gotoItem.TargetPath.LastIndexOf("/") + 1;
 									// A path ending in "/" has nothing after the slash, so the
 									// icon stays empty.
-									if (icnLastType < gotoItem.TargetPath.Length)
+									if (lastSegmentStart < gotoItem.TargetPath.Length)
 									{
-										char sym = gotoItem.TargetPath[icnLastType];
+										char sym = gotoItem.TargetPath[lastSegmentStart];
 										switch (sym)
 										{
 											case 'V':
@@ -227,21 +227,21 @@ namespace CyviRel.Web.Service.Structs
 				commonviews = vault.ViewOperations.GetBuiltInView(CyviRelAPI.MFBuiltInView.MFBuiltInViewCommonViews);
 			}
 			catch (System.Runtime.InteropServices.COMException) {commonviews = null; }
-			CyviRelAPI.View workflowviews = null;
+			CyviRelAPI.View assignedtomeviews = null;
 			try
 			{
 				// The assigned-to-me view is added only when the MobileApp app setting is "true",
 				// compared without regard to case.
 				if (string.Compare(System.Configuration.ConfigurationManager.AppSettings["MobileApp"], "true", true) == 0)
-					workflowviews = vault.ViewOperations.GetBuiltInView(CyviRelAPI.MFBuiltInView.MFBuiltInViewAssignedToMe);
+					assignedtomeviews = vault.ViewOperations.GetBuiltInView(CyviRelAPI.MFBuiltInView.MFBuiltInViewAssignedToMe);
 			}
-			catch (System.Runtime.InteropServices.COMException){ workflowviews = null; }
-			CyviRelAPI.View workflowstatesviews = null;
+			catch (System.Runtime.InteropServices.COMException){ assignedtomeviews = null; }
+			CyviRelAPI.View favoriteviews = null;
 			try
 			{
-				workflowstatesviews = vault.ViewOperations.GetBuiltInView(CyviRelAPI.MFBuiltInView.MFBuiltInViewFavorites);
+				favoriteviews = vault.ViewOperations.GetBuiltInView(CyviRelAPI.MFBuiltInView.MFBuiltInViewFavorites);
 			}
-			catch (System.Runtime.InteropServices.COMException) { workflowstatesviews = null; }
+			catch (System.Runtime.InteropServices.COMException) { favoriteviews = null; }
 			CyviRelAPI.View recentviews = null;
 			try
 			{
@@ -255,10 +255,10 @@ namespace CyviRel.Web.Service.Structs
 				itemsList.Add(new TaskPaneGoToItem(myviews.Name, "/V9", "Listing/CommonViewFolder", myviews.Visible));
 			if(commonviews != null)
 				itemsList.Add(new TaskPaneGoToItem(commonviews.Name, "/V5", "Listing/CommonViewFolder", commonviews.Visible));
-			if (workflowviews != null)
-				itemsList.Add(new TaskPaneGoToItem(workflowviews.Name, "/V7", "Listing/CommonViewFolder", workflowviews.Visible));
-			if (workflowstatesviews != null)
-				itemsList.Add(new TaskPaneGoToItem(workflowstatesviews.Name, "/V15", "Listing/favorites", workflowstatesviews.Visible));
+			if (assignedtomeviews != null)
+				itemsList.Add(new TaskPaneGoToItem(assignedtomeviews.Name, "/V7", "Listing/CommonViewFolder", assignedtomeviews.Visible));
+			if (favoriteviews != null)
+				itemsList.Add(new TaskPaneGoToItem(favoriteviews.Name, "/V15", "Listing/favorites", favoriteviews.Visible));
 			if (recentviews != null)
 				itemsList.Add(new TaskPaneGoToItem(recentviews.Name, "/V14", "Listing/CommonViewFolder", recentviews.Visible));
 
