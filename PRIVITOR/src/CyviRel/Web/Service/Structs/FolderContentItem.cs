@@ -191,14 +191,14 @@ namespace CyviRel.Web.Service.Structs
             // The "/v14" path (case-insensitive) sorts by LastAccessedByMe and caches the
             // converted list. Every other path caches the raw COM collection. The session key is
             // always the path.
-            bool isSortedByLastModified = string.Compare(path, "/v14", true) == 0;
+            bool isSortedByLastAccessed = string.Compare(path, "/v14", true) == 0;
 
             // A cached read ignores the passed collection and reads the session entry for this
             // path. The cast assumes the entry was stored by the matching branch below: a List for
             // "/v14", FolderContentItems otherwise. Read-only sessions never read the cache.
             if (fromCache && readOnlySession == false)
             {
-                if (isSortedByLastModified)
+                if (isSortedByLastAccessed)
                 {
                     folders = (List<FolderContentItem>)logicContext.SessionMaintainer[path];
 
@@ -235,7 +235,7 @@ namespace CyviRel.Web.Service.Structs
                     }
                 }
             }
-            else if (isSortedByLastModified)
+            else if (isSortedByLastAccessed)
             {
                 foreach (CyviRelAPI.FolderContentItem item in collection)
                 {
