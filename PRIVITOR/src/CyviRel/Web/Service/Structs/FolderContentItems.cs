@@ -47,8 +47,8 @@ namespace CyviRel.Web.Service.Structs
         public FolderContentItems(MivaLia.LogicContext logicContext, CyviRelAPI.FolderContentItems items, CyviRelAPI.ExpressionEx viewLevelExpression, string path, string viewSettingsID, ColumnInfo[] columnInfos, 
             string levelDefinition, int pageNumber, int maximumRows, ViewModeInfo viewModeInfo, bool fromCache)
         {
-            int a = ((pageNumber * maximumRows) - (maximumRows - 1));
-            this.Items = FolderContentItem.ParseCollection(logicContext, items, viewLevelExpression, a, maximumRows,path, fromCache);
+            int startIndex = ((pageNumber * maximumRows) - (maximumRows - 1));
+            this.Items = FolderContentItem.ParseCollection(logicContext, items, viewLevelExpression, startIndex, maximumRows,path, fromCache);
             this.MoreResults = false;
 
             this.Path = path;
@@ -110,7 +110,7 @@ namespace CyviRel.Web.Service.Structs
                 string folderDef = string.Empty;
                 int viewId;
                 string viewIDValue = string.Empty;
-                bool output;
+                bool parsed;
                 string viewName = string.Empty;
                 string propertyPath = string.Empty;
                 string propertyValue = string.Empty;
@@ -131,8 +131,8 @@ namespace CyviRel.Web.Service.Structs
                         viewIDValue = folderDef;
                         viewIDValue = folderDef.ToLower().Replace("v", "");
 
-                        output = int.TryParse(viewIDValue, out viewId);
-                        if (output)
+                        parsed = int.TryParse(viewIDValue, out viewId);
+                        if (parsed)
                         {
                             view = logicContext.Vault.ViewOperations.GetView(viewId);
                             viewName = view.Name;
