@@ -299,7 +299,7 @@ namespace CyviRel.Web.Service.Structs
                         column.SetValue("PropertyID", columninfo.PropertyID, RegistryValueKind.DWord);
                         // LevelDefinition is stored only for the name column (MPID_NAME, -1) when
                         // it is non-empty.
-                        if (columninfo.PropertyID == -1L && !string.IsNullOrEmpty(columninfo.LevelDefinition))
+                        if (columninfo.PropertyID == MPID_NAME && !string.IsNullOrEmpty(columninfo.LevelDefinition))
                         {
                             column.SetValue("LevelDefinition", columninfo.LevelDefinition, RegistryValueKind.String);
                         }
@@ -481,7 +481,7 @@ namespace CyviRel.Web.Service.Structs
                         // The stored LevelDefinition value is not read. The caller's
                         // levelDefinition is applied to the name column instead, unless it is
                         // empty.
-                        if (columnInfo.PropertyID == -1L && levelDefinition != string.Empty)
+                        if (columnInfo.PropertyID == MPID_NAME && levelDefinition != string.Empty)
                         {
                             columnInfo.LevelDefinition = levelDefinition;
                         }
@@ -542,7 +542,7 @@ namespace CyviRel.Web.Service.Structs
             // clamped widths set here stay in the session copy.
             foreach (ColumnInfo cinfo in columnCollection.Columns)
             {
-                if (cinfo.PropertyID == -1L && levelDefinition != string.Empty)
+                if (cinfo.PropertyID == MPID_NAME && levelDefinition != string.Empty)
                 {
                     cinfo.LevelDefinition = levelDefinition;
                 }
