@@ -577,15 +577,15 @@ namespace CyviRel.Web.Service.Structs
             CyviRelAPI.Vault vault = context.Vault;
             string vaultGuid = vault.GetGUID();
             int userId = context.Vault.CurrentLoggedInUserID;
-            string api = (string)context.Application["Version"];
+            string version = (string)context.Application["Version"];
             // The per-user key is tried first. The caller owns the returned key and must close it.
-            string aSubKeyName = "SOFTWARE\\Motive\\CyviRel\\" + api + "\\Server\\GARTANO\\Data\\" + vaultGuid + "\\ViewSettings\\" + userId.ToString() + "\\" + viewSettingsID;
+            string aSubKeyName = "SOFTWARE\\Motive\\CyviRel\\" + version + "\\Server\\GARTANO\\Data\\" + vaultGuid + "\\ViewSettings\\" + userId.ToString() + "\\" + viewSettingsID;
             RegKey columnInfoEntry = RegistryHelper.OpenKey(RegistryHelper.HKEY_LOCAL_MACHINE, RegistryHelper.enumRegistryAccessFlags.eregaccessSystemNative, aSubKeyName, RegistryHelper.RegSAM.Read);
             if (columnInfoEntry == null) //If the column settings don't exist for the specific user then use the default ones.
             {
                 // Shared defaults live under "default" in place of the user ID. The result is null
                 // if neither key exists.
-                aSubKeyName = "SOFTWARE\\Motive\\CyviRel\\" + api + "\\Server\\GARTANO\\Data\\" + vaultGuid + "\\ViewSettings\\default\\" + viewSettingsID;
+                aSubKeyName = "SOFTWARE\\Motive\\CyviRel\\" + version + "\\Server\\GARTANO\\Data\\" + vaultGuid + "\\ViewSettings\\default\\" + viewSettingsID;
                 columnInfoEntry = RegistryHelper.OpenKey(RegistryHelper.HKEY_LOCAL_MACHINE, RegistryHelper.enumRegistryAccessFlags.eregaccessSystemNative, aSubKeyName, RegistryHelper.RegSAM.Read);
             }
             return columnInfoEntry;
@@ -602,8 +602,8 @@ namespace CyviRel.Web.Service.Structs
             CyviRelAPI.Vault vault = context.Vault;
             string vaultGuid = vault.GetGUID();
             int userId = context.Vault.CurrentLoggedInUserID;
-            string api = (string)context.Application["Version"];
-            string aSubKeyName = "SOFTWARE\\Motive\\CyviRel\\" + api + "\\Server\\GARTANO\\Data\\" + vaultGuid + "\\ViewSettings\\" + userId.ToString() + "\\" + viewSettingsID;
+            string version = (string)context.Application["Version"];
+            string aSubKeyName = "SOFTWARE\\Motive\\CyviRel\\" + version + "\\Server\\GARTANO\\Data\\" + vaultGuid + "\\ViewSettings\\" + userId.ToString() + "\\" + viewSettingsID;
             // The key is created or opened with full access under the per-user path only. The
             // caller must close it.
             RegKey columnInfoEntry = RegistryHelper.CreateKey(RegistryHelper.HKEY_LOCAL_MACHINE, RegistryHelper.enumRegistryAccessFlags.eregaccessSystemNative, aSubKeyName, RegistryHelper.RegSAM.AllAccess);
