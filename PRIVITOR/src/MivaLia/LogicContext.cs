@@ -220,7 +220,7 @@ namespace MivaLia
 		private LogicContext(HttpContext context, PRIVITORSession session)
 		{
 			m_Application = context.Application;
-			m_Session = session as PRIVITORSession;
+			m_Session = session;
 
 			if (this.m_Session == null)
 			{
@@ -486,7 +486,7 @@ namespace MivaLia
 			var priorityApp = appDetails.FirstOrDefault(acd => (acd.ConnectionType == MFServerConnection.MFServerConnectionAuthenticated))
 				?? appDetails.FirstOrDefault();
 			foreach (ApplicationConnectionDetails acd in appDetails.Where(acd => acd != priorityApp))
-				((CyviRelServerApplication)acd.Application).Disconnect();
+				acd.Application.Disconnect();
 
 			if (priorityApp == null)
 				throw new PRIVITOR.AuthenticationFailedException();

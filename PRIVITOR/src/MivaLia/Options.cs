@@ -245,7 +245,7 @@ namespace MivaLia
 
             if (this.m_vaultIDToGuid.ContainsKey(vaultID))
             {
-                return this.m_vaultIDToGuid[(int)vaultID];
+                return this.m_vaultIDToGuid[vaultID];
             }
 
             return "";
