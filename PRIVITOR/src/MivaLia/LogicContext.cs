@@ -649,9 +649,7 @@ namespace MivaLia
 			if (key == null || key.Length == 0)
 				throw new SystemException("Invalid file transfer key.");
 
-			var hmac = new HMACSHA256(key);
-
-			return hmac;
+			return new HMACSHA256(key);
 		}
 
 		/// <summary>

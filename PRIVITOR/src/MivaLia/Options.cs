@@ -274,8 +274,7 @@ namespace MivaLia
             // An explicit registry value wins; otherwise the link is shown only for hosts
             // containing ".cloudvault.example". The outcome is cached per session, so the first
             // request URL decides it.
-            bool showLink = GetRegistryValue("DisplayForgotPasswordLink",()=> requestUrl.Contains(".cloudvault.example"));
-            return showLink;
+            return GetRegistryValue("DisplayForgotPasswordLink",()=> requestUrl.Contains(".cloudvault.example"));
         }
         
         

@@ -287,8 +287,7 @@ namespace CyviRel.Web.Service.Structs
                 case CyviRelAPI.MFDataType.MFDatatypeMultiSelectLookup:
                     if (this.Lookups != null)
                     {
-                        CyviRelAPI.Lookups langs = Lookup.ParseCollection(this.Lookups);
-                        newValue = langs;
+                        newValue = Lookup.ParseCollection(this.Lookups);
                     }
                     else
                         newValue = null;
