@@ -13,12 +13,12 @@ namespace CyviRel.Web.Service.Structs
     public bool CanRead;
     public bool CanEdit;
 
-    public Permissions(CyviRelAPI.PropertyDef pd, CyviRelAPI.SessionInfo sf)
+    public Permissions(CyviRelAPI.PropertyDef pd, CyviRelAPI.SessionInfo session)
     {
       // Each flag is a separate access check against the definition's access control list, so
       // being able to edit does not make CanRead true.
-      this.CanRead = sf.CheckPropertyDefAccess(pd.AccessControlList, MFPropertyDefAccess.MFPropertyDefAccessRead);
-      this.CanEdit = sf.CheckPropertyDefAccess(pd.AccessControlList, MFPropertyDefAccess.MFPropertyDefAccessModify);
+      this.CanRead = session.CheckPropertyDefAccess(pd.AccessControlList, MFPropertyDefAccess.MFPropertyDefAccessRead);
+      this.CanEdit = session.CheckPropertyDefAccess(pd.AccessControlList, MFPropertyDefAccess.MFPropertyDefAccessModify);
     }
   }
     
