@@ -582,10 +582,10 @@ namespace MivaLia
 		/// </summary>
 		public void LogInToVault(string guid)
 		{
-			var vaultToCtx = GetVault(guid);
+			var vaultAndToken = GetVault(guid);
 
-			Vault = vaultToCtx.Item1;
-			VaultAuthenticationToken = vaultToCtx.Item2;
+			Vault = vaultAndToken.Item1;
+			VaultAuthenticationToken = vaultAndToken.Item2;
 
 			var lockObject = new object();
 			var loggedUserId = Vault.CurrentLoggedInUserID;
