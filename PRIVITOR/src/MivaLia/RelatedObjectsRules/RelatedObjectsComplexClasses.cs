@@ -86,11 +86,11 @@ namespace MivaLia.RelatedObjectsRules
         {
             List<int> values = new List<int>();
             string[] valueArray = valueString.Split(',');
-            foreach (string key in valueArray)
+            foreach (string item in valueArray)
             {
                 int num = 0;
-                bool instanceOfNum = int.TryParse(key, out num);
-                if (instanceOfNum) values.Add(num);
+                bool isNumber = int.TryParse(item, out num);
+                if (isNumber) values.Add(num);
             }
             return values;
         }
