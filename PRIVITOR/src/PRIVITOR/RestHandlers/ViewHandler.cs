@@ -155,7 +155,7 @@ namespace PRIVITOR.RestHandlers
 		{
 			lock (LogicContext.Session["RegistryLock"])
 			{
-				TaskPaneGoToItem[] goToItems = TaskPaneGoToItem.UnseserializeItems(LogicContext);
+				TaskPaneGoToItem[] goToItems = TaskPaneGoToItem.UnserializeItems(LogicContext);
 				return goToItems;
 			}
 		}

@@ -57,7 +57,7 @@ namespace CyviRel.Web.Service.Structs
 		/// Unserialize the value of TaskPaneGoToItems from the registry to an array of TaskPaneGoToItem.
 		/// </summary>
 		/// <returns>Array of items</returns>
-		public static TaskPaneGoToItem[] UnseserializeItems(MivaLia.LogicContext context)
+		public static TaskPaneGoToItem[] UnserializeItems(MivaLia.LogicContext context)
 		{
 			// Both keys are closed in the finally block, so they are declared outside the try to
 			// stay reachable there.
