@@ -112,7 +112,7 @@ namespace MivaLia
             get { return this.GetRegistryValue("Username", ""); }
         }
 
-        public string EncyptedPassword
+        public string EncryptedPassword
         {
             get { return this.GetRegistryValue("EncryptedPassword", ""); }
         }
@@ -133,9 +133,9 @@ namespace MivaLia
             {
                 // A stored encrypted password takes precedence; the plain "Password" value is
                 // consulted only when EncryptedPassword is empty or absent.
-                if (EncyptedPassword.Length > 0)
+                if (EncryptedPassword.Length > 0)
                 {
-                    return Security.Decrypt(EncyptedPassword);
+                    return Security.Decrypt(EncryptedPassword);
                 }
 
                 return this.GetRegistryValue("Password", "");
