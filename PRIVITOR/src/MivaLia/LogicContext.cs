@@ -220,7 +220,7 @@ namespace MivaLia
 		private LogicContext(HttpContext context, PRIVITORSession session)
 		{
 			m_Application = context.Application;
-			m_Session = session as PRIVITORSession;
+			m_Session = session;
 
 			if (this.m_Session == null)
 			{
@@ -486,7 +486,7 @@ namespace MivaLia
 			var priorityApp = appDetails.FirstOrDefault(acd => (acd.ConnectionType == MFServerConnection.MFServerConnectionAuthenticated))
 				?? appDetails.FirstOrDefault();
 			foreach (ApplicationConnectionDetails acd in appDetails.Where(acd => acd != priorityApp))
-				((CyviRelServerApplication)acd.Application).Disconnect();
+				acd.Application.Disconnect();
 
 			if (priorityApp == null)
 				throw new PRIVITOR.AuthenticationFailedException();
@@ -582,10 +582,10 @@ namespace MivaLia
 		/// </summary>
 		public void LogInToVault(string guid)
 		{
-			var vaultToCtx = GetVault(guid);
+			var vaultAndToken = GetVault(guid);
 
-			Vault = vaultToCtx.Item1;
-			VaultAuthenticationToken = vaultToCtx.Item2;
+			Vault = vaultAndToken.Item1;
+			VaultAuthenticationToken = vaultAndToken.Item2;
 
 			var lockObject = new object();
 			var loggedUserId = Vault.CurrentLoggedInUserID;
@@ -649,9 +649,7 @@ namespace MivaLia
 			if (key == null || key.Length == 0)
 				throw new SystemException("Invalid file transfer key.");
 
-			var hmac = new HMACSHA256(key);
-
-			return hmac;
+			return new HMACSHA256(key);
 		}
 
 		/// <summary>

@@ -112,7 +112,7 @@ namespace MivaLia
             get { return this.GetRegistryValue("Username", ""); }
         }
 
-        public string EncyptedPassword
+        public string EncryptedPassword
         {
             get { return this.GetRegistryValue("EncryptedPassword", ""); }
         }
@@ -133,9 +133,9 @@ namespace MivaLia
             {
                 // A stored encrypted password takes precedence; the plain "Password" value is
                 // consulted only when EncryptedPassword is empty or absent.
-                if (EncyptedPassword.Length > 0)
+                if (EncryptedPassword.Length > 0)
                 {
-                    return Security.Decrypt(EncyptedPassword);
+                    return Security.Decrypt(EncryptedPassword);
                 }
 
                 return this.GetRegistryValue("Password", "");
@@ -245,7 +245,7 @@ namespace MivaLia
 
             if (this.m_vaultIDToGuid.ContainsKey(vaultID))
             {
-                return this.m_vaultIDToGuid[(int)vaultID];
+                return this.m_vaultIDToGuid[vaultID];
             }
 
             return "";
@@ -274,8 +274,7 @@ namespace MivaLia
             // An explicit registry value wins; otherwise the link is shown only for hosts
             // containing ".cloudvault.example". The outcome is cached per session, so the first
             // request URL decides it.
-            bool showLink = GetRegistryValue("DisplayForgotPasswordLink",()=> requestUrl.Contains(".cloudvault.example"));
-            return showLink;
+            return GetRegistryValue("DisplayForgotPasswordLink",()=> requestUrl.Contains(".cloudvault.example"));
         }
         
         

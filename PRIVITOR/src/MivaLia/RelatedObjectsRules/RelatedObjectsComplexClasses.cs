@@ -86,11 +86,11 @@ namespace MivaLia.RelatedObjectsRules
         {
             List<int> values = new List<int>();
             string[] valueArray = valueString.Split(',');
-            foreach (string key in valueArray)
+            foreach (string item in valueArray)
             {
                 int num = 0;
-                bool instanceOfNum = int.TryParse(key, out num);
-                if (instanceOfNum) values.Add(num);
+                bool isNumber = int.TryParse(item, out num);
+                if (isNumber) values.Add(num);
             }
             return values;
         }
@@ -388,7 +388,7 @@ namespace MivaLia.RelatedObjectsRules
                 CanShowRelationshipAsRelatedObject rule;
                 using (RegistryKey itemRegKey = regKey.OpenSubKey(itemKey))
                 {
-                    rule = GetCanShowRelatedObjectsForMainObjectRule();
+                    rule = GetCanShowRelationshipAsRelatedObjectRule();
                     rule.ReadFromRegistry(itemRegKey);
                 }
                 rules.Add(rule);
@@ -440,10 +440,8 @@ namespace MivaLia.RelatedObjectsRules
         /// Return a new object instance of the ruleset.
         /// </summary>
         /// <returns></returns>
-        public static CanShowRelationshipAsRelatedObject GetCanShowRelatedObjectsForMainObjectRule()
+        public static CanShowRelationshipAsRelatedObject GetCanShowRelationshipAsRelatedObjectRule()
         {
-            // This returns the relationship rule type, despite the name shared with the
-            // main-object factory.
             return new CanShowRelationshipAsRelatedObject();
         }
 

@@ -155,7 +155,7 @@ namespace PRIVITOR.RestHandlers
 		{
 			lock (LogicContext.Session["RegistryLock"])
 			{
-				TaskPaneGoToItem[] goToItems = TaskPaneGoToItem.UnseserializeItems(LogicContext);
+				TaskPaneGoToItem[] goToItems = TaskPaneGoToItem.UnserializeItems(LogicContext);
 				return goToItems;
 			}
 		}
@@ -169,7 +169,7 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/views/getactiveview")]
         public Object GetActiveView()
         {
-            return View.UnserializeSearchInfos(LogicContext);
+            return View.UnserializeViewInfo(LogicContext);
         }
 
         /// <summary>

@@ -299,7 +299,7 @@ namespace CyviRel.Web.Service.Structs
                         column.SetValue("PropertyID", columninfo.PropertyID, RegistryValueKind.DWord);
                         // LevelDefinition is stored only for the name column (MPID_NAME, -1) when
                         // it is non-empty.
-                        if (columninfo.PropertyID == -1L && !string.IsNullOrEmpty(columninfo.LevelDefinition))
+                        if (columninfo.PropertyID == MPID_NAME && !string.IsNullOrEmpty(columninfo.LevelDefinition))
                         {
                             column.SetValue("LevelDefinition", columninfo.LevelDefinition, RegistryValueKind.String);
                         }
@@ -481,7 +481,7 @@ namespace CyviRel.Web.Service.Structs
                         // The stored LevelDefinition value is not read. The caller's
                         // levelDefinition is applied to the name column instead, unless it is
                         // empty.
-                        if (columnInfo.PropertyID == -1L && levelDefinition != string.Empty)
+                        if (columnInfo.PropertyID == MPID_NAME && levelDefinition != string.Empty)
                         {
                             columnInfo.LevelDefinition = levelDefinition;
                         }
@@ -542,7 +542,7 @@ namespace CyviRel.Web.Service.Structs
             // clamped widths set here stay in the session copy.
             foreach (ColumnInfo cinfo in columnCollection.Columns)
             {
-                if (cinfo.PropertyID == -1L && levelDefinition != string.Empty)
+                if (cinfo.PropertyID == MPID_NAME && levelDefinition != string.Empty)
                 {
                     cinfo.LevelDefinition = levelDefinition;
                 }
@@ -577,15 +577,15 @@ namespace CyviRel.Web.Service.Structs
             CyviRelAPI.Vault vault = context.Vault;
             string vaultGuid = vault.GetGUID();
             int userId = context.Vault.CurrentLoggedInUserID;
-            string api = (string)context.Application["Version"];
+            string version = (string)context.Application["Version"];
             // The per-user key is tried first. The caller owns the returned key and must close it.
-            string aSubKeyName = "SOFTWARE\\Motive\\CyviRel\\" + api + "\\Server\\GARTANO\\Data\\" + vaultGuid + "\\ViewSettings\\" + userId.ToString() + "\\" + viewSettingsID;
+            string aSubKeyName = "SOFTWARE\\Motive\\CyviRel\\" + version + "\\Server\\GARTANO\\Data\\" + vaultGuid + "\\ViewSettings\\" + userId.ToString() + "\\" + viewSettingsID;
             RegKey columnInfoEntry = RegistryHelper.OpenKey(RegistryHelper.HKEY_LOCAL_MACHINE, RegistryHelper.enumRegistryAccessFlags.eregaccessSystemNative, aSubKeyName, RegistryHelper.RegSAM.Read);
             if (columnInfoEntry == null) //If the column settings don't exist for the specific user then use the default ones.
             {
                 // Shared defaults live under "default" in place of the user ID. The result is null
                 // if neither key exists.
-                aSubKeyName = "SOFTWARE\\Motive\\CyviRel\\" + api + "\\Server\\GARTANO\\Data\\" + vaultGuid + "\\ViewSettings\\default\\" + viewSettingsID;
+                aSubKeyName = "SOFTWARE\\Motive\\CyviRel\\" + version + "\\Server\\GARTANO\\Data\\" + vaultGuid + "\\ViewSettings\\default\\" + viewSettingsID;
                 columnInfoEntry = RegistryHelper.OpenKey(RegistryHelper.HKEY_LOCAL_MACHINE, RegistryHelper.enumRegistryAccessFlags.eregaccessSystemNative, aSubKeyName, RegistryHelper.RegSAM.Read);
             }
             return columnInfoEntry;
@@ -602,8 +602,8 @@ namespace CyviRel.Web.Service.Structs
             CyviRelAPI.Vault vault = context.Vault;
             string vaultGuid = vault.GetGUID();
             int userId = context.Vault.CurrentLoggedInUserID;
-            string api = (string)context.Application["Version"];
-            string aSubKeyName = "SOFTWARE\\Motive\\CyviRel\\" + api + "\\Server\\GARTANO\\Data\\" + vaultGuid + "\\ViewSettings\\" + userId.ToString() + "\\" + viewSettingsID;
+            string version = (string)context.Application["Version"];
+            string aSubKeyName = "SOFTWARE\\Motive\\CyviRel\\" + version + "\\Server\\GARTANO\\Data\\" + vaultGuid + "\\ViewSettings\\" + userId.ToString() + "\\" + viewSettingsID;
             // The key is created or opened with full access under the per-user path only. The
             // caller must close it.
             RegKey columnInfoEntry = RegistryHelper.CreateKey(RegistryHelper.HKEY_LOCAL_MACHINE, RegistryHelper.enumRegistryAccessFlags.eregaccessSystemNative, aSubKeyName, RegistryHelper.RegSAM.AllAccess);
