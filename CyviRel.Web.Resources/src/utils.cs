@@ -1140,9 +1140,9 @@ namespace CyviRel.Web.Resources
 					Newtonsoft.Json.Linq.JObject subJson = new Newtonsoft.Json.Linq.JObject();
 					// Recursion passes the joined path down, so nesting depth adds one
 					// underscore-separated segment per level.
-					var subStructGong = ProcessTranslationStructLevel(currentCulture, resourcePath, subStructure);
+					var subStructProperties = ProcessTranslationStructLevel(currentCulture, resourcePath, subStructure);
 
-					foreach (Newtonsoft.Json.Linq.JToken currToken in subStructGong)
+					foreach (Newtonsoft.Json.Linq.JToken currToken in subStructProperties)
 					{
 						subJson.Add(currToken);
 					}
