@@ -31,7 +31,7 @@ namespace GARTANO
         
             public uint ResourceID
             {
-                get{return (uint)m_resourceID;}
+                get{return m_resourceID;}
             }
 
 
@@ -86,7 +86,7 @@ namespace GARTANO
                 
                 // now for the buffer, simply copy all remaining bytes
                 m_buffer = new byte[bufferSize - ptrPos];
-                System.Array.Copy(tempBuffer, (long)ptrPos, m_buffer, 0L, bufferSize - ptrPos);
+                System.Array.Copy(tempBuffer, ptrPos, m_buffer, 0L, bufferSize - ptrPos);
             }
 
             // main implementation; return the bitmap data without the file header
