@@ -64,8 +64,8 @@ namespace CyviRel.PDFConverter.Converters
             // Read configuration from settings.
             long MaxSourceFileSizeInBytes = 104857600; // = 100 megabytes by default
 
-            var excelSettings = (SettingsNode)(settings as SettingsNode).GetNode("Image");
-            MaxSourceFileSizeInBytes = excelSettings.GetValue("MaxSourceFileSizeInBytes", MaxSourceFileSizeInBytes);
+            var imageSettings = (SettingsNode)(settings as SettingsNode).GetNode("Image");
+            MaxSourceFileSizeInBytes = imageSettings.GetValue("MaxSourceFileSizeInBytes", MaxSourceFileSizeInBytes);
 
             // Check the size of the source file.
             FileInfo srcFileInfo = null;

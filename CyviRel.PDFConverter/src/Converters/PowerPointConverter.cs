@@ -41,8 +41,8 @@ namespace CyviRel.PDFConverter.Converters
             // Read configuration from settings.
             long MaxSourceFileSizeInBytes = 10485760; // = 10 megabytes by default
 
-            var excelSettings = (SettingsNode)(settings as SettingsNode).GetNode("PowerPoint");
-            MaxSourceFileSizeInBytes = excelSettings.GetValue("MaxSourceFileSizeInBytes", MaxSourceFileSizeInBytes);
+            var powerPointSettings = (SettingsNode)(settings as SettingsNode).GetNode("PowerPoint");
+            MaxSourceFileSizeInBytes = powerPointSettings.GetValue("MaxSourceFileSizeInBytes", MaxSourceFileSizeInBytes);
 
             // Check the file size of the source file.
             FileInfo srcFileInfo = null;
@@ -71,7 +71,7 @@ namespace CyviRel.PDFConverter.Converters
                 if (vaultOptional == null || objverOptional == null)
                     throw new ArgumentException("When the updateProperties parameter is true, the vaultOptional and objverOptional parameters must be non-null.");
 
-                Powerpoint.UpdatePropertiesInDocument(vaultOptional, objverOptional, curPresentation, excelSettings);
+                Powerpoint.UpdatePropertiesInDocument(vaultOptional, objverOptional, curPresentation, powerPointSettings);
             }
 
             // Set the PDF options.

@@ -57,10 +57,10 @@ namespace CyviRel.PDFConverter.Converters
             bool ForegroundPagesOnly = true;
 
 
-            var excelSettings = (SettingsNode)(settings as SettingsNode).GetNode("Visio");
-            MaxSourceFileSizeInBytes = excelSettings.GetValue("MaxSourceFileSizeInBytes", MaxSourceFileSizeInBytes);
-            AlignPDFDocumentPageSize = excelSettings.GetValue("AlignPDFDocumentPageSize", AlignPDFDocumentPageSize);
-            ForegroundPagesOnly = excelSettings.GetValue("ForegroundPagesOnly", ForegroundPagesOnly);
+            var visioSettings = (SettingsNode)(settings as SettingsNode).GetNode("Visio");
+            MaxSourceFileSizeInBytes = visioSettings.GetValue("MaxSourceFileSizeInBytes", MaxSourceFileSizeInBytes);
+            AlignPDFDocumentPageSize = visioSettings.GetValue("AlignPDFDocumentPageSize", AlignPDFDocumentPageSize);
+            ForegroundPagesOnly = visioSettings.GetValue("ForegroundPagesOnly", ForegroundPagesOnly);
 
             // Check the size of the source file.
             FileInfo srcFileInfo;
