@@ -135,7 +135,7 @@ namespace CyviRel.PDFConverter {
                 var converterType = GetConverterType(srcExtension);
 
                 // don't allow the converter to go any further as there's no real input data..
-                // unfortunately Aspose doesn't have the common courtesy to give us an appropriate error message itself (GRBIN-1098#3).
+                // unfortunately Aspose doesn't have the common courtesy to give us an appropriate error message itself.
                 if (converterType != ConverterType.Unknown && new FileInfo(srcFilePath).Length <= 0L)
                     throw new ApplicationException("The file is empty.");
                 
@@ -290,7 +290,7 @@ namespace CyviRel.PDFConverter {
             }
         }
 
-        // Convert a single PDF page to a downsized PNG format for the desired size (GRBIN-2643)
+        // Convert a single PDF page to a downsized PNG format for the desired size
         public bool ConvertPdfPageToPng(string srcFilePath, string destFilePath, int pageNumber, int maxPageWidth, int maxPageHeight) {
 
             try {
@@ -314,7 +314,7 @@ namespace CyviRel.PDFConverter {
         // 
         // ConvertFileToPdfImpl(..)
         //
-        // Note: this method is REENTRANT for re-trying a conversion round via a fallback converter (GRBIN-364, GRBIN-1011).
+        // Note: this method is REENTRANT for re-trying a conversion round via a fallback converter.
         private bool ConvertFileToPdfImpl(
               string srcFilePath, string srcExtension, string destFilePath,
               ConverterType converterType, PDFOptions pdfOptions,
@@ -537,7 +537,7 @@ namespace CyviRel.PDFConverter {
                 case "pdf":
                     return ConverterType.AsposePdf;
 
-                // AutoCAD drawings - added for version 2.2 (GRBIN-3056).
+                // AutoCAD drawings - added for version 2.2.
                 case "dxf":
                 case "dwt":
                 case "dwg":
@@ -545,7 +545,7 @@ namespace CyviRel.PDFConverter {
                     return ConverterType.AsposeCad;
 
                 default:
-                    // check for the many image formats supported (GRBIN-361)..
+                    // check for the many image formats supported..
                     if (ImageConverter.IsImageFileTypeSupportedByAspose(srcExtension))
                         return ConverterType.AsposeImageToPdf;
                     else return ConverterType.Unknown;

@@ -332,7 +332,7 @@ namespace CyviRel.Common.FlaggedFeatures {
 		/// </summary>
 		public static bool CAT362_WorkspacesBuiltInTabs => AckMode(nameof(CAT362_WorkspacesBuiltInTabs), Maturity.Prod, ModulePath);
 		/// <summary>
-		/// [CAT-435] Support the web of basic objects
+		/// Support the web of basic objects
 		/// <para>
 		/// Flag name: <c>CAT436_BasicObjectsSupportWeb</c>
 		/// </para>

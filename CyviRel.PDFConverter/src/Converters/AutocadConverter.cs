@@ -57,7 +57,7 @@ namespace CyviRel.PDFConverter.Converters {
 
                 if (srcExtension.Equals("dgn", StringComparison.OrdinalIgnoreCase)) {
                     
-                    // DGN export (GRBIN-3113)
+                    // DGN export
                     raster = new CadRasterizationOptions() {
                         PageWidth = pageWidth,
                         PageHeight = pageHeight,
@@ -106,7 +106,7 @@ namespace CyviRel.PDFConverter.Converters {
                     // With no CadImage or no named active layout, the model space is rendered.
                     if (string.IsNullOrEmpty(activeLayoutName))
                         activeLayoutName = "Model";
-                    // FLND-1663: Fall back to Model when the active layout is a paper layout with no 
+                    // Fall back to Model when the active layout is a paper layout with no 
                     // model-space content (its entities all live in a PaperSpace block record).
                     // Otherwise the raster output is blank for DWG files.
                     else if (!activeLayoutName.Equals("Model", StringComparison.OrdinalIgnoreCase) &&
@@ -140,7 +140,7 @@ namespace CyviRel.PDFConverter.Converters {
             return ConversionSupportLevel.Supported;
         }
 
-        // FLND-1663: Detects a layout with no entities other than the BlockEnd/Viewport markers 
+        // Detects a layout with no entities other than the BlockEnd/Viewport markers 
         // emitted by Teigha for paper space. Compares each entity's SoftOwner against the layout's
         // owner handle; viewports with ViewPortId <= 1 are paper-space boilerplate and ignored.
         private static bool IsLayoutEmpty(Aspose.CAD.FileFormats.Cad.CadImage cadImage, string layoutOwnerHandle) {
@@ -168,7 +168,7 @@ namespace CyviRel.PDFConverter.Converters {
             }
         }
 
-        // Based on drawing extends (GRBIN-3098).
+        // Based on drawing extends.
 		private void GetCadPageSize(Aspose.CAD.Image image, out float pageWidth, out float pageHeight) {
 
 			// A missing or non-positive extent falls back to 1600 units.
