@@ -76,7 +76,7 @@ namespace CyviRel.Common.FlaggedFeatures
                 // the given segment.
                 string regMkLocalMachine = $@"Software\Motive\CyviRel\26.6.16115.2{regKey}";
 
-                RegValue mz =
+                RegValue regValue =
                     RegistryHelper.ReadRegValue(
                         RegistryHelper.HKEY_LOCAL_MACHINE,
                         RegistryHelper.enumRegistryAccessFlags.eregaccessSystemNative,
@@ -84,13 +84,13 @@ namespace CyviRel.Common.FlaggedFeatures
                                                        featureName
                                                        );
 
-                if (mz != null)
+                if (regValue != null)
                 {
-                    if (mz.GetValue() != null)
+                    if (regValue.GetValue() != null)
                     {
                         // The match is exact and case-sensitive; any other text counts as
                         // Unspecified.
-                        switch (mz.GetValue().ToString())
+                        switch (regValue.GetValue().ToString())
                         {
                             case "OFF":
                                 return CyviRel.Common.FlaggedFeatures.Maturity.Off;
@@ -128,7 +128,7 @@ namespace CyviRel.Common.FlaggedFeatures
                 string forKey = REG_SERVER_FF_KEY_SEGMENT;
                 string regMkLocalMachine = $@"Software\Motive\CyviRel\26.6.16115.2{forKey}";
 
-                RegValue mz =
+                RegValue regValue =
                     RegistryHelper.ReadRegValue(
                         RegistryHelper.HKEY_LOCAL_MACHINE,
                         RegistryHelper.enumRegistryAccessFlags.eregaccessSystemNative,
@@ -136,13 +136,13 @@ namespace CyviRel.Common.FlaggedFeatures
                                                        BINARY_EXEC_MODE_REGISTER_LABEL
                                                        );
 
-                if (mz != null)
+                if (regValue != null)
                 {
-                    if (mz.GetValue() != null)
+                    if (regValue.GetValue() != null)
                     {
                         // The raw registry text is returned without checking that it names a known
                         // level.
-                        return mz.GetValue().ToString();                        
+                        return regValue.GetValue().ToString();                        
                     }
                 }
             }
@@ -160,12 +160,12 @@ namespace CyviRel.Common.FlaggedFeatures
         /// <returns></returns>
         public static string GetServerFeatureFlagMaturityLevelOverride(string featureName)
         {
-            CyviRel.Common.FlaggedFeatures.Maturity mxt = TryReadingRegisterSetting(featureName, REG_SERVER_FF_KEY_SEGMENT);
-            if (mxt != CyviRel.Common.FlaggedFeatures.Maturity.Unspecified)
+            CyviRel.Common.FlaggedFeatures.Maturity maturity = TryReadingRegisterSetting(featureName, REG_SERVER_FF_KEY_SEGMENT);
+            if (maturity != CyviRel.Common.FlaggedFeatures.Maturity.Unspecified)
             {
                 // Gives the enum name in upper case, for example "ALPHA", which matches the
                 // registry spelling.
-                return $"{mxt.ToString("g").ToUpperInvariant()}";
+                return $"{maturity.ToString("g").ToUpperInvariant()}";
             }
             return "";
         }
