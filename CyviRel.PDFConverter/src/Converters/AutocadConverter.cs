@@ -33,7 +33,7 @@ namespace CyviRel.PDFConverter.Converters {
             long maxSrcFileSizeBytes = defaultMaxFileSizeBytes;
 
             // the file size limit check..
-            var converterSettings = (Common.Settings.SettingsNode)((Common.Settings.SettingsNode)settings).GetNode("Cad");
+            var converterSettings = settings.GetNode("Cad");
             maxSrcFileSizeBytes = converterSettings.GetValue("MaxSourceFileSizeInBytes", maxSrcFileSizeBytes);
 
             FileInfo srcFileInfo;

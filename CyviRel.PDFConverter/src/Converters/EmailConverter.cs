@@ -36,7 +36,7 @@ namespace CyviRel.PDFConverter.Converters {
             if (settings != null) {
 
                 // the file size limit check..
-                var converterSettings = (Common.Settings.SettingsNode)((Common.Settings.SettingsNode)settings).GetNode("Email");
+                var converterSettings = settings.GetNode("Email");
                 maxSrcFileSizeBytes = converterSettings.GetValue("MaxSourceFileSizeInBytes", maxSrcFileSizeBytes);
             }
 

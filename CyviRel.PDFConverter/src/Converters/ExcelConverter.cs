@@ -44,7 +44,7 @@ namespace CyviRel.PDFConverter.Converters
             long CalculationStackSize = 30;
 
 
-            var excelSettings = (SettingsNode)(settings as SettingsNode).GetNode("Excel");
+            var excelSettings = settings.GetNode("Excel");
             MaxSourceFileSizeInBytes = excelSettings.GetValue("MaxSourceFileSizeInBytes", MaxSourceFileSizeInBytes);
             CalculationStackSize = excelSettings.GetValue("CalculationStackSize", CalculationStackSize);
 

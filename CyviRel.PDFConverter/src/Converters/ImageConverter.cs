@@ -64,7 +64,7 @@ namespace CyviRel.PDFConverter.Converters
             // Read configuration from settings.
             long MaxSourceFileSizeInBytes = 104857600; // = 100 megabytes by default
 
-            var imageSettings = (SettingsNode)(settings as SettingsNode).GetNode("Image");
+            var imageSettings = settings.GetNode("Image");
             MaxSourceFileSizeInBytes = imageSettings.GetValue("MaxSourceFileSizeInBytes", MaxSourceFileSizeInBytes);
 
             // Check the size of the source file.

@@ -41,7 +41,7 @@ namespace CyviRel.PDFConverter.Converters
             long MaxSourceFileSizeInBytes = 10485760;
             bool KeepPDFAConversionLogFile = false;
 
-            var pdfSettings = (SettingsNode)(settings as SettingsNode).GetNode("PDF");
+            var pdfSettings = settings.GetNode("PDF");
             MaxSourceFileSizeInBytes = pdfSettings.GetValue("MaxSourceFileSizeInBytes", MaxSourceFileSizeInBytes);
             KeepPDFAConversionLogFile = pdfSettings.GetValue("KeepPDFAConversionLogFile", KeepPDFAConversionLogFile);
 

@@ -41,7 +41,7 @@ namespace CyviRel.PDFConverter.Converters
             // Read configuration from settings.
             long MaxSourceFileSizeInBytes = 10485760; // = 10 megabytes by default
 
-            var powerPointSettings = (SettingsNode)(settings as SettingsNode).GetNode("PowerPoint");
+            var powerPointSettings = settings.GetNode("PowerPoint");
             MaxSourceFileSizeInBytes = powerPointSettings.GetValue("MaxSourceFileSizeInBytes", MaxSourceFileSizeInBytes);
 
             // Check the file size of the source file.

@@ -57,7 +57,7 @@ namespace CyviRel.PDFConverter.Converters
             bool ForegroundPagesOnly = true;
 
 
-            var visioSettings = (SettingsNode)(settings as SettingsNode).GetNode("Visio");
+            var visioSettings = settings.GetNode("Visio");
             MaxSourceFileSizeInBytes = visioSettings.GetValue("MaxSourceFileSizeInBytes", MaxSourceFileSizeInBytes);
             AlignPDFDocumentPageSize = visioSettings.GetValue("AlignPDFDocumentPageSize", AlignPDFDocumentPageSize);
             ForegroundPagesOnly = visioSettings.GetValue("ForegroundPagesOnly", ForegroundPagesOnly);
