@@ -125,8 +125,7 @@ namespace CyviRel.Common.FlaggedFeatures
         {
             try
             {
-                string forKey = REG_SERVER_FF_KEY_SEGMENT;
-                string regMkLocalMachine = $@"Software\Motive\CyviRel\26.6.16115.2{forKey}";
+                string regMkLocalMachine = $@"Software\Motive\CyviRel\26.6.16115.2{REG_SERVER_FF_KEY_SEGMENT}";
 
                 RegValue regValue =
                     RegistryHelper.ReadRegValue(
