@@ -71,13 +71,13 @@ namespace Tests.Search
         }
 
         [Theory]
-        [InlineData("qmn", "target", (MFFullTextSearchFlags)0x10000000)]
-        [InlineData("qmn", "words", (MFFullTextSearchFlags)0x00040000)]
-        [InlineData("qa", "words", (MFFullTextSearchFlags)0x00020000)]
+        [InlineData("qmn", "target", MFFullTextSearchFlags.MFFullTextSearchFlagsLookInMetaData)]
+        [InlineData("qmn", "words", MFFullTextSearchFlags.MFFullTextSearchFlagsTypeAnyWords)]
+        [InlineData("qa", "words", MFFullTextSearchFlags.MFFullTextSearchFlagsTypeAllWords)]
         [InlineData("p100", "id", 100)]
         [InlineData("pt25fm>", "type", MFDataType.MFDatatypeText)]
         [InlineData("pt25fm>", "id", 25)]
-        [InlineData("pl25fd", "func", (MFDataFunction)4)]
+        [InlineData("pl25fd", "func", MFDataFunction.MFDataFunctionDate)]
         [InlineData("p25", "func", MFDataFunction.MFDataFunctionNoOp)]
         [InlineData("vl12<", "id", 12)]
         public void LettersAndNumbersAfterTheKindAreRecorded(string key, string token, object value)
