@@ -30,11 +30,7 @@ namespace IDRSNET
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pOCRContext);
-
-            return pAddress;
+            return new IntPtr(m_pOCRContext);
         }
     }
 }

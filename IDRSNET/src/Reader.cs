@@ -22,11 +22,7 @@ namespace IDRSNET
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pReader);
-
-            return pAddress;
+            return new IntPtr(m_pReader);
         }
     }
 }

@@ -25,11 +25,7 @@ namespace IDRSNET
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pStopwatch);
-
-            return pAddress;
+            return new IntPtr(m_pStopwatch);
         }
     }
 }

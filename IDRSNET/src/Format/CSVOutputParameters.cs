@@ -21,11 +21,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pCSVOutputParameters);
-
-            return pAddress;
+            return new IntPtr(m_pCSVOutputParameters);
         }
     }
 }

@@ -28,11 +28,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pFormat2);
-
-            return pAddress;
+            return new IntPtr(m_pFormat2);
         }
     }
 }

@@ -24,11 +24,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pHTMLOutputParameters);
-
-            return pAddress;
+            return new IntPtr(m_pHTMLOutputParameters);
         }
     }
 }

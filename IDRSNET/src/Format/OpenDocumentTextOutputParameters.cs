@@ -17,11 +17,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pOpenDocumentTextOutputParameters);
-
-            return pAddress;
+            return new IntPtr(m_pOpenDocumentTextOutputParameters);
         }
     }
 }

@@ -37,11 +37,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pOutputParameters);
-
-            return pAddress;
+            return new IntPtr(m_pOutputParameters);
         }
 
         /// <summary>

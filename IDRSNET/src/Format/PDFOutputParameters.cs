@@ -13,11 +13,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pPDFOutputParameters);
-
-            return pAddress;
+            return new IntPtr(m_pPDFOutputParameters);
         }
 
         public enum ePDFType

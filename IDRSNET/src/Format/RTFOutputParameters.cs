@@ -16,11 +16,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pRTFOutputParameters);
-
-            return pAddress;
+            return new IntPtr(m_pRTFOutputParameters);
         }
     }
 }

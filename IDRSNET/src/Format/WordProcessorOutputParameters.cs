@@ -20,11 +20,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pWordProcessorOutputParameters);
-
-            return pAddress;
+            return new IntPtr(m_pWordProcessorOutputParameters);
         }
 
         /// <summary>
@@ -37,11 +33,7 @@ namespace IDRSNET.Format
 
             m_pWordProcessorOutputParameters = (CWordProcessorOutputParameters*)(IntPtr)pUnmanaged;
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pWordProcessorOutputParameters);
-
-            base.SetPtr(pAddress);
+            base.SetPtr(new IntPtr(m_pWordProcessorOutputParameters));
         }
     }
 }

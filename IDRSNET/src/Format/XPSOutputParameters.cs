@@ -15,11 +15,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pXPSOutputParameters);
-
-            return pAddress;
+            return new IntPtr(m_pXPSOutputParameters);
         }
 
         /// <summary>

@@ -29,11 +29,7 @@ namespace IDRSNET.Format.PDF
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pEncryptionParameters);
-
-            return pAddress;
+            return new IntPtr(m_pEncryptionParameters);
         }
 
         /// <summary>

@@ -24,11 +24,7 @@ namespace IDRSNET.Format.PDF
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pIHQCParameters);
-
-            return pAddress;
+            return new IntPtr(m_pIHQCParameters);
         }
 
         public enum eCompressionLevel

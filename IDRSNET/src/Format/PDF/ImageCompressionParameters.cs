@@ -23,11 +23,7 @@ namespace IDRSNET.Format.PDF
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pImageCompressionParameters);
-
-            return pAddress;
+            return new IntPtr(m_pImageCompressionParameters);
         }
 
         public enum eJ2KCompressionMode

@@ -22,11 +22,7 @@ namespace IDRSNET.Format.XPS
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pIHQCParameters);
-
-            return pAddress;
+            return new IntPtr(m_pIHQCParameters);
         }
 
         /// <summary>

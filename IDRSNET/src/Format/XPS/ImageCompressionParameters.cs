@@ -19,11 +19,7 @@ namespace IDRSNET.Format.XPS
 
         internal unsafe IntPtr GetPtr()
         {
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pImageCompressionParameters);
-
-            return pAddress;
+            return new IntPtr(m_pImageCompressionParameters);
         }
     }
 }
