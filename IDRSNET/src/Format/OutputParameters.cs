@@ -47,7 +47,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            m_pOutputParameters = (COutputParameters*)(IntPtr)pUnmanaged;
+            m_pOutputParameters = (COutputParameters*)pUnmanaged;
         }
 
         public enum eColumnMode

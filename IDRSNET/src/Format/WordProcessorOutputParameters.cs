@@ -31,7 +31,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            m_pWordProcessorOutputParameters = (CWordProcessorOutputParameters*)(IntPtr)pUnmanaged;
+            m_pWordProcessorOutputParameters = (CWordProcessorOutputParameters*)pUnmanaged;
 
             base.SetPtr(new IntPtr(m_pWordProcessorOutputParameters));
         }
