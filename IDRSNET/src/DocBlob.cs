@@ -128,7 +128,7 @@ namespace IDRSNET
                 iPos = 0;
                 // The native solutions are one buffer of consecutive null-terminated UTF-16
                 // strings, read here one after another.
-                for(uint ix = (uint) 0; ix < pUnmanaged->iSolutionNum; ++ix)
+                for(uint ix = 0; ix < pUnmanaged->iSolutionNum; ++ix)
                 {
                     // iPos counts UTF-16 characters, so it is doubled to get the byte offset into
                     // the buffer. Example: after "ab" and "cde", iPos is 3 + 4 = 7, so the third
@@ -362,11 +362,11 @@ namespace IDRSNET
 		    this._bIsItalic = false;
 		    this._bIsBold = false;
 		    this._bIsUnderlined = false;
-		    this._ucTextDirection = (byte) 0;
+		    this._ucTextDirection = 0;
 		    this._iLanguage = 0;
 		    this._pFont = new DocFont();
-		    this._clrForeground = new IDRSColor((byte)0, (byte)0, (byte)0);
-		    this._clrBackground = new IDRSColor((byte)0, (byte)0, (byte)0);
+		    this._clrForeground = new IDRSColor(0, 0, 0);
+		    this._clrBackground = new IDRSColor(0, 0, 0);
 		    this._iBaseline = 0;
         	this._colBlobCleanupRectangles = new IDRSRectCollection();
 		}

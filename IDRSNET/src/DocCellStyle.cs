@@ -306,8 +306,8 @@ namespace IDRSNET
 		{
 		    // Defaults are zero alignment, no borders, zero widths and black colours; readers
 		    // cannot tell an empty style from a real one whose values are all zero.
-		    this._ucVAlign = (byte)0;
-		    this._ucHAlign = (byte)0;
+		    this._ucVAlign = 0;
+		    this._ucHAlign = 0;
     		this._iRightPadding = 0;
 	    	this._iLeftPadding = 0;
 		    this._bRightBorder = false;
@@ -316,11 +316,11 @@ namespace IDRSNET
 	    	this._bTopBorder = false;
     		// A fresh default font object, so each empty style has its own instance.
     		this._pFont = new DocFont();
-            this._clrBackground = new IDRSColor((byte)0, (byte)0, (byte)0);
-            this._clrTopBorder = new IDRSColor((byte)0, (byte)0, (byte)0);
-            this._clrLeftBorder = new IDRSColor((byte)0, (byte)0, (byte)0);
-            this._clrBottomBorder = new IDRSColor((byte)0, (byte)0, (byte)0);
-            this._clrRightBorder = new IDRSColor((byte)0, (byte)0, (byte)0);
+            this._clrBackground = new IDRSColor(0, 0, 0);
+            this._clrTopBorder = new IDRSColor(0, 0, 0);
+            this._clrLeftBorder = new IDRSColor(0, 0, 0);
+            this._clrBottomBorder = new IDRSColor(0, 0, 0);
+            this._clrRightBorder = new IDRSColor(0, 0, 0);
 		    this._iBottomBorderWidth = 0;
     		this._iLeftBorderWidth = 0;
 	    	this._iTopBorderWidth = 0;
