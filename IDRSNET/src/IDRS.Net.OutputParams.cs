@@ -69,8 +69,7 @@ namespace IDRSNET
 			CheckDisposed(); // raises exception if disposed
 			// The IntPtr is only an address and does not keep this context reachable. A caller
 			// must hold a reference to the context for as long as it uses the pointer.
-			IntPtr ptr = new IntPtr(m_pBCodeContext);
-			return ptr;
+			return new IntPtr(m_pBCodeContext);
 		} // GetPtr
 	} // BCodeContext
 
