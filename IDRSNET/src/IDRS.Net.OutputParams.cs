@@ -22,13 +22,13 @@ namespace IDRSNET
 			/// changing a const value takes effect only after callers are rebuilt.
 			/// </summary>
 			public static readonly bool GlobalProcessing		= false;
-			public static readonly byte CheckSomeMode			= 0;
+			public static readonly byte CheckSomeMode			= BarCodeCheckSumModes.Disable;
 			public const byte WorkDepth							= 60;
 			public const int MinHeight							= 0;
 			public const int MaxHeight							= 0;
 			public const int MinLength							= 0;
 			public const int MaxLength							= 1000000;
-			public const byte Direction							= 0x0f;
+			public const byte Direction							= BarCodeDirections.Any;
 			public static readonly bool PartialDetection		= false;
 			public static readonly bool SlantedDetection		= false;
 		};
@@ -716,17 +716,17 @@ namespace IDRSNET
 		/// </summary>
 		public class OCR
 		{
-			public const byte TextType			= 0;
-			public const byte TextDirection		= 0;
+			public const byte TextType			= TextTypes.Normal;
+			public const byte TextDirection		= TextDirections.Unknown;
 			public const byte HandprintedTextType
-												= 1;
+												= HandprintedTextTypes.Contiguous;
 			/// <summary>
 			/// Neither const nor readonly, so it is null until assigned at run time. An assignment
 			/// changes it for every reader in the process.
 			/// </summary>
 			public static string RecongnitionEnv;
 			public static string ICRRecognitionEnv;
-			public const byte TextSpacing		= 2;
+			public const byte TextSpacing		= TextSpacings.Unknown;
 			public const int CharactersPerInch	= 0;
 			public const int FinePitch			= 0;
 			public const int BoxMaxHeight		= 0;
