@@ -184,8 +184,8 @@ namespace IDRSNET
 			{
 				_iStopValue		= *((int*)pUnmanaged);
 				_iReserved		= *((int*)pUnmanaged + 1);
-				_ucAlign		= *(byte*)((byte*)pUnmanaged + 8);
-				_ucTabLeader	= *(byte*)((byte*)pUnmanaged + 9);
+				_ucAlign		= *((byte*)pUnmanaged + 8);
+				_ucTabLeader	= *((byte*)pUnmanaged + 9);
 			} // if
 			else
 			{
@@ -378,13 +378,13 @@ namespace IDRSNET
 				_ptCenter	= new IDRSPoint(*((int*)pUnmanaged + 8),
 														*((int*)pUnmanaged + 9))	;
 				_ucGeometricalShapeType
-									= *(byte*)((byte*)pUnmanaged + 40)		;
+									= *((byte*)pUnmanaged + 40)		;
 				// Bytes 43, 42 and 41 are red, green and blue, passed in that order because
 				// IDRSColor takes red first. A shape stored as blue 10, green 20, red 30 gives Red
 				// = 30.
-				_clrShape	= new IDRSColor(	*(byte*)((byte*)pUnmanaged + 43),
-														*(byte*)((byte*)pUnmanaged + 42),
-														*(byte*)((byte*)pUnmanaged + 41))	;
+				_clrShape	= new IDRSColor(	*((byte*)pUnmanaged + 43),
+														*((byte*)pUnmanaged + 42),
+														*((byte*)pUnmanaged + 41))	;
 			} // if
 			else
 			{
@@ -779,12 +779,12 @@ namespace IDRSNET
 				_pFontDropCap	= new DocFont(*((IDRS.IDRS_DOC_FONT**)((byte*)pUnmanaged + 28)))	;
 				// Each colour is three bytes with blue first, so the bytes are passed highest
 				// offset first to match IDRSColor's red, green, blue order.
-				_clrForeground	= new IDRSColor(*(byte*)((byte*)pUnmanaged + 34),
-												*(byte*)((byte*)pUnmanaged + 33),
-												*(byte*)((byte*)pUnmanaged + 32))		;
-				_clrBackground	= new IDRSColor(*(byte*)((byte*)pUnmanaged + 37),
-												*(byte*)((byte*)pUnmanaged + 36),
-												*(byte*)((byte*)pUnmanaged + 35))		;
+				_clrForeground	= new IDRSColor(*((byte*)pUnmanaged + 34),
+												*((byte*)pUnmanaged + 33),
+												*((byte*)pUnmanaged + 32))		;
+				_clrBackground	= new IDRSColor(*((byte*)pUnmanaged + 37),
+												*((byte*)pUnmanaged + 36),
+												*((byte*)pUnmanaged + 35))		;
 				_iFirstLineIndent
 								= *((int*)((byte*)pUnmanaged + 40))			;
 				// The tabulations are copied, so editing ParagraphTabulations later has no effect
