@@ -586,10 +586,8 @@ namespace IDRSNET
 			{
 				_iSize			= *((int*)pUnmanaged)					;
 				_iStretch		= *((int*)pUnmanaged + 1)				;
-				IntPtr ptr1		= new IntPtr((byte*)pUnmanaged + 8)		;
-				_sFamilyName	= Marshal.PtrToStringAnsi(ptr1)			;
-				IntPtr ptr2		= new IntPtr((byte*)pUnmanaged + 58)	;
-				_sFontName		= Marshal.PtrToStringAnsi(ptr2)			;
+				_sFamilyName	= Marshal.PtrToStringAnsi(new IntPtr((byte*)pUnmanaged + 8))	;
+				_sFontName		= Marshal.PtrToStringAnsi(new IntPtr((byte*)pUnmanaged + 58))	;
 				_iAttributes	= *((int*)((byte*)pUnmanaged + 108))	;
 				_ucFamilyType	= *((byte*)pUnmanaged + 112)			;
 			} // if
