@@ -257,12 +257,12 @@ namespace CyviRelAPI
         /// <summary>Keeps the built-in properties of a version in step with its own fields.</summary>
         internal static void SetBuiltIns(VersionData ver, DateTime created, int createdBy)
         {
-            ver.Values[20] = Tv(MFDataType.MFDatatypeTimestamp, created);
-            ver.Values[21] = Tv(MFDataType.MFDatatypeTimestamp, ver.Modified);
-            ver.Values[25] = Tv(MFDataType.MFDatatypeLookup, createdBy);
-            ver.Values[23] = Tv(MFDataType.MFDatatypeLookup, ver.ModifiedBy);
-            ver.Values[22] = Tv(MFDataType.MFDatatypeBoolean, ver.SingleFile);
-            ver.Values[89] = Tv(MFDataType.MFDatatypeMultiLineText, ver.Comment ?? "");
+            ver.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefCreated] = Tv(MFDataType.MFDatatypeTimestamp, created);
+            ver.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefLastModified] = Tv(MFDataType.MFDatatypeTimestamp, ver.Modified);
+            ver.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefCreatedBy] = Tv(MFDataType.MFDatatypeLookup, createdBy);
+            ver.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefLastModifiedBy] = Tv(MFDataType.MFDatatypeLookup, ver.ModifiedBy);
+            ver.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefSingleFileObject] = Tv(MFDataType.MFDatatypeBoolean, ver.SingleFile);
+            ver.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefVersionComment] = Tv(MFDataType.MFDatatypeMultiLineText, ver.Comment ?? "");
         }
 
         /// <summary>A "not found" error as the server reports it: the message ends with the place in the

@@ -90,7 +90,7 @@ namespace CyviRelAPI
             {
                 ObjVer = new ObjVerClass { Type = o.Type, ID = o.ID, Version = v.Version },
                 Title = Title(o, v),
-                Class = v.Values.TryGetValue(100, out var c) && !c.IsNULL() ? c.GetLookupID() : 0,
+                Class = v.Values.TryGetValue((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass, out var c) && !c.IsNULL() ? c.GetLookupID() : 0,
                 SingleFile = v.SingleFile,
                 Deleted = o.Deleted,
                 ObjectCheckedOut = o.CheckedOutTo != 0,
@@ -119,7 +119,7 @@ namespace CyviRelAPI
         internal string Title(ObjectData o, VersionData v)
         {
             int nameProp = 0;
-            if (v.Values.TryGetValue(100, out var c) && !c.IsNULL())
+            if (v.Values.TryGetValue((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass, out var c) && !c.IsNULL())
             {
                 var cls = Data.Classes.FirstOrDefault(x => x.ID == c.GetLookupID());
                 if (cls != null) nameProp = cls.NamePropertyDef;
@@ -131,7 +131,7 @@ namespace CyviRelAPI
         internal PropertyValues Properties(ObjectData o, VersionData v)
         {
             var res = new PropertyValuesClass();
-            var keys = v.Values.Keys.OrderBy(k => k == 0 ? -2 : k == 100 ? -1 : k).ToList();
+            var keys = v.Values.Keys.OrderBy(k => k == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefNameOrTitle ? -2 : k == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass ? -1 : k).ToList();
             foreach (var k in keys) res.Add(-1, new PropertyValueClass { PropertyDef = k, TypedValue = Resolve(k, v.Values[k]) });
             return res;
         }

@@ -66,7 +66,7 @@ namespace CyviRelAPI
                 f.Title = NewTitle ?? "";
                 f.Extension = NewExtension ?? "";
                 if (UpdateTitleOfSingleFileObject && v.SingleFile && o.Type == 0)
-                    v.Values[0] = Store.Tv(MFDataType.MFDatatypeText, f.Title);
+                    v.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefNameOrTitle] = Store.Tv(MFDataType.MFDatatypeText, f.Title);
                 return V.Snapshot(o, v);
             }
         }

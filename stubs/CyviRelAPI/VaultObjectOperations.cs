@@ -139,7 +139,7 @@ namespace CyviRelAPI
             return o;
         }
 
-        private static int Created(ObjectData o) => o.Versions[0].Values.TryGetValue(25, out var t) && !t.IsNULL() ? t.GetLookupID() : o.Versions[0].ModifiedBy;
+        private static int Created(ObjectData o) => o.Versions[0].Values.TryGetValue((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefCreatedBy, out var t) && !t.IsNULL() ? t.GetLookupID() : o.Versions[0].ModifiedBy;
 
         // ---- delete, undelete, destroy ----
 
@@ -203,8 +203,8 @@ namespace CyviRelAPI
                 V.Check();
                 var type = D.ObjType(ObjectType);
                 if (!type.Real) throw new COMException("The type " + ObjectType + " is a value list, not an object type.");
-                if (PropertyValues == null || PropertyValues.IndexOf(100) < 0) throw new COMException("The class property (100) is required to create an object.");
-                var cls = D.Class(PropertyValues.SearchForProperty(100).TypedValue.GetLookupID());
+                if (PropertyValues == null || PropertyValues.IndexOf((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass) < 0) throw new COMException("The class property (100) is required to create an object.");
+                var cls = D.Class(PropertyValues.SearchForProperty((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass).TypedValue.GetLookupID());
                 if (cls.ObjectType != ObjectType) throw new COMException("The class " + cls.ID + " is not of the object type " + ObjectType + ".");
                 int files = SourceObjectFiles?.Count ?? 0;
                 if (SFD && files != 1) throw new COMException("A single-file document must have exactly one file.");
@@ -214,11 +214,11 @@ namespace CyviRelAPI
                 foreach (int req in cls.Required.Concat(new[] { cls.NamePropertyDef }).Distinct())
                     if (!v.Values.TryGetValue(req, out var rv) || rv.IsEmpty())
                         throw new COMException("The property " + D.PropDef(req).Name + " (" + req + ") must have a value.");
-                if (!v.Values.ContainsKey(38) && cls.Workflow != 0)
+                if (!v.Values.ContainsKey((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefWorkflow) && cls.Workflow != 0)
                 {
-                    v.Values[38] = Store.Tv(MFDataType.MFDatatypeLookup, cls.Workflow);
+                    v.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefWorkflow] = Store.Tv(MFDataType.MFDatatypeLookup, cls.Workflow);
                     var first = D.Workflow(cls.Workflow).States.FirstOrDefault();
-                    if (first != null) v.Values[39] = Store.Tv(MFDataType.MFDatatypeLookup, first.ID);
+                    if (first != null) v.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefState] = Store.Tv(MFDataType.MFDatatypeLookup, first.ID);
                 }
                 int fileId = D.NextFileID();
                 if (SourceObjectFiles != null)
@@ -246,7 +246,7 @@ namespace CyviRelAPI
                 var v = o.Latest;
                 if (SingleFile && v.Files.Count != 1) throw new COMException("Only an object with exactly one file can be a single-file document.");
                 v.SingleFile = SingleFile;
-                v.Values[22] = Store.Tv(MFDataType.MFDatatypeBoolean, SingleFile);
+                v.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefSingleFileObject] = Store.Tv(MFDataType.MFDatatypeBoolean, SingleFile);
                 return V.OVAP(o, v);
             }
         }

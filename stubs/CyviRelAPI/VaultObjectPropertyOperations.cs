@@ -40,8 +40,8 @@ namespace CyviRelAPI
                     {
                         PropertyDef = pv.PropertyDef, PropertyDefName = def?.Name ?? "", Value = pv.TypedValue,
                         ReadOnly = Props.Automatic(pv.PropertyDef), Editable = !Props.Automatic(pv.PropertyDef),
-                        Hidden = pv.PropertyDef == 22 || pv.PropertyDef == 89 && pv.TypedValue.IsEmpty(),
-                        IsRequired = pv.PropertyDef == 100 || pv.PropertyDef == 0
+                        Hidden = pv.PropertyDef == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefSingleFileObject || pv.PropertyDef == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefVersionComment && pv.TypedValue.IsEmpty(),
+                        IsRequired = pv.PropertyDef == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass || pv.PropertyDef == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefNameOrTitle
                     });
                 }
                 return res;
@@ -66,7 +66,7 @@ namespace CyviRelAPI
         public ObjectVersionAndProperties SetAllProperties(ObjVer ObjVer, bool AllowModifyingCheckedInObject, PropertyValues PropertyValues)
             => Edit(ObjVer, (o, v) =>
             {
-                if (PropertyValues.IndexOf(100) < 0) throw new COMException("The class property (100) is required.");
+                if (PropertyValues.IndexOf((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass) < 0) throw new COMException("The class property (100) is required.");
                 foreach (var k in v.Values.Keys.Where(k => !Props.Automatic(k)).ToList()) v.Values.Remove(k);
                 foreach (var pv in PropertyValues) Props.Put(D, v, pv);
             });
@@ -74,7 +74,7 @@ namespace CyviRelAPI
         public ObjectVersionAndProperties RemoveProperty(ObjVer ObjVer, int Property)
             => Edit(ObjVer, (o, v) =>
             {
-                if (Property == 100 || Property == 0 || Props.Automatic(Property)) throw new COMException("The property " + Property + " can't be removed.");
+                if (Property == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass || Property == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefNameOrTitle || Props.Automatic(Property)) throw new COMException("The property " + Property + " can't be removed.");
                 if (!v.Values.Remove(Property)) throw new COMException("The object " + o.Key + " has no property " + Property + ".");
             });
 
@@ -86,7 +86,7 @@ namespace CyviRelAPI
                 Allow(o, MFObjectAccess.MFObjectAccessEdit);
                 if (o.CheckedOutTo != 0 && o.CheckedOutTo != V.UserID) throw new COMException("The object " + o.Key + " is checked out to another user.");
                 v.Comment = Convert.ToString(VersionComment?.TypedValue?.Value) ?? "";
-                v.Values[89] = Store.Tv(MFDataType.MFDatatypeMultiLineText, v.Comment);
+                v.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefVersionComment] = Store.Tv(MFDataType.MFDatatypeMultiLineText, v.Comment);
                 return V.OVAP(o, v);
             }
         }
@@ -101,9 +101,9 @@ namespace CyviRelAPI
                     res.Add(-1, new VersionCommentClass
                     {
                         ObjVer = new ObjVerClass { Type = o.Type, ID = o.ID, Version = v.Version },
-                        LastModifiedBy = new PropertyValueClass { PropertyDef = 23, TypedValue = V.Resolve(23, v.Values[23]) },
-                        StatusChanged = Store.NewPv(24, MFDataType.MFDatatypeTimestamp, v.Modified),
-                        VersionComment = Store.NewPv(89, MFDataType.MFDatatypeMultiLineText, v.Comment)
+                        LastModifiedBy = new PropertyValueClass { PropertyDef = (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefLastModifiedBy, TypedValue = V.Resolve((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefLastModifiedBy, v.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefLastModifiedBy]) },
+                        StatusChanged = Store.NewPv((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefStatusChanged, MFDataType.MFDatatypeTimestamp, v.Modified),
+                        VersionComment = Store.NewPv((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefVersionComment, MFDataType.MFDatatypeMultiLineText, v.Comment)
                     });
                 return res;
             }
@@ -117,8 +117,8 @@ namespace CyviRelAPI
             {
                 var (o, v) = V.Find(ObjVer);
                 var s = new ObjectVersionWorkflowStateClass { ObjVer = new ObjVerClass { Type = o.Type, ID = o.ID, Version = v.Version } };
-                if (v.Values.TryGetValue(38, out var wf)) s.Workflow.TypedValue = V.Resolve(38, wf);
-                if (v.Values.TryGetValue(39, out var st)) s.State.TypedValue = V.Resolve(39, st);
+                if (v.Values.TryGetValue((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefWorkflow, out var wf)) s.Workflow.TypedValue = V.Resolve((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefWorkflow, wf);
+                if (v.Values.TryGetValue((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefState, out var st)) s.State.TypedValue = V.Resolve((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefState, st);
                 s.VersionComment.TypedValue = Store.Tv(MFDataType.MFDatatypeMultiLineText, v.Comment ?? "");
                 return s;
             }
@@ -134,25 +134,25 @@ namespace CyviRelAPI
                 var s = ObjectVersionWorkflowState;
                 int wf = s.Workflow.TypedValue.IsNULL() ? 0 : s.Workflow.TypedValue.GetLookupID();
                 int state = s.State.TypedValue.IsNULL() ? 0 : s.State.TypedValue.GetLookupID();
-                if (wf == 0) { v.Values.Remove(38); v.Values.Remove(39); }
+                if (wf == 0) { v.Values.Remove((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefWorkflow); v.Values.Remove((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefState); }
                 else
                 {
                     var w = D.Workflow(wf);
                     if (state == 0 || state == -102) state = w.States.FirstOrDefault()?.ID ?? 0; // -102: the pseudo-value for the first state
                     else if (!w.States.Any(x => x.ID == state)) throw new COMException("The state " + state + " is not in the workflow " + w.Name + ".");
-                    int oldWf = v.Values.TryGetValue(38, out var ow) && !ow.IsNULL() ? ow.GetLookupID() : 0;
-                    int oldState = v.Values.TryGetValue(39, out var os) && !os.IsNULL() ? os.GetLookupID() : 0;
+                    int oldWf = v.Values.TryGetValue((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefWorkflow, out var ow) && !ow.IsNULL() ? ow.GetLookupID() : 0;
+                    int oldState = v.Values.TryGetValue((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefState, out var os) && !os.IsNULL() ? os.GetLookupID() : 0;
                     if (oldWf == wf && oldState != 0 && oldState != state && !w.Transitions.Any(t => t.From == oldState && t.To == state))
                         throw new COMException("The workflow " + w.Name + " has no transition from state " + oldState + " to state " + state + ".");
                     if (!signed && w.Transitions.FirstOrDefault(t => t.From == oldState && t.To == state && t.Signature) is TransitionData tr)
                         throw new COMException("The state transition " + tr.Name + " needs an electronic signature.");
-                    v.Values[38] = Store.Tv(MFDataType.MFDatatypeLookup, wf);
-                    if (state != 0) v.Values[39] = Store.Tv(MFDataType.MFDatatypeLookup, state);
+                    v.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefWorkflow] = Store.Tv(MFDataType.MFDatatypeLookup, wf);
+                    if (state != 0) v.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefState] = Store.Tv(MFDataType.MFDatatypeLookup, state);
                 }
                 if (!s.VersionComment.TypedValue.IsNULL())
                 {
                     v.Comment = Convert.ToString(s.VersionComment.TypedValue.Value);
-                    v.Values[89] = Store.Tv(MFDataType.MFDatatypeMultiLineText, v.Comment);
+                    v.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefVersionComment] = Store.Tv(MFDataType.MFDatatypeMultiLineText, v.Comment);
                 }
             });
 
@@ -167,7 +167,7 @@ namespace CyviRelAPI
         public ObjectVersionAndProperties MarkAssignmentComplete(ObjVer ObjVer)
             => Edit(ObjVer, (o, v) =>
             {
-                if (!v.Values.TryGetValue(44, out var a) || !(a.Raw is Lookups ls) || ls.GetLookupIndexByItem(V.UserID) < 0)
+                if (!v.Values.TryGetValue((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefAssignedTo, out var a) || !(a.Raw is Lookups ls) || ls.GetLookupIndexByItem(V.UserID) < 0)
                     throw new COMException("The assignment " + o.Key + " is not assigned to the current user.");
                 var rest = new LookupsClass();
                 foreach (var l in ls) if (l.Item != V.UserID) rest.Add(-1, l.Clone());
@@ -207,7 +207,7 @@ namespace CyviRelAPI
                 if (v.Version == o.Latest.Version) o.Versions[o.Versions.Count - 1] = v; else o.Versions.Add(v);
                 v.Modified = DateTime.UtcNow;
                 v.ModifiedBy = V.UserID;
-                Store.SetBuiltIns(v, o.Versions[0].Modified, o.Versions[0].Values.TryGetValue(25, out var c) && !c.IsNULL() ? c.GetLookupID() : o.Versions[0].ModifiedBy);
+                Store.SetBuiltIns(v, o.Versions[0].Modified, o.Versions[0].Values.TryGetValue((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefCreatedBy, out var c) && !c.IsNULL() ? c.GetLookupID() : o.Versions[0].ModifiedBy);
                 return V.OVAP(o, v);
             }
         }
@@ -235,17 +235,17 @@ namespace CyviRelAPI
     internal static class Props
     {
         /// <summary>Properties the server keeps itself.</summary>
-        internal static bool Automatic(int id) => id == 20 || id == 21 || id == 23 || id == 25 || id == 22 || id == 89 || id == 30;
+        internal static bool Automatic(int id) => id == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefCreated || id == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefLastModified || id == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefLastModifiedBy || id == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefCreatedBy || id == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefSingleFileObject || id == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefVersionComment || id == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefObjectChanged;
 
         internal static void Put(VaultData d, VersionData v, PropertyValue pv)
         {
             if (pv == null) return;
-            if (pv.PropertyDef == 22)
+            if (pv.PropertyDef == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefSingleFileObject)
             {
                 v.SingleFile = !pv.TypedValue.IsNULL() && Convert.ToBoolean(pv.TypedValue.Value);
                 return;
             }
-            if (pv.PropertyDef == 89) { v.Comment = Convert.ToString(pv.TypedValue.Value) ?? ""; return; }
+            if (pv.PropertyDef == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefVersionComment) { v.Comment = Convert.ToString(pv.TypedValue.Value) ?? ""; return; }
             if (Automatic(pv.PropertyDef)) return;
             var def = d.PropDef(pv.PropertyDef);
             var t = new TypedValueClass();
@@ -261,7 +261,7 @@ namespace CyviRelAPI
                 if (def.DataType == MFDataType.MFDatatypeLookup && t.Raw is Lookups ls && ls.Count > 1)
                     throw new COMException("The property " + def.Name + " takes one value only.");
             }
-            if (pv.PropertyDef == 100 && !t.IsNULL()) d.Class(t.GetLookupID());
+            if (pv.PropertyDef == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass && !t.IsNULL()) d.Class(t.GetLookupID());
             v.Values[pv.PropertyDef] = t;
         }
     }

@@ -99,7 +99,7 @@ namespace CyviRelAPI
                     {
                         int pd = e.DataPropertyValuePropertyDef;
                         TypedValue t = null;
-                        if (pd == 0) t = Store.Tv(MFDataType.MFDatatypeText, vault.Title(o, v));
+                        if (pd == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefNameOrTitle) t = Store.Tv(MFDataType.MFDatatypeText, vault.Title(o, v));
                         else v.Values.TryGetValue(pd, out t);
                         if (t != null) t = vault.Resolve(pd, t);
                         // The data function applies to the condition's value too (a month's text is compared with a month's text).

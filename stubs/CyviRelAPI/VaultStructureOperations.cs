@@ -48,8 +48,8 @@ namespace CyviRelAPI
         internal static ObjectClass ToClass(ClassData c)
         {
             var oc = new ObjectClass { ID = c.ID, Name = c.Name, ObjectType = c.ObjectType, NamePropertyDef = c.NamePropertyDef, Workflow = c.Workflow, ACLForObjects = Store.AclFor(c.Acl) };
-            foreach (var p in c.Properties.Union(new[] { c.NamePropertyDef, 100 }).Distinct())
-                oc.AssociatedPropertyDefs.Add(-1, new AssociatedPropertyDef { PropertyDef = p, Required = c.Required.Contains(p) || p == c.NamePropertyDef || p == 100 });
+            foreach (var p in c.Properties.Union(new[] { c.NamePropertyDef, (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass }).Distinct())
+                oc.AssociatedPropertyDefs.Add(-1, new AssociatedPropertyDef { PropertyDef = p, Required = c.Required.Contains(p) || p == c.NamePropertyDef || p == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass });
             return oc;
         }
     }
