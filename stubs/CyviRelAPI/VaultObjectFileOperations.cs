@@ -65,7 +65,7 @@ namespace CyviRelAPI
                 var f = Changing(o, v, FileVer);
                 f.Title = NewTitle ?? "";
                 f.Extension = NewExtension ?? "";
-                if (UpdateTitleOfSingleFileObject && v.SingleFile && o.Type == 0)
+                if (UpdateTitleOfSingleFileObject && v.SingleFile && o.Type == (int)MFBuiltInObjectType.MFBuiltInObjectTypeDocument)
                     v.Values[(int)MFBuiltInPropertyDef.MFBuiltInPropertyDefNameOrTitle] = Store.Tv(MFDataType.MFDatatypeText, f.Title);
                 return V.Snapshot(o, v);
             }

@@ -236,7 +236,7 @@ namespace CyviRelAPI
         }
 
         public ObjectVersionAndProperties CreateNewObject(int ObjectType, PropertyValues PropertyValues, SourceObjectFiles SourceObjectFiles = null, AccessControlList AccessControlList = null)
-            => CreateNewObjectEx(ObjectType, PropertyValues, SourceObjectFiles, SourceObjectFiles != null && SourceObjectFiles.Count == 1 && ObjectType == 0, false, AccessControlList);
+            => CreateNewObjectEx(ObjectType, PropertyValues, SourceObjectFiles, SourceObjectFiles != null && SourceObjectFiles.Count == 1 && ObjectType == (int)MFBuiltInObjectType.MFBuiltInObjectTypeDocument, false, AccessControlList);
 
         public ObjectVersionAndProperties SetSingleFileObject(ObjVer ObjVer, bool SingleFile)
         {

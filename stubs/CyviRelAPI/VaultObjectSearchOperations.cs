@@ -85,7 +85,7 @@ namespace CyviRelAPI
                     switch (e.DataStatusValueType)
                     {
                         // -102 stands for documents and document collections together.
-                        case MFStatusType.MFStatusTypeObjectTypeID: left = (o.Type == 0 || o.Type == 9) && Convert.ToInt32(c.TypedValue.Value) == -102 ? -102 : o.Type; break;
+                        case MFStatusType.MFStatusTypeObjectTypeID: left = (o.Type == (int)MFBuiltInObjectType.MFBuiltInObjectTypeDocument || o.Type == (int)MFBuiltInObjectType.MFBuiltInObjectTypeDocumentCollection) && Convert.ToInt32(c.TypedValue.Value) == -102 ? -102 : o.Type; break;
                         case MFStatusType.MFStatusTypeObjectID: left = o.ID; break;
                         case MFStatusType.MFStatusTypeDeleted: left = o.Deleted; break;
                         case MFStatusType.MFStatusTypeCheckedOut: left = o.CheckedOutTo != 0; break;
