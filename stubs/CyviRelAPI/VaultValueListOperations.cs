@@ -152,7 +152,7 @@ namespace CyviRelAPI
         private ObjTypeData Own(int list)
         {
             var t = D.ObjType(list);
-            if (t.Real || list == 1 || list == 2 || list == 6 || list == 7 || list == 8)
+            if (t.Real || list == (int)MFBuiltInValueList.MFBuiltInValueListObjectTypes || list == (int)MFBuiltInValueList.MFBuiltInValueListClasses || list == (int)MFBuiltInValueList.MFBuiltInValueListUsers || list == (int)MFBuiltInValueList.MFBuiltInValueListWorkflows || list == (int)MFBuiltInValueList.MFBuiltInValueListStates)
                 throw new COMException("The items of " + t.Name + " can't be changed through its value list.");
             return t;
         }
