@@ -39,7 +39,7 @@ namespace CyviRelAPI
             foreach (var l in v.Levels)
             {
                 var ex = new ExpressionExClass { NULLFolderName = l.NullName ?? "", ShowMatchingObjectsOnThisLevel = l.ShowObjects };
-                ex.Expression.SetPropertyValueExpression(l.Prop, MFParentChildBehavior.MFParentChildBehaviorNone, (PropertyDefOrObjectTypes)null);
+                ex.Expression.SetPropertyValueExpression(l.Prop, MFParentChildBehavior.MFParentChildBehaviorNone, null);
                 view.Levels.Add(-1, ex);
             }
             return view;
@@ -70,7 +70,7 @@ namespace CyviRelAPI
                         case MFFolderDefType.MFFolderDefTypePropertyFolder:
                             if (view == null || level >= view.Levels.Count) throw new COMException("The path has a property folder where the view has no grouping level.");
                             var c2 = new SearchConditionClass();
-                            c2.Expression.SetPropertyValueExpression(view.Levels[level].Prop, MFParentChildBehavior.MFParentChildBehaviorNone, (PropertyDefOrObjectTypes)null);
+                            c2.Expression.SetPropertyValueExpression(view.Levels[level].Prop, MFParentChildBehavior.MFParentChildBehaviorNone, null);
                             c2.ConditionType = MFConditionType.MFConditionTypeEqual;
                             c2.TypedValue = fd.PropertyFolder ?? new TypedValueClass();
                             conds.Add(c2);
@@ -155,7 +155,7 @@ namespace CyviRelAPI
             object value = c.User == "me" ? (object)vault.UserID : c.Value?.Type == Newtonsoft.Json.Linq.JTokenType.Null ? null : (c.Value as Newtonsoft.Json.Linq.JValue)?.Value;
             if (c.Prop.HasValue)
             {
-                sc.Expression.SetPropertyValueExpression(c.Prop.Value, MFParentChildBehavior.MFParentChildBehaviorNone, (PropertyDefOrObjectTypes)null);
+                sc.Expression.SetPropertyValueExpression(c.Prop.Value, MFParentChildBehavior.MFParentChildBehaviorNone, null);
                 var def = vault.Data.PropDef(c.Prop.Value);
                 sc.TypedValue = Store.Tv(def.DataType == MFDataType.MFDatatypeMultiSelectLookup ? MFDataType.MFDatatypeLookup : def.DataType, value);
             }
