@@ -242,7 +242,7 @@ namespace CyviRelAPI
                         int id = int.Parse(p.Name);
                         var def = v.PropDef(id);
                         var tv = new TypedValueClass();
-                        object raw = p.Value.Type == JTokenType.Null ? null : p.Value.Type == JTokenType.Array ? (object)p.Value.ToObject<int[]>() : ((JValue)p.Value).Value;
+                        object raw = p.Value.Type == JTokenType.Null ? null : p.Value.Type == JTokenType.Array ? p.Value.ToObject<int[]>() : ((JValue)p.Value).Value;
                         tv.SetValue(def.DataType, raw);
                         ver.Values[id] = tv;
                     }

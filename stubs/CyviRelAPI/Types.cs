@@ -137,7 +137,7 @@ namespace CyviRelAPI
         public TypedValue Clone()
         {
             var t = new TypedValueClass { DataType = DataType, Initialized = Initialized, Display = Display };
-            t.Raw = Raw is Lookups ls ? (object)Store.CloneLookups(ls) : Raw;
+            t.Raw = Raw is Lookups ls ? Store.CloneLookups(ls) : Raw;
             return t;
         }
 

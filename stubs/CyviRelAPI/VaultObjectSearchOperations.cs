@@ -196,7 +196,7 @@ namespace CyviRelAPI
                     default: return rightNull && !leftNull && (op == MFConditionType.MFConditionTypeContains || op == MFConditionType.MFConditionTypeStartsWith);
                 }
             }
-            object r = right.Raw is Lookups rls ? (object)(rls.Count > 0 ? rls[1].Item : 0) : right.Raw;
+            object r = right.Raw is Lookups rls ? (rls.Count > 0 ? rls[1].Item : 0) : right.Raw;
             int cmp;
             if (left is string || r is string)
             {

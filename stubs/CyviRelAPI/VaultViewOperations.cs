@@ -152,7 +152,7 @@ namespace CyviRelAPI
         {
             var sc = new SearchConditionClass();
             sc.ConditionType = (MFConditionType)Enum.Parse(typeof(MFConditionType), "MFConditionType" + (c.Op ?? "Equal"));
-            object value = c.User == "me" ? (object)vault.UserID : c.Value?.Type == Newtonsoft.Json.Linq.JTokenType.Null ? null : (c.Value as Newtonsoft.Json.Linq.JValue)?.Value;
+            object value = c.User == "me" ? vault.UserID : c.Value?.Type == Newtonsoft.Json.Linq.JTokenType.Null ? null : (c.Value as Newtonsoft.Json.Linq.JValue)?.Value;
             if (c.Prop.HasValue)
             {
                 sc.Expression.SetPropertyValueExpression(c.Prop.Value, MFParentChildBehavior.MFParentChildBehaviorNone, null);
