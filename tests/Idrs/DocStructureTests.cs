@@ -134,22 +134,22 @@ namespace Tests.Idrs
                 Marshal.WriteInt64(shape, 16, BitConverter.DoubleToInt64Bits(1.5));
                 Native.Set<IDRS_DOC_GEOMETRICAL_SHAPE>(shape, "iHeight", 20);
                 Native.Set<IDRS_DOC_GEOMETRICAL_SHAPE>(shape, "iWidth", 30);
-                Native.Set<IDRS_DOC_GEOMETRICAL_SHAPE>(shape, "ucShapeType", 2, 10, 20, 200);
+                Native.Set<IDRS_DOC_GEOMETRICAL_SHAPE>(shape, "ucShapeType", GeometricalShapeTypes.Vertical, 10, 20, 200);
                 shapes = Native.Wrap<DocGeometricalShapeCollection>(shapeArray, 2);
 
                 IntPtr tab = native.Alloc<IDRS_DOC_PARAGRAPH_TABULATION>(2);
                 Native.Set<IDRS_DOC_PARAGRAPH_TABULATION>(Native.At<IDRS_DOC_PARAGRAPH_TABULATION>(tab, 1), "iStopValue", 720);
-                Native.Set<IDRS_DOC_PARAGRAPH_TABULATION>(Native.At<IDRS_DOC_PARAGRAPH_TABULATION>(tab, 1), "ucAlign", 1, TabLeaderTypes.Hyphen);
+                Native.Set<IDRS_DOC_PARAGRAPH_TABULATION>(Native.At<IDRS_DOC_PARAGRAPH_TABULATION>(tab, 1), "ucAlign", HAlignTypes.Left, TabLeaderTypes.Hyphen);
                 tabs = Native.Wrap<DocParagraphTabulationCollection>(tab, 2);
             }
 
             DocGeometricalShape s = shapes[1];
             Assert.Equal(1.5, s.SkewAngle);
             Assert.Equal(new[] { 20, 30 }, new[] { s.Height, s.Width });
-            Assert.Equal(2, s.ShapeType);
+            Assert.Equal(GeometricalShapeTypes.Vertical, s.ShapeType);
             Assert.Equal(new byte[] { 200, 20, 10 }, new[] { s.Color.Red, s.Color.Green, s.Color.Blue });
             Assert.Equal(new[] { 0, 720 }, tabs.Cast<DocParagraphTabulation>().Select(t => t.StopValue));
-            Assert.Equal(new byte[] { 1, TabLeaderTypes.Hyphen }, new[] { tabs[1].AlignType, tabs[1].TabLeader });
+            Assert.Equal(new byte[] { HAlignTypes.Left, TabLeaderTypes.Hyphen }, new[] { tabs[1].AlignType, tabs[1].TabLeader });
         }
     }
 }
