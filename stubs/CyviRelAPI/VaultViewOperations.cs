@@ -35,7 +35,7 @@ namespace CyviRelAPI
         internal View ToView(ViewData v)
         {
             var view = new View { ID = v.ID, Name = v.Name, Parent = v.Parent, Common = v.Common, Visible = v.Visible, LookInAllVersions = v.AllVersions };
-            foreach (var c in v.Conditions) view.SearchConditions.Add(-1, Views_.ToCondition(V, c));
+            foreach (var c in v.Conditions) view.SearchConditions.Add(-1, ViewConditions.ToCondition(V, c));
             foreach (var l in v.Levels)
             {
                 var ex = new ExpressionExClass { NULLFolderName = l.NullName ?? "", ShowMatchingObjectsOnThisLevel = l.ShowObjects };
@@ -64,7 +64,7 @@ namespace CyviRelAPI
                         case MFFolderDefType.MFFolderDefTypeViewFolder:
                             view = D.View(fd.View);
                             level = 0;
-                            conds.AddRange(view.Conditions.Select(c => Views_.ToCondition(V, c)));
+                            conds.AddRange(view.Conditions.Select(c => ViewConditions.ToCondition(V, c)));
                             allVersions |= view.AllVersions;
                             break;
                         case MFFolderDefType.MFFolderDefTypePropertyFolder:
@@ -145,7 +145,7 @@ namespace CyviRelAPI
         }
     }
 
-    internal static class Views_
+    internal static class ViewConditions
     {
         /// <summary>Turns a condition of the data file into a search condition.</summary>
         internal static SearchCondition ToCondition(Vault vault, CondData c)
