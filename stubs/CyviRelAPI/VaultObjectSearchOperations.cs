@@ -85,7 +85,7 @@ namespace CyviRelAPI
                     switch (e.DataStatusValueType)
                     {
                         // -102 stands for documents and document collections together.
-                        case MFStatusType.MFStatusTypeObjectTypeID: left = (o.Type == 0 || o.Type == 9) && Convert.ToInt32(c.TypedValue.Value) == -102 ? -102 : o.Type; break;
+                        case MFStatusType.MFStatusTypeObjectTypeID: left = (o.Type == (int)MFBuiltInObjectType.MFBuiltInObjectTypeDocument || o.Type == (int)MFBuiltInObjectType.MFBuiltInObjectTypeDocumentCollection) && Convert.ToInt32(c.TypedValue.Value) == -102 ? -102 : o.Type; break;
                         case MFStatusType.MFStatusTypeObjectID: left = o.ID; break;
                         case MFStatusType.MFStatusTypeDeleted: left = o.Deleted; break;
                         case MFStatusType.MFStatusTypeCheckedOut: left = o.CheckedOutTo != 0; break;
@@ -99,7 +99,7 @@ namespace CyviRelAPI
                     {
                         int pd = e.DataPropertyValuePropertyDef;
                         TypedValue t = null;
-                        if (pd == 0) t = Store.Tv(MFDataType.MFDatatypeText, vault.Title(o, v));
+                        if (pd == (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefNameOrTitle) t = Store.Tv(MFDataType.MFDatatypeText, vault.Title(o, v));
                         else v.Values.TryGetValue(pd, out t);
                         if (t != null) t = vault.Resolve(pd, t);
                         // The data function applies to the condition's value too (a month's text is compared with a month's text).
@@ -196,7 +196,7 @@ namespace CyviRelAPI
                     default: return rightNull && !leftNull && (op == MFConditionType.MFConditionTypeContains || op == MFConditionType.MFConditionTypeStartsWith);
                 }
             }
-            object r = right.Raw is Lookups rls ? (object)(rls.Count > 0 ? rls[1].Item : 0) : right.Raw;
+            object r = right.Raw is Lookups rls ? (rls.Count > 0 ? rls[1].Item : 0) : right.Raw;
             int cmp;
             if (left is string || r is string)
             {

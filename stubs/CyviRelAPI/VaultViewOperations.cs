@@ -35,11 +35,11 @@ namespace CyviRelAPI
         internal View ToView(ViewData v)
         {
             var view = new View { ID = v.ID, Name = v.Name, Parent = v.Parent, Common = v.Common, Visible = v.Visible, LookInAllVersions = v.AllVersions };
-            foreach (var c in v.Conditions) view.SearchConditions.Add(-1, Views_.ToCondition(V, c));
+            foreach (var c in v.Conditions) view.SearchConditions.Add(-1, ViewConditions.ToCondition(V, c));
             foreach (var l in v.Levels)
             {
                 var ex = new ExpressionExClass { NULLFolderName = l.NullName ?? "", ShowMatchingObjectsOnThisLevel = l.ShowObjects };
-                ex.Expression.SetPropertyValueExpression(l.Prop, MFParentChildBehavior.MFParentChildBehaviorNone, (PropertyDefOrObjectTypes)null);
+                ex.Expression.SetPropertyValueExpression(l.Prop, MFParentChildBehavior.MFParentChildBehaviorNone, null);
                 view.Levels.Add(-1, ex);
             }
             return view;
@@ -64,13 +64,13 @@ namespace CyviRelAPI
                         case MFFolderDefType.MFFolderDefTypeViewFolder:
                             view = D.View(fd.View);
                             level = 0;
-                            conds.AddRange(view.Conditions.Select(c => Views_.ToCondition(V, c)));
+                            conds.AddRange(view.Conditions.Select(c => ViewConditions.ToCondition(V, c)));
                             allVersions |= view.AllVersions;
                             break;
                         case MFFolderDefType.MFFolderDefTypePropertyFolder:
                             if (view == null || level >= view.Levels.Count) throw new COMException("The path has a property folder where the view has no grouping level.");
                             var c2 = new SearchConditionClass();
-                            c2.Expression.SetPropertyValueExpression(view.Levels[level].Prop, MFParentChildBehavior.MFParentChildBehaviorNone, (PropertyDefOrObjectTypes)null);
+                            c2.Expression.SetPropertyValueExpression(view.Levels[level].Prop, MFParentChildBehavior.MFParentChildBehaviorNone, null);
                             c2.ConditionType = MFConditionType.MFConditionTypeEqual;
                             c2.TypedValue = fd.PropertyFolder ?? new TypedValueClass();
                             conds.Add(c2);
@@ -145,17 +145,17 @@ namespace CyviRelAPI
         }
     }
 
-    internal static class Views_
+    internal static class ViewConditions
     {
         /// <summary>Turns a condition of the data file into a search condition.</summary>
         internal static SearchCondition ToCondition(Vault vault, CondData c)
         {
             var sc = new SearchConditionClass();
             sc.ConditionType = (MFConditionType)Enum.Parse(typeof(MFConditionType), "MFConditionType" + (c.Op ?? "Equal"));
-            object value = c.User == "me" ? (object)vault.UserID : c.Value?.Type == Newtonsoft.Json.Linq.JTokenType.Null ? null : (c.Value as Newtonsoft.Json.Linq.JValue)?.Value;
+            object value = c.User == "me" ? vault.UserID : c.Value?.Type == Newtonsoft.Json.Linq.JTokenType.Null ? null : (c.Value as Newtonsoft.Json.Linq.JValue)?.Value;
             if (c.Prop.HasValue)
             {
-                sc.Expression.SetPropertyValueExpression(c.Prop.Value, MFParentChildBehavior.MFParentChildBehaviorNone, (PropertyDefOrObjectTypes)null);
+                sc.Expression.SetPropertyValueExpression(c.Prop.Value, MFParentChildBehavior.MFParentChildBehaviorNone, null);
                 var def = vault.Data.PropDef(c.Prop.Value);
                 sc.TypedValue = Store.Tv(def.DataType == MFDataType.MFDatatypeMultiSelectLookup ? MFDataType.MFDatatypeLookup : def.DataType, value);
             }

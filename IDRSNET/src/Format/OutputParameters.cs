@@ -37,11 +37,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pOutputParameters);
-
-            return pAddress;
+            return new IntPtr(m_pOutputParameters);
         }
 
         /// <summary>
@@ -51,7 +47,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            m_pOutputParameters = (COutputParameters*)(IntPtr)pUnmanaged;
+            m_pOutputParameters = (COutputParameters*)pUnmanaged;
         }
 
         public enum eColumnMode

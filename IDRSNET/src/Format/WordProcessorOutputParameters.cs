@@ -20,11 +20,7 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pWordProcessorOutputParameters);
-
-            return pAddress;
+            return new IntPtr(m_pWordProcessorOutputParameters);
         }
 
         /// <summary>
@@ -35,13 +31,9 @@ namespace IDRSNET.Format
         {
             CheckDisposed();
 
-            m_pWordProcessorOutputParameters = (CWordProcessorOutputParameters*)(IntPtr)pUnmanaged;
+            m_pWordProcessorOutputParameters = (CWordProcessorOutputParameters*)pUnmanaged;
 
-            var pAddress = new IntPtr();
-
-            pAddress = new IntPtr(m_pWordProcessorOutputParameters);
-
-            base.SetPtr(pAddress);
+            base.SetPtr(new IntPtr(m_pWordProcessorOutputParameters));
         }
     }
 }
