@@ -139,7 +139,7 @@ namespace CyviRelAPI
             return o;
         }
 
-        private static int Created(ObjectData o) => o.Versions[0].Values.TryGetValue((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefCreatedBy, out var t) && !t.IsNULL() ? t.GetLookupID() : o.Versions[0].ModifiedBy;
+        internal static int Created(ObjectData o) => o.Versions[0].Values.TryGetValue((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefCreatedBy, out var t) && !t.IsNULL() ? t.GetLookupID() : o.Versions[0].ModifiedBy;
 
         // ---- delete, undelete, destroy ----
 

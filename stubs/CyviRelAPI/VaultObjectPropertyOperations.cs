@@ -207,7 +207,7 @@ namespace CyviRelAPI
                 if (v.Version == o.Latest.Version) o.Versions[o.Versions.Count - 1] = v; else o.Versions.Add(v);
                 v.Modified = DateTime.UtcNow;
                 v.ModifiedBy = V.UserID;
-                Store.SetBuiltIns(v, o.Versions[0].Modified, o.Versions[0].Values.TryGetValue((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefCreatedBy, out var c) && !c.IsNULL() ? c.GetLookupID() : o.Versions[0].ModifiedBy);
+                Store.SetBuiltIns(v, o.Versions[0].Modified, VaultObjectOperations.Created(o));
                 return V.OVAP(o, v);
             }
         }
