@@ -209,11 +209,11 @@ namespace CyviRel.Web.Service.Structs
                 else
                 {
                     this.ViewInfo = (Dictionary<string, List<ColumnInfo>>)logicContext.Session["ViewSettings"];
-                    // Ensures an entry exists so that AddColumns can index it by this ID.
-                    if (!this.ViewInfo.ContainsKey(viewSettingsId))
-                    {
-                        this.ViewInfo.Add(viewSettingsId, new List<ColumnInfo>());
-                    }
+                }
+                // Ensures an entry exists so that AddColumns can index it by this ID.
+                if (!this.ViewInfo.ContainsKey(viewSettingsId))
+                {
+                    this.ViewInfo.Add(viewSettingsId, new List<ColumnInfo>());
                 }
             }
 
