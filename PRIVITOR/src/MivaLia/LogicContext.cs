@@ -753,10 +753,10 @@ namespace MivaLia
 			}
 
 			// If no session lock is present, acquire and release accordingly
-			Session.Lock.EnterReadLock();
+			Session.Lock.EnterWriteLock();
 			return () =>
 				{
-					Session.Lock.ExitReadLock();
+					Session.Lock.ExitWriteLock();
 				};
 		}
 
