@@ -26,12 +26,12 @@ namespace PRIVITOR.Utils
             lock (m_accessLock)
             {
                 rsakm = (RSAKeyManager)application[KEYMANAGER_NAME_IN_APP_STATE];
+                // The application state is kept in a static because Init later reads the
+                // "Version" entry from it to build the registry path; it is set on every access,
+                // so it is back after Uninit has cleared it.
+                m_appState = application;
                 if (rsakm == null)
                 {
-                    // The application state is kept in a static because Init later reads the
-                    // "Version" entry from it to build the registry path; it is set only when the
-                    // manager is first created.
-                    m_appState = application;
                     rsakm = new RSAKeyManager();
 
                     application[KEYMANAGER_NAME_IN_APP_STATE] = rsakm;
