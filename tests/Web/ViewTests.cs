@@ -95,6 +95,9 @@ namespace Tests.Web
             client.Json("POST", "/REST/recentlyaccessedbyme", new { Type = 0, ID = 2 });
             client.Json("POST", "/REST/recentlyaccessedbyme", new { Type = 0, ID = 1 });
             Assert.Equal(new[] { "Sales contract", "Meeting notes" }, client.Json("GET", "/REST/recentlyaccessedbyme").Take(2).Select(v => (string)v["Title"]));
+            // The recent view is paged; a page past its end is empty.
+            Assert.Equal("Meeting notes", (string)client.Json("GET", "/REST/views/V14/items?currentPageNumber=2&maximumRows=1")["Items"].Single()["ObjectVersion"]["Title"]);
+            Assert.Empty(client.Json("GET", "/REST/views/V14/items?currentPageNumber=99&maximumRows=1")["Items"]);
         }
     }
 }

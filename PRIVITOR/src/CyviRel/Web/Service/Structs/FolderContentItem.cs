@@ -267,21 +267,18 @@ namespace CyviRel.Web.Service.Structs
                     return 0;
                 });
 
-                // In a read-only session nothing is cached and viewResult stays empty. The
-                // fallback below then returns the whole sorted list without paging.
+                // In a read-only session nothing is cached, but the page is taken all the same.
                 if (readOnlySession == false)
-                {
                     logicContext.SessionMaintainer[path] = folders;
 
-                    foreach (var item in folders)
+                foreach (var item in folders)
+                {
+                    index++;
+                    if (index >= startIndex)
                     {
-                        index++;
-                        if (index >= startIndex)
-                        {
-                            viewResult.Add(item);
-                            if (viewResult.Count == maximumRows)
-                                break;
-                        }
+                        viewResult.Add(item);
+                        if (viewResult.Count == maximumRows)
+                            break;
                     }
                 }
             }
@@ -305,10 +302,10 @@ namespace CyviRel.Web.Service.Structs
                 }
             }
 
-            // This returns the whole list when paging produced nothing: a read-only "/v14"
-            // request, or a startIndex past the end of the cached "/v14" list. Other paths leave
+            // This returns the whole list only when paging produced nothing from a start inside
+            // the "/v14" list; a startIndex past its end gives an empty page. Other paths leave
             // folders empty and return an empty array.
-            if (viewResult.Count == 0 && folders.Count > 0)
+            if (viewResult.Count == 0 && folders.Count > 0 && startIndex <= folders.Count)
                 return folders.ToArray(); // fallback for break
 
             return viewResult.ToArray();
