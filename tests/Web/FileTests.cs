@@ -109,9 +109,10 @@ namespace Tests.Web
             Assert.Equal("md", (string)client.Json("GET", file)["Extension"]);
             Assert.Equal("content of report.md", Encoding.UTF8.GetString(Body(Get(client, file + "/download"))));
 
-            // A block upload session is committed over the file by its upload id.
+            // A block upload session, posted in two chunks, is committed over the file by its upload id.
             int id = (int)client.Json("POST", "/REST/files/upload", new { Size = 7 })["UploadID"];
-            client.Json("POST", "/REST/files/upload/" + id, Raw("chunked"));
+            client.Json("POST", "/REST/files/upload/" + id, Raw("chun"));
+            client.Json("POST", "/REST/files/upload/" + id, Raw("ked"));
             client.Json("PUT", file + "/upload", new { UploadID = id, Size = 7 });
             Assert.Equal("chunked", Encoding.UTF8.GetString(Body(Get(client, file + "/download"))));
             ObjectTests.Destroy(client, obj);

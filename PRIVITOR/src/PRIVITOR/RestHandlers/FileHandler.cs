@@ -754,8 +754,9 @@ namespace PRIVITOR.RestHandlers
         /// <param name="inputStream">The stream to read the data from.</param>
         /// <param name="size">Number of bytes that should be read</param>
         /// <param name="uploadID">The CyviRel internal identifier for the upload session</param>
+        /// <param name="startOffset">Where in the upload session the content goes</param>
         /// <returns>The CyviRel internal ID for the uploaded temporary file.</returns>
-        protected int UploadFileToCyviRel(Stream inputStream, long size, int uploadID)
+        protected int UploadFileToCyviRel(Stream inputStream, long size, int uploadID, long startOffset = 0)
         {
             int bufferSize = 512000;
             byte[] data = new byte[bufferSize];
@@ -779,8 +780,11 @@ namespace PRIVITOR.RestHandlers
                 // Read may return fewer bytes than asked; the offset only moves by bytesRead, so a
                 // short read is completed by the next loop pass.
                 bytesRead = inputStream.Read(data, 0, oneBufferSize);
+                // A body that ends early (a client that aborted) reads nothing, and the offset would never move.
+                if (bytesRead == 0)
+                    throw new EndOfStreamException(string.Format("The request ended after {0} of {1} bytes.", fileOffset, size));
                 // Send the chunk to the server
-                LogicContext.Vault.ObjectFileOperations.UploadFileBlock(uploadID, bytesRead, fileOffset, data);
+                LogicContext.Vault.ObjectFileOperations.UploadFileBlock(uploadID, bytesRead, startOffset + fileOffset, data);
                 fileOffset += bytesRead;
             }
 
@@ -903,9 +907,10 @@ namespace PRIVITOR.RestHandlers
         [RestMethod("/files/upload/(id)", Method = "POST")]
         public UploadInfo UploadBlock(string uploadID)
         {
-            // Each call writes its body from offset zero of the session, so a body must hold the
-            // full content.
-            UploadInfo startUpload = new UploadInfo(UploadFileToCyviRel(HttpContext.Request.InputStream, HttpContext.Request.ContentLength, Convert.ToInt32(uploadID)), null, null, HttpContext.Request.ContentLength);
+            // Each call writes its body after the bytes that earlier calls posted to the same session.
+            long offset = Convert.ToInt64(LogicContext.Session["UploadOffset" + uploadID] ?? 0L);
+            UploadInfo startUpload = new UploadInfo(UploadFileToCyviRel(HttpContext.Request.InputStream, HttpContext.Request.ContentLength, Convert.ToInt32(uploadID), offset), null, null, HttpContext.Request.ContentLength);
+            LogicContext.Session["UploadOffset" + uploadID] = offset + HttpContext.Request.ContentLength;
 
             return startUpload;
         }
