@@ -24,6 +24,8 @@ cat > "$KEY/values.xml" <<XML
 <value name="Server" type="string">localhost</value>
 <value name="ProtocolSequence" type="string">ncacn_ip_tcp</value>
 <value name="Endpoint" type="string">2266</value>
+<value name="WebAddress" type="string">http://127.0.0.1:$PORT/</value>
+<value name="ReportServerURL" type="string">http://localhost/ReportServer</value>
 </values>
 XML
 

@@ -43,7 +43,9 @@ namespace GARTANO
                     MFReportServerCredentials reportServerCredentials = new MFReportServerCredentials();
                     ReportViewer1.ServerReport.ReportServerCredentials = reportServerCredentials;
                     
-                    if (string.IsNullOrEmpty(reportServerPath) || string.IsNullOrEmpty(reportServerURL))
+                    // Only the report server that the administrator set gets the vault's credentials.
+                    if (string.IsNullOrEmpty(reportServerPath) || string.IsNullOrEmpty(reportServerURL)
+                        || !string.Equals(reportServerURL.TrimEnd('/'), lc.Options.ReportServerURL.TrimEnd('/'), StringComparison.OrdinalIgnoreCase))
                     {
                         error.InnerHtml = "Invalid Server or ReportURL";
                     }

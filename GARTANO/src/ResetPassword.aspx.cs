@@ -43,8 +43,8 @@ namespace GARTANO
             litError.Visible = false;
             rowRequestSent.Visible = false;
 
-            // Get the url of the page the client used to submit this form as a string
-            string url = Request.Url.ToString();
+            // Get the url of this page, on the address that the administrator set for the application
+            string url = new Uri(new Uri(LogicContext.Options.WebAddress), Request.Url.PathAndQuery).ToString();
 
             // Get the entered username
             string username = txtUsername.Text;

@@ -92,11 +92,14 @@ namespace Tests.Web
         [Fact]
         public void ResetAForgottenPasswordAndSetANewOne()
         {
-            var client = server.NewClient();
+            // Asked for under another host name, the mailed link is still on the address that start.sh set.
+            var client = new Client("http://localhost:" + server.Port);
             string page = Text(PostBack(client, "/ResetPassword.aspx", Page(client, "/ResetPassword.aspx"), "txtUsername", "alice", "btnResetPassword", "Reset password"));
             Assert.Contains("A password reset link was sent.", page);
             string mail = Directory.GetFiles(Path.Combine(server.RunDir, "mail"), "*-alice.eml").OrderBy(f => f).Last();
-            string link = new Uri(Regex.Match(File.ReadAllText(mail), @"http://\S+").Value).PathAndQuery;
+            var linkUri = new Uri(Regex.Match(File.ReadAllText(mail), @"http://\S+").Value);
+            Assert.Equal("127.0.0.1:" + server.Port, linkUri.Authority);
+            string link = linkUri.PathAndQuery;
 
             page = Page(client, link);
             Assert.Contains("Enter a new password for alice.", page);
@@ -128,6 +131,8 @@ namespace Tests.Web
         {
             Assert.Contains("Report /Sales/Monthly from http://localhost/ReportServer, credentials: network, EXAMPLE\\reports",
                 Page(SessionTests.LogIn(server), "/Report.aspx?server=http://localhost/ReportServer&path=/Sales/Monthly"));
+            // Another server than the one set does not get the credentials.
+            Assert.Contains("Invalid Server or ReportURL", Page(SessionTests.LogIn(server), "/Report.aspx?server=http://example.com/ReportServer&path=/Sales/Monthly"));
         }
 
         [Fact]
@@ -143,7 +148,7 @@ namespace Tests.Web
 
     /// <summary>
     /// The program with the site settings of an administrator: auto-login as admin to the sample
-    /// vault, and the configuration page allowed only from 10.0.0.0/8.
+    /// vault, the configuration page allowed only from 10.0.0.0/8, and no column settings saved for the sample vault.
     /// </summary>
     public class SiteSettingsServerFixture : ServerFixture
     {
@@ -156,6 +161,9 @@ namespace Tests.Web
             File.WriteAllText(Path.Combine(site, "values.xml"), "<values>" + string.Concat(new[] {
                 "AutoLoginEnabled", "True", "WindowsUser", "False", "Username", "admin", "Password", "admin",
                 "Vault", SessionTests.SampleVault, "IpRange", "10.0.0.0/8" }.Select((v, i) => i % 2 == 0 ? "<value name=\"" + v + "\" type=\"string\">" : v + "</value>")) + "</values>");
+            string controls = Path.Combine(site, "vaults", SessionTests.SampleVault.ToLowerInvariant(), "configurations/controls");
+            Directory.CreateDirectory(controls);
+            File.WriteAllText(Path.Combine(controls, "values.xml"), "<values><value name=\"CanSaveColumnSettings\" type=\"string\">False</value></values>");
         })
         {
         }
@@ -182,6 +190,14 @@ namespace Tests.Web
             var client = server.NewClient();
             Assert.Contains("<h1>Home</h1>", PageTests.Page(client, "/Default.aspx"));
             Assert.Equal("/login.aspx?target=config", client.Get("/Configuration.aspx").Headers.Location.OriginalString);
+        }
+
+        [Fact]
+        public void ColumnsAreKeptInTheSessionWhenTheSiteSavesNone()
+        {
+            var client = SessionTests.LogIn(server, "alice");
+            client.Json("PUT", "/REST/viewsettings/V103/columns", new[] { -1, 1002 }.Select(id => new { PropertyID = id, MinColumnWidth = 16, CurrentColumnWidth = 300, MaxColumnWidth = 1000 }));
+            Assert.Equal(new[] { -1, 1002 }, client.Json("GET", "/REST/views/V5/V103/items")["ColumnInfos"].Select(c => (int)c["PropertyID"]));
         }
     }
 }

@@ -39,6 +39,23 @@ namespace MivaLia
         }
 
         /// <summary>
+        /// The report server that Report.aspx may connect to with the vault's report credentials.
+        /// </summary>
+        public string ReportServerURL
+        {
+            get { return this.GetRegistryValue("ReportServerURL", ""); }
+        }
+
+        /// <summary>
+        /// The address (scheme, host and port) at which users reach the web application; links
+        /// mailed to users are built on it, not on the host that a request names.
+        /// </summary>
+        public string WebAddress
+        {
+            get { return this.GetRegistryValue("WebAddress", ""); }
+        }
+
+        /// <summary>
         /// The endpoint of the server. Important if the LPC protocol sequence is used.
         /// If no endpoint is defined here, the application setting "MFServerLPCEndpoint" is used.
         /// </summary>
