@@ -303,8 +303,9 @@ namespace CyviRel.Web.Service.Structs
             }
 
             // This returns the whole list only when paging produced nothing from a start inside
-            // the "/v14" list; a startIndex past its end gives an empty page. Other paths leave
-            // folders empty and return an empty array.
+            // the "/v14" list, which the paging above, now taken in every branch, no longer does;
+            // a startIndex past its end gives an empty page. Other paths leave folders empty and
+            // return an empty array.
             if (viewResult.Count == 0 && folders.Count > 0 && startIndex <= folders.Count)
                 return folders.ToArray(); // fallback for break
 
